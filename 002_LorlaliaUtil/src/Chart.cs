@@ -241,9 +241,9 @@ namespace Lorlalia.Util
             /// Y tengely
             LineYPanel.Size = new System.Drawing.Size(1, this.Height - 83);
             /// AxisX
-            AxisXLabel.Text = ChartDataTable.Columns[0].ColumnName;
+            AxisXLabel.Text = ChartDataTable.Columns[1].ColumnName;
             /// AxisY
-            AxisYLabel.Text = ChartDataTable.Columns[1].ColumnName;
+            AxisYLabel.Text = ChartDataTable.Columns[0].ColumnName;
         }
 
         /// <summary>

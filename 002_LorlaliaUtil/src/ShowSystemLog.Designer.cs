@@ -388,6 +388,8 @@ namespace Lorlalia.Util
             this.Name = "ShowSystemLog";
             this.ShowInfoLabel = false;
             this.Text = "Szerződés napló";
+            this.Load += new System.EventHandler(this.ShowSystemLog_Load);
+            this.Shown += new System.EventHandler(this.ShowSystemLog_Shown);
             this.FunctionPanel.ResumeLayout(false);
             this.DataPanel.ResumeLayout(false);
             this.DataPanel.PerformLayout();

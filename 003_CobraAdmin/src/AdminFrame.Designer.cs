@@ -100,6 +100,8 @@ namespace Cobra.Admin
 			// 
 			resources.ApplyResources(this.FrameNavigator, "FrameNavigator");
 			this.FrameNavigator.Name = "FrameNavigator";
+			this.FrameNavigator.ExecuteCommand += this.FrameNavigator_ExecuteCommand;
+			this.FrameNavigator.ExitPressed += this.FrameNavigator_ExitPressed;
 			// 
 			// MainMenuPanel
 			// 

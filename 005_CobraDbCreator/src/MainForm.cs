@@ -842,6 +842,7 @@ namespace Cobra.Db.Creator
                             // The database is dropped only when this call created it. An empty
                             // database that already existed is left in place after a failure.
                             if (!dbExsists) DropDatabase();
+                            message = "Az adatbázis létrehozása nem sikerült: " + NewDatabaseTextBox.Text;
                         }
                         else
                         {
@@ -881,8 +882,8 @@ namespace Cobra.Db.Creator
             finally
             {
                 waitBox.Stop();
-                // An empty message means success. Validation problems and exceptions both set it,
-                // and creation failures already showed their own warning inside CreateDataBase.
+                // An empty message means success. Validation problems, creation failures and
+                // exceptions all set it.
                 if (message == string.Empty)
                 {
                     CMessageBox.Success();

@@ -7,7 +7,7 @@ using Cobra.Util;
 using Cobra.Base;
 using Cobra.Db;
 using Cobra.Profile;
-using LorlaLia.ReportLoader;
+using Lorlalia.ReportLoader;
 using Cobra.Config;
 using Cobra.Context;
 using Cobra.Custom;

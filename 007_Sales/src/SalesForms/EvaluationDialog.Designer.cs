@@ -316,6 +316,7 @@ namespace Sales.SalesForms
             this.valueRadioBtn.TabStop = true;
             this.valueRadioBtn.Text = "Érték szerint";
             this.valueRadioBtn.UseVisualStyleBackColor = true;
+            this.valueRadioBtn.CheckedChanged += new System.EventHandler(this.valueRadioBtn_CheckedChanged);
             // 
             // quantityRadioBtn
             // 

@@ -389,7 +389,6 @@ namespace Sales.SalesForms
             // statusTextLabel
             // 
             this.statusTextLabel.AutoSize = true;
-            this.statusTextLabel.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.salesBindingSource, "VoucherNum", true));
             this.statusTextLabel.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
             this.statusTextLabel.Location = new System.Drawing.Point(227, 30);
             this.statusTextLabel.Name = "statusTextLabel";

@@ -33,6 +33,7 @@ namespace Sales.SalesForms
 			// a null, a counter of 1 and 4 digits.
 			if (mFileId < 1)
 			{
+				base.IsNewRec = true;
 				fileRow = salesFileDataSet.SalesFile.NewSalesFileRow();
 				fileRow.Name = string.Empty;
 				fileRow.VoucherSign = string.Empty;

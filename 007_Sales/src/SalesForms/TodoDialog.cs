@@ -10,7 +10,6 @@ namespace Sales.SalesForms {
         int mTodoId = 0;
         int mSalesId = 0;
         bool idError = false;
-        bool mNewDeadline = false;
 
         CheckBox FinelizedCheckBox;
         CheckBox IsPackagingCheckBox;
@@ -102,7 +101,7 @@ namespace Sales.SalesForms {
                 // deadline on a closed task.
                 if (IsNewDeadline) ToDateEdit.Enabled = true;
             }
-            if (mNewDeadline) FromDateEdit.Value = DateTime.Now;
+            if (mIsNewDeadline) FromDateEdit.Value = DateTime.Now;
         }
 
         private void ProductTodo_Shown(object sender, EventArgs e) {
