@@ -9,7 +9,6 @@ using Cobra.Conto.Project;
 using Cobra.Custom;
 using Cobra.Db;
 using Cobra.Util;
-using LorlaLiaLicence;
 
 
 
@@ -110,7 +109,7 @@ namespace Lorlalia.Util
             if (!edr.IsSmtpLoginNameNull())
                 smtpLoginNameEdit.Value = edr.SmtpLoginName;
             if (!edr.IsSmtpPasswordNull())
-                smtpPasswordEdit.Value = LorlaLiaLicence.Licence.StringEncryption.Decrypt(edr.SmtpPassword, "<encryption-key>");
+                smtpPasswordEdit.Value = TripleDESCryptoService.DecryptString(edr.SmtpPassword, "<encryption-key>");
             if (!edr.IsFromAddressNull())
             {
                 fromAddressEdit.Value = edr.FromAddress;
@@ -162,7 +161,7 @@ namespace Lorlalia.Util
             edr.SmtpPort = (int)smtpPortEdit.Value;
             edr.SmtpLoginName = smtpLoginNameEdit.Value.ToString();
             // Only the encrypted form of the password goes into the row and the file.
-            edr.SmtpPassword = LorlaLiaLicence.Licence.StringEncryption.Encrypt(smtpPasswordEdit.Value.ToString(), "<encryption-key>");
+            edr.SmtpPassword = TripleDESCryptoService.EncryptString(smtpPasswordEdit.Value.ToString(), "<encryption-key>");
             edr.FromAddress = fromAddressEdit.Value.ToString();
 
             try

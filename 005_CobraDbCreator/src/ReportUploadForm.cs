@@ -68,7 +68,7 @@ namespace Cobra.Db.Creator
 
         private EndpointAddress EndPoint()
         {
-            EndpointAddress EndPd = new System.ServiceModel.EndpointAddress("http://203.0.113.10/Reports/CobraReport.asmx");
+            EndpointAddress EndPd = new System.ServiceModel.EndpointAddress(System.Configuration.ConfigurationManager.AppSettings["CobraReportServiceUrl"]);
             return EndPd;
         }
 
