@@ -1,0 +1,11 @@
+namespace Cobra.Custom
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Lenyíló lista.
+    /// </summary>
+    public class CComboBox : ComboBox
+    {
+    }
+}

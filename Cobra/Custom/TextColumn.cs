@@ -1,0 +1,11 @@
+namespace Cobra.Custom
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Szöveges oszlop.
+    /// </summary>
+    public class TextColumn : DataGridViewTextBoxColumn
+    {
+    }
+}
