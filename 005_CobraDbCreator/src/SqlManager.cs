@@ -1,11 +1,8 @@
 using Cobra.Util;
-using Cobra.Localization.Cl;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
-using Cobra.Common;
-using Cobra.Html;
 
 namespace Cobra.Db.Creator {
 	public static class SqlManager {

@@ -25,9 +25,15 @@ namespace Cobra.Db
             set { mClearBeforeFill = value; }
         }
 
+        /// <summary>The connection the commands run on; by default a new one to the program's database.</summary>
         public SqlConnection Connection
         {
-            get { return mConnection; }
+            get
+            {
+                if (mConnection == null)
+                    mConnection = ConnectionManager.GetSqlConnection();
+                return mConnection;
+            }
             set { mConnection = value; }
         }
 
@@ -56,7 +62,7 @@ namespace Cobra.Db
 
         protected SqlCommand NewCommand(string sql, params SqlParameter[] parameters)
         {
-            SqlCommand command = new SqlCommand(sql, mConnection, mTransaction);
+            SqlCommand command = new SqlCommand(sql, Connection, mTransaction);
             command.Parameters.AddRange(parameters);
             return command;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
-using Cobra.Common;
 using Cobra.Base;
 using Cobra.Util;
 using Sales.SalesClasses;

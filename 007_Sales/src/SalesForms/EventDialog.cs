@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Cobra.Base;
-using Cobra.Base.Constants;
 using Cobra.Conto.Login;
 using Cobra.Conto.Data;
 using Cobra.Custom;

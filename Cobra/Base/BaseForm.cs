@@ -1,0 +1,248 @@
+namespace Cobra.Base
+{
+    using System;
+    using System.Data.SqlClient;
+    using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Windows.Forms;
+    using Cobra.Db;
+
+    /// <summary>
+    /// The base of every form of the suite: a banner at the top showing the form's title (and,
+    /// when ShowInfoLabel is on, an info text at its right), and MainPanel filling the rest, into
+    /// which the derived forms' designers put their controls. It gives the form its database
+    /// connection (SetConnection), runs SafeLoad on Load with errors shown to the user, and
+    /// raises formManager's commands from the keyboard (F5: FormRefresh, Ctrl+L: FormChangeLog).
+    /// </summary>
+    public class BaseForm : Form
+    {
+        public enum BannerTypes
+        {
+            /// <summary>A 55 pixel high banner with a shaded background.</summary>
+            Default,
+            /// <summary>A 35 pixel high banner on a plain background.</summary>
+            Plain
+        }
+
+        internal static readonly Color FunctionBackColor = Color.FromArgb(228, 221, 199);
+        internal static readonly Color SeparatorColor = Color.FromArgb(172, 168, 153);
+        private const string MsgErrLoad = "Hiba történt az adatok betöltése közben.";
+        private const string MsgErrShow = "Hiba történt az ablak megnyitása közben.";
+
+        // Public: designers of forms whose base hides the name reach it as ((BaseForm)this).MainPanel.
+        public Panel MainPanel;
+        protected FormManager formManager;
+        private readonly Panel mBannerPanel;
+        private BannerTypes mBannerType = BannerTypes.Default;
+        private bool mShowInfoLabel = true;
+        private string mInfoText = string.Empty;
+        private SqlConnection mConnection;
+        private bool mLoadFailed;
+
+        public BaseForm()
+        {
+            formManager = new FormManager();
+            mBannerPanel = new Panel();
+            mBannerPanel.Name = "BannerPanel";
+            mBannerPanel.Dock = DockStyle.Top;
+            mBannerPanel.Height = 55;
+            mBannerPanel.Paint += new PaintEventHandler(BannerPanel_Paint);
+            MainPanel = NewPanel("MainPanel", DockStyle.Fill, new Size(300, 245));
+            SuspendLayout();
+            Controls.Add(MainPanel);
+            Controls.Add(mBannerPanel);
+            ResumeLayout(false);
+        }
+
+        public BannerTypes BannerType
+        {
+            get { return mBannerType; }
+            set
+            {
+                mBannerType = value;
+                mBannerPanel.Height = value == BannerTypes.Plain ? 35 : 55;
+                mBannerPanel.Invalidate();
+            }
+        }
+
+        /// <summary>Whether the banner shows the info text (InfoText) at its right.</summary>
+        public bool ShowInfoLabel
+        {
+            get { return mShowInfoLabel; }
+            set
+            {
+                mShowInfoLabel = value;
+                mBannerPanel.Invalidate();
+            }
+        }
+
+        /// <summary>The form's database connection (set by SetConnection; not opened).</summary>
+        public SqlConnection Connection
+        {
+            get { return mConnection; }
+        }
+
+        /// <summary>The short status text shown at the right of the banner.</summary>
+        protected string InfoText
+        {
+            get { return mInfoText; }
+            set
+            {
+                mInfoText = value ?? string.Empty;
+                mBannerPanel.Invalidate();
+            }
+        }
+
+        internal bool LoadFailed
+        {
+            get { return mLoadFailed; }
+        }
+
+        /// <summary>
+        /// Gives the form a new connection from ConnectionManager and points every TableAdapter
+        /// field of the form at it. Call it after InitializeComponent.
+        /// </summary>
+        protected void SetConnection()
+        {
+            mConnection = ConnectionManager.GetSqlConnection();
+            ConnectionManager.SetConnection(this, mConnection, ConnectionManager.Timeout);
+        }
+
+        /// <summary>Loads the form's data; runs on Load, after the Load event handlers. An exception is shown and closes the form.</summary>
+        protected virtual void SafeLoad()
+        {
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            try
+            {
+                base.OnLoad(e);
+                SafeLoad();
+            }
+            catch (Exception exception)
+            {
+                mLoadFailed = true;
+                CMessageBox.Error(this, MsgErrLoad, exception);
+                DialogResult = DialogResult.Abort;
+                BeginInvoke(new MethodInvoker(CloseAfterFailedLoad));
+            }
+        }
+
+        private void CloseAfterFailedLoad()
+        {
+            if (!IsDisposed && Visible)
+                Close();
+        }
+
+        /// <summary>Shows the form; an error while opening it is shown to the user.</summary>
+        public void SafeShow()
+        {
+            try
+            {
+                Show();
+            }
+            catch (Exception exception)
+            {
+                CMessageBox.Error(null, MsgErrShow, exception);
+            }
+        }
+
+        public DialogResult SafeShowDialog()
+        {
+            return SafeShowDialog(null);
+        }
+
+        /// <summary>Shows the form modally; an error while it runs is shown and gives Abort.</summary>
+        public DialogResult SafeShowDialog(IWin32Window owner)
+        {
+            try
+            {
+                return owner == null ? ShowDialog() : ShowDialog(owner);
+            }
+            catch (Exception exception)
+            {
+                CMessageBox.Error(owner, MsgErrShow, exception);
+                return DialogResult.Abort;
+            }
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F5 && formManager.RaiseFormRefresh(this))
+                return true;
+            if (keyData == (Keys.Control | Keys.L) && formManager.RaiseFormChangeLog(this))
+                return true;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            mBannerPanel.Invalidate();
+        }
+
+        private void BannerPanel_Paint(object sender, PaintEventArgs e)
+        {
+            Rectangle bounds = mBannerPanel.ClientRectangle;
+            if (bounds.Width <= 0 || bounds.Height <= 0)
+                return;
+            if (mBannerType == BannerTypes.Plain)
+            {
+                e.Graphics.Clear(SystemColors.Window);
+            }
+            else
+            {
+                using (LinearGradientBrush brush = new LinearGradientBrush(bounds, Color.White, FunctionBackColor, LinearGradientMode.Horizontal))
+                    e.Graphics.FillRectangle(brush, bounds);
+            }
+            using (Pen pen = new Pen(SeparatorColor))
+                e.Graphics.DrawLine(pen, 0, bounds.Bottom - 1, bounds.Right, bounds.Bottom - 1);
+            using (Font titleFont = new Font(Font.FontFamily, mBannerType == BannerTypes.Plain ? 10F : 12F, FontStyle.Bold))
+            {
+                Rectangle titleBounds = new Rectangle(12, 0, bounds.Width - 24, bounds.Height - 1);
+                TextRenderer.DrawText(e.Graphics, Text, titleFont, titleBounds, SystemColors.ControlText,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                if (mShowInfoLabel && mInfoText.Length > 0)
+                    TextRenderer.DrawText(e.Graphics, mInfoText, Font, titleBounds, SystemColors.GrayText,
+                        TextFormatFlags.Right | TextFormatFlags.Bottom | TextFormatFlags.SingleLine);
+            }
+        }
+
+        internal static Panel NewPanel(string name, DockStyle dock, Size size)
+        {
+            Panel panel = new Panel();
+            panel.Name = name;
+            panel.Dock = dock;
+            panel.Size = size;
+            panel.Margin = new Padding(0);
+            return panel;
+        }
+
+        internal static Button NewButton(string name, string text, int index)
+        {
+            Button button = new Button();
+            button.Name = name;
+            button.Text = text;
+            button.Location = new Point(6 + index * 94, 6);
+            button.Size = new Size(81, 25);
+            button.UseVisualStyleBackColor = true;
+            return button;
+        }
+
+        /// <summary>
+        /// Builds the function bar shared by the base forms: functionPanel (bottom, 39 high)
+        /// holding separatorPanel (a 1 pixel line on top) and buttonsPanel (at the right) with the
+        /// buttons side by side.
+        /// </summary>
+        internal static void BuildFunctionPanel(Panel functionPanel, Panel separatorPanel, Panel buttonsPanel, params Button[] buttons)
+        {
+            functionPanel.BackColor = FunctionBackColor;
+            separatorPanel.BackColor = SeparatorColor;
+            buttonsPanel.Width = buttons.Length * 94 - 1;
+            buttonsPanel.Controls.AddRange(buttons);
+            functionPanel.Controls.Add(buttonsPanel);
+            functionPanel.Controls.Add(separatorPanel);
+        }
+    }
+}
