@@ -1,0 +1,10 @@
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'HU', N'Magyarország')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'AT', N'Ausztria')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'DE', N'Németország')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'SK', N'Szlovákia')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'RO', N'Románia')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'HR', N'Horvátország')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'SI', N'Szlovénia')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'RS', N'Szerbia')
+INSERT INTO [dbo].[Country] ([Id], [Name]) VALUES (N'UA', N'Ukrajna')
+GO
