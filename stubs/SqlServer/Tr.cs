@@ -1,0 +1,511 @@
+// Translator of the SQL Server stand-in: emits a T-SQL fragment as SQLite SQL token by token,
+// with rewrites for names, functions, TOP, '+', CAST/CONVERT, variables and the system views.
+using System.Text;
+using Microsoft.Data.Sqlite;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
+
+namespace SqlServerStandIn
+{
+    class Tr : TSqlFragmentVisitor
+    {
+        readonly Engine E;
+        IList<TSqlParserToken> T;
+        readonly Dictionary<(int, int), Func<string>> mMap = new Dictionary<(int, int), Func<string>>();
+        readonly Dictionary<int, List<int>> mByStart = new Dictionary<int, List<int>>();
+        readonly HashSet<(int, int)> mActive = new HashSet<(int, int)>();
+        readonly Dictionary<string, Dictionary<string, string>> mColumnTypes = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<string, object> Params = new Dictionary<string, object>();
+        public readonly Dictionary<string, (string Schema, string Table)> Aliases = new Dictionary<string, (string, string)>(StringComparer.OrdinalIgnoreCase);
+        int mSkipTo = -1;
+
+        // SQLite keywords that T-SQL allows as plain (unbracketed) column or table names
+        static readonly HashSet<string> SqliteKeywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "action", "key", "plan", "query", "temp", "temporary", "abort", "fail", "indexed", "instead", "notnull", "no", "do", "nothing",
+            "raise", "release", "savepoint", "vacuum", "pragma", "reindex", "analyze", "attach", "detach", "explain", "glob", "regexp", "match",
+            "conflict", "deferred", "immediate", "exclusive", "initially", "deferrable", "autoincrement", "after", "before", "each", "virtual",
+            "without", "recursive", "returning", "generated", "always", "materialized", "limit"
+        };
+
+        public Tr(Engine e) { E = e; }
+
+        public static string Q(string name) { return "\"" + name.Replace("\"", "\"\"") + "\""; }
+
+        public static string Unquote(string s)
+        {
+            s = s.Trim();
+            if (s.StartsWith("[") && s.EndsWith("]")) return s.Substring(1, s.Length - 2).Replace("]]", "]");
+            if (s.StartsWith("\"") && s.EndsWith("\"") && s.Length >= 2) return s.Substring(1, s.Length - 2).Replace("\"\"", "\"");
+            return s;
+        }
+
+        public static string RawText(TSqlFragment f)
+        {
+            var sb = new StringBuilder();
+            for (int i = f.FirstTokenIndex; i <= f.LastTokenIndex; i++) sb.Append(f.ScriptTokenStream[i].Text);
+            return sb.ToString();
+        }
+
+        /// <summary>The SQLite text of a fragment.</summary>
+        public string Sql(TSqlFragment f)
+        {
+            T = f.ScriptTokenStream;
+            f.Accept(this);
+            return Emit(f);
+        }
+
+        public string Emit(TSqlFragment f) { return f == null ? "" : Emit(f.FirstTokenIndex, f.LastTokenIndex); }
+
+        string Emit(int from, int to)
+        {
+            var sb = new StringBuilder();
+            for (int i = from; i <= to; i++)
+            {
+                if (i <= mSkipTo) continue;
+                List<int> ends;
+                if (mByStart.TryGetValue(i, out ends))
+                {
+                    int best = -1;
+                    foreach (int e in ends) if (e <= to && e > best && !mActive.Contains((i, e))) best = e;
+                    if (best >= 0)
+                    {
+                        mActive.Add((i, best));
+                        sb.Append(' ').Append(mMap[(i, best)]()).Append(' ');
+                        mActive.Remove((i, best));
+                        i = best;
+                        continue;
+                    }
+                }
+                sb.Append(Tok(i, to));
+            }
+            return sb.ToString();
+        }
+
+        int NextSig(int i, int to)
+        {
+            for (int j = i + 1; j <= to; j++)
+            {
+                var tt = T[j].TokenType;
+                if (tt != TSqlTokenType.WhiteSpace && tt != TSqlTokenType.SingleLineComment && tt != TSqlTokenType.MultilineComment) return j;
+            }
+            return -1;
+        }
+
+        string Tok(int i, int to)
+        {
+            var t = T[i];
+            switch (t.TokenType)
+            {
+                case TSqlTokenType.WhiteSpace: case TSqlTokenType.SingleLineComment: case TSqlTokenType.MultilineComment: return " ";
+                case TSqlTokenType.QuotedIdentifier: return Q(Unquote(t.Text));
+                case TSqlTokenType.Identifier: return SqliteKeywords.Contains(t.Text) ? Q(t.Text) : t.Text;
+                case TSqlTokenType.UnicodeStringLiteral: return t.Text.Substring(1);
+                case TSqlTokenType.Variable: return Param(t.Text);
+                case TSqlTokenType.HexLiteral:
+                    string hex = t.Text.Substring(2);
+                    return "x'" + (hex.Length % 2 == 1 ? "0" : "") + hex + "'";
+                case TSqlTokenType.Insert:
+                    { int n = NextSig(i, to); return n >= 0 && T[n].TokenType != TSqlTokenType.Into ? "INSERT INTO" : "INSERT"; }
+                case TSqlTokenType.Delete:
+                    { int n = NextSig(i, to); return n >= 0 && T[n].TokenType != TSqlTokenType.From ? "DELETE FROM" : "DELETE"; }
+                case TSqlTokenType.Collate: mSkipTo = NextSig(i, to); return " ";
+                case TSqlTokenType.Semicolon: return " ";
+                default: return t.Text;
+            }
+        }
+
+        public string Param(string name)
+        {
+            string key = "@" + new string(name.Substring(1).Select(ch => char.IsLetterOrDigit(ch) || ch == '_' ? ch : '_').ToArray()).ToLowerInvariant();
+            if (!Params.ContainsKey(key)) Params[key] = Funcs.ToSqlite(E.GetVar(name).Value);
+            return key;
+        }
+
+        public string AddParam(object value)
+        {
+            string key = "@__x" + Params.Count;
+            Params[key] = Funcs.ToSqlite(value);
+            return key;
+        }
+
+        void Register(TSqlFragment f, Func<string> rw)
+        {
+            if (f.FirstTokenIndex < 0) return;
+            var key = (f.FirstTokenIndex, f.LastTokenIndex);
+            if (mMap.ContainsKey(key)) return;
+            mMap[key] = rw;
+            List<int> ends;
+            if (!mByStart.TryGetValue(key.Item1, out ends)) mByStart[key.Item1] = ends = new List<int>();
+            ends.Add(key.Item2);
+        }
+
+        string Args(IEnumerable<ScalarExpression> args) { return string.Join(", ", args.Select(Emit)); }
+
+        // ---------------------------------------------------------------- rewrites
+
+        public override void Visit(NamedTableReference n)
+        {
+            var so = n.SchemaObject;
+            string b = so.BaseIdentifier.Value, alias = n.Alias?.Value;
+            string v = Virtual.Create(E, this, so);
+            if (v != null)
+            {
+                Aliases[alias ?? b] = ("temp", v);
+                Register(n, () => "temp." + Q(v) + " AS " + Q(alias ?? b));
+                return;
+            }
+            string schema = OtherDb(so.DatabaseIdentifier?.Value);
+            Aliases[alias ?? b] = (schema != null ? Unquote(schema) : b.StartsWith("#") || b.Equals("inserted", StringComparison.OrdinalIgnoreCase) || b.Equals("deleted", StringComparison.OrdinalIgnoreCase) ? "temp" : "main", b);
+            Register(n, () => (schema != null ? schema + "." : "") + Q(b) + (alias != null ? " AS " + Q(alias) : ""));
+        }
+
+        public override void Visit(SchemaObjectName n)
+        {
+            Register(n, () =>
+            {
+                string schema = OtherDb(n.DatabaseIdentifier?.Value);
+                return (schema != null ? schema + "." : "") + Q(n.BaseIdentifier.Value);
+            });
+        }
+
+        /// <summary>A three-part name of another catalog: that catalog attached to the connection.</summary>
+        string OtherDb(string db)
+        {
+            if (db == null || db.Equals(E.S.Database, StringComparison.OrdinalIgnoreCase)) return null;
+            string cat = Server.FindCatalog(db);
+            if (cat == null) throw new TsqlError(911, "Database '" + db + "' does not exist. Make sure that the name is entered correctly.");
+            string alias = "db_" + cat.ToLowerInvariant();
+            var c = E.S.Conn();
+            using (var cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "SELECT count(*) FROM pragma_database_list WHERE name = @n";
+                cmd.Parameters.AddWithValue("@n", alias);
+                if ((long)cmd.ExecuteScalar() == 0)
+                {
+                    cmd.CommandText = "ATTACH DATABASE @f AS " + Q(alias);
+                    cmd.Parameters.AddWithValue("@f", Server.CatalogFile(cat));
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            return Q(alias);
+        }
+
+        public override void Visit(ColumnReferenceExpression n)
+        {
+            var ids = n.MultiPartIdentifier?.Identifiers;
+            if (ids != null && ids.Count > 2) Register(n, () => Q(ids[ids.Count - 2].Value) + "." + Q(ids[ids.Count - 1].Value));
+        }
+
+        public override void Visit(GlobalVariableExpression n)
+        {
+            Register(n, () =>
+            {
+                switch (n.Name.ToUpperInvariant())
+                {
+                    case "@@IDENTITY": return "last_insert_rowid()";
+                    case "@@ROWCOUNT": return E.RowCountLiteral;
+                    case "@@TRANCOUNT": return E.S.InTran ? "1" : "0";
+                    case "@@ERROR": return "0";
+                    case "@@SPID": return "51";
+                    case "@@SERVERNAME": return "'COBRASQL'";
+                    case "@@VERSION": return "'Microsoft SQL Server 2016 (SQLite stand-in)'";
+                    case "@@LANGUAGE": return "'us_english'";
+                    case "@@DATEFIRST": return "7";
+                    case "@@FETCH_STATUS": return "-1";
+                    default: throw new TsqlError(137, "Must declare the scalar variable \"" + n.Name + "\".", 15);
+                }
+            });
+        }
+
+        public override void Visit(ParameterlessCall n)
+        {
+            Register(n, () => n.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? "tsql_getdate()" : "tsql_user()");
+        }
+
+        public override void Visit(FunctionCall n)
+        {
+            if (n.CallTarget != null) return;
+            string name = n.FunctionName.Value.ToUpperInvariant();
+            var p = n.Parameters;
+            Func<string> rw = null;
+            Func<string, Func<string>> rename = nn => () => nn + "(" + Args(p) + ")";
+            switch (name)
+            {
+                case "GETDATE": case "SYSDATETIME": rw = () => "tsql_getdate()"; break;
+                case "GETUTCDATE": case "SYSUTCDATETIME": rw = () => "tsql_getutcdate()"; break;
+                case "ISNULL": rw = rename("ifnull"); break;
+                case "NEWID": rw = () => "tsql_newid()"; break;
+                case "SCOPE_IDENTITY": rw = () => E.ScopeIdentity == null ? "NULL" : E.ScopeIdentity.Value.ToString(); break;
+                case "IDENT_CURRENT": rw = () => "(SELECT seq FROM sqlite_sequence WHERE name = " + Emit(p[0]) + " COLLATE NOCASE)"; break;
+                case "LEN": rw = rename("tsql_len"); break;
+                case "DATALENGTH": rw = rename("tsql_datalength"); break;
+                case "CHARINDEX": rw = rename("tsql_charindex"); break;
+                case "SUBSTRING": rw = rename("substr"); break;
+                case "QUOTENAME": rw = rename("tsql_quotename"); break;
+                case "LOWER": rw = rename("tsql_lower"); break;
+                case "UPPER": rw = rename("tsql_upper"); break;
+                case "REPLICATE": rw = rename("tsql_replicate"); break;
+                case "SPACE": rw = rename("tsql_space"); break;
+                case "CEILING": rw = rename("tsql_ceiling"); break;
+                case "FLOOR": rw = rename("tsql_floor"); break;
+                case "POWER": rw = rename("tsql_power"); break;
+                case "ISNUMERIC": rw = rename("tsql_isnumeric"); break;
+                case "ISDATE": rw = rename("tsql_isdate"); break;
+                case "CONCAT": rw = rename("tsql_concat"); break;
+                case "COUNT_BIG": rw = () => "count(" + (p.Count == 0 ? "*" : Args(p)) + ")"; break;
+                case "STR": rw = () => "tsql_convert('nvarchar(10)', round(" + Emit(p[0]) + ", " + (p.Count > 2 ? Emit(p[2]) : "0") + "), NULL, 'float')"; break;
+                case "YEAR": case "MONTH": case "DAY": rw = () => "tsql_datepart('" + name.ToLowerInvariant() + "', " + Emit(p[0]) + ")"; break;
+                case "DATEADD": case "DATEDIFF": case "DATEPART": case "DATENAME":
+                    rw = () => "tsql_" + (name == "DATENAME" ? "datepart" : name.ToLowerInvariant()) + "('" + RawText(p[0]).Trim() + "', " + Args(p.Skip(1)) + ")"; break;
+                case "SUSER_SNAME": case "SUSER_NAME": case "USER_NAME": case "SYSTEM_USER": case "ORIGINAL_LOGIN": rw = () => "tsql_user()"; break;
+                case "HOST_NAME": rw = () => "'localhost'"; break;
+                case "APP_NAME": rw = () => "''"; break;
+                case "ERROR_MESSAGE": rw = () => "tsql_error_message()"; break;
+                case "ERROR_NUMBER": rw = () => "tsql_error_number()"; break;
+                case "ERROR_SEVERITY": rw = () => "16"; break;
+                case "ERROR_STATE": rw = () => "1"; break;
+                case "ERROR_LINE": rw = () => "1"; break;
+                case "ERROR_PROCEDURE": rw = () => "NULL"; break;
+                case "SERVERPROPERTY": rw = () => "'COBRASQL'"; break;
+                case "DB_ID": case "DB_NAME": case "OBJECT_ID":
+                    rw = () => name.ToLowerInvariant() + "(" + Args(p) + ")"; break;
+            }
+            if (rw != null) Register(n, rw);
+        }
+
+        public override void Visit(LeftFunctionCall n) { Register(n, () => "tsql_left(" + Args(n.Parameters) + ")"); }
+        public override void Visit(RightFunctionCall n) { Register(n, () => "tsql_right(" + Args(n.Parameters) + ")"); }
+        public override void Visit(CastCall n) { Register(n, () => Conv(n.DataType, n.Parameter, null)); }
+        public override void Visit(ConvertCall n) { Register(n, () => Conv(n.DataType, n.Parameter, n.Style)); }
+        public override void Visit(TryCastCall n) { Register(n, () => Conv(n.DataType, n.Parameter, null)); }
+        public override void Visit(TryConvertCall n) { Register(n, () => Conv(n.DataType, n.Parameter, n.Style)); }
+
+        string Conv(DataTypeReference dt, ScalarExpression value, ScalarExpression style)
+        {
+            string type = Engine.TypeText(dt).Replace("_max", "(max)");
+            var src = Infer(value);
+            return "tsql_convert('" + type + "', " + Emit(value) + ", " + (style != null ? Emit(style) : "NULL") + ", " + (src != null ? "'" + src + "'" : "NULL") + ")";
+        }
+
+        public override void Visit(BinaryExpression n)
+        {
+            if (n.BinaryExpressionType != BinaryExpressionType.Add) return;
+            Register(n, () =>
+            {
+                var lt = Infer(n.FirstExpression);
+                var rt = Infer(n.SecondExpression);
+                string a = Emit(n.FirstExpression), b = Emit(n.SecondExpression);
+                if (lt != null && rt != null && lt.IsNumeric && rt.IsNumeric) return "(" + a + " + " + b + ")";
+                if (lt != null && rt != null && lt.IsString && rt.IsString) return "(" + a + " || " + b + ")";
+                return "tsql_add(" + a + ", " + b + ")";
+            });
+        }
+
+        public override void Visit(SelectScalarExpression n)
+        {
+            if (n.ColumnName != null) Register(n, () => Emit(n.Expression) + " AS " + Q(n.ColumnName.Value));
+        }
+
+        public override void Visit(SelectSetVariable n)
+        {
+            var rest = Accumulated(n);
+            Register(n, () => rest == null ? Emit(n.Expression) : rest.Skip(1).Aggregate(Emit(rest[0]), (a, x) => "tsql_add(" + a + ", " + Emit(x) + ")"));
+        }
+
+        /// <summary>For SELECT @v = @v + a + b ...: the operands after @v (the row-by-row part), else null.</summary>
+        public static List<ScalarExpression> Accumulated(SelectSetVariable n)
+        {
+            var rest = new List<ScalarExpression>();
+            var e = n.Expression;
+            while (e is BinaryExpression b && b.BinaryExpressionType == BinaryExpressionType.Add)
+            {
+                rest.Insert(0, b.SecondExpression);
+                e = b.FirstExpression;
+            }
+            return rest.Count > 0 && e is VariableReference v && v.Name.Equals(n.Variable.Name, StringComparison.OrdinalIgnoreCase) ? rest : null;
+        }
+
+        public override void Visit(TopRowFilter n) { Register(n, () => ""); }
+
+        public override void Visit(QuerySpecification n)
+        {
+            var top = n.TopRowFilter;
+            if (top == null) return;
+            Register(n, () =>
+            {
+                string sql = Emit(n.FirstTokenIndex, top.FirstTokenIndex - 1) + " " + Emit(top.LastTokenIndex + 1, n.LastTokenIndex) + " LIMIT " + Emit(top.Expression);
+                return mInCompound.Contains(n) ? "SELECT * FROM (" + sql + ")" : sql;
+            });
+        }
+
+        readonly HashSet<QueryExpression> mInCompound = new HashSet<QueryExpression>();
+
+        public override void Visit(BinaryQueryExpression n)
+        {
+            mInCompound.Add(n.FirstQueryExpression);
+            mInCompound.Add(n.SecondQueryExpression);
+        }
+
+        public override void Visit(BulkOpenRowset n)
+        {
+            string path = n.DataFiles.Count > 0 ? n.DataFiles[0].Value : "";
+            Register(n, () =>
+            {
+                string file = Server.MapPath(path, Server.BackupDir);
+                if (!File.Exists(file))
+                    throw new TsqlError(4860, "Cannot bulk load. The file \"" + path + "\" does not exist or you don't have file access rights.");
+                return "(SELECT " + AddParam(File.ReadAllBytes(file)) + " AS \"BulkColumn\") AS " + Q(n.Alias?.Value ?? "x");
+            });
+        }
+
+        // ---------------------------------------------------------------- type inference
+
+        public string ColumnTypeDecl(string schema, string table, string column)
+        {
+            string key = schema + "." + table;
+            Dictionary<string, string> cols;
+            if (!mColumnTypes.TryGetValue(key, out cols))
+            {
+                cols = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                using (var cmd = E.S.Conn().CreateCommand())
+                {
+                    cmd.CommandText = "PRAGMA " + Q(schema) + ".table_info(" + Q(table) + ")";
+                    try
+                    {
+                        using (var r = cmd.ExecuteReader())
+                            while (r.Read()) cols[r.GetString(1)] = r.IsDBNull(2) ? "" : r.GetString(2);
+                    }
+                    catch (SqliteException) { }
+                }
+                mColumnTypes[key] = cols;
+            }
+            string t;
+            return cols.TryGetValue(column, out t) ? t : null;
+        }
+
+        public SqlType ColumnType(string schema, string table, string column)
+        {
+            string decl = ColumnTypeDecl(schema, table, column);
+            if (decl == null || decl == "") return null;
+            return SqlType.Parse(decl);
+        }
+
+        SqlType ResolveColumn(ColumnReferenceExpression c)
+        {
+            var ids = c.MultiPartIdentifier?.Identifiers;
+            if (ids == null || ids.Count == 0) return null;
+            string col = ids[ids.Count - 1].Value;
+            if (ids.Count >= 2)
+            {
+                (string, string) t;
+                return Aliases.TryGetValue(ids[ids.Count - 2].Value, out t) ? ColumnType(t.Item1, t.Item2, col) : null;
+            }
+            foreach (var t in Aliases.Values)
+            {
+                var r = ColumnType(t.Schema, t.Table, col);
+                if (r != null) return r;
+            }
+            return null;
+        }
+
+        static int Rank(SqlType t)
+        {
+            switch (t.Name)
+            {
+                case "float": case "real": return 9;
+                case "decimal": case "numeric": return 8;
+                case "money": case "smallmoney": return 7;
+                case "bigint": return 6;
+                case "int": return 5;
+                case "smallint": return 4;
+                case "tinyint": return 3;
+                case "bit": return 2;
+                default: return t.IsDate ? 10 : 0;
+            }
+        }
+
+        /// <summary>The SQL Server type of an expression, or null when unknown.</summary>
+        public SqlType Infer(ScalarExpression e)
+        {
+            switch (e)
+            {
+                case null: return null;
+                case ParenthesisExpression p: return Infer(p.Expression);
+                case IntegerLiteral il: return long.TryParse(il.Value, out long lv) && lv <= int.MaxValue ? SqlType.Int : new SqlType("numeric", 0, 19, 0);
+                case NumericLiteral nl: { int dot = nl.Value.IndexOf('.'); return new SqlType("numeric", 0, Math.Max(nl.Value.Length - 1, 1), dot < 0 ? 0 : nl.Value.Length - dot - 1); }
+                case RealLiteral _: return SqlType.Float;
+                case MoneyLiteral _: return new SqlType("money", 0, 19, 4);
+                case StringLiteral sl: return new SqlType(sl.IsNational ? "nvarchar" : "varchar", Math.Max(sl.Value.Length, 1));
+                case BinaryLiteral _: return SqlType.VarBinary;
+                case NullLiteral _: return null;
+                case VariableReference v: { Var var; return E.Vars.TryGetValue(v.Name, out var) ? var.Type ?? Funcs.TypeOfValue(var.Value) : null; }
+                case GlobalVariableExpression g:
+                    string gn = g.Name.ToUpperInvariant();
+                    return gn == "@@IDENTITY" ? SqlType.Identity : gn == "@@VERSION" || gn == "@@SERVERNAME" || gn == "@@LANGUAGE" ? SqlType.NVarChar : SqlType.Int;
+                case ColumnReferenceExpression c: return ResolveColumn(c);
+                case CastCall cc: return Engine.TypeOf(cc.DataType);
+                case ConvertCall cv: return Engine.TypeOf(cv.DataType);
+                case TryCastCall tc: return Engine.TypeOf(tc.DataType);
+                case TryConvertCall tv: return Engine.TypeOf(tv.DataType);
+                case LeftFunctionCall _: case RightFunctionCall _: return SqlType.NVarChar;
+                case ParameterlessCall pc: return pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? SqlType.DateTime : SqlType.NVarChar;
+                case CoalesceExpression co: return co.Expressions.Select(Infer).FirstOrDefault(x => x != null);
+                case NullIfExpression ni: return Infer(ni.FirstExpression);
+                case IIfCall ii: return Infer(ii.ThenExpression) ?? Infer(ii.ElseExpression);
+                case SearchedCaseExpression sc: return sc.WhenClauses.Select(w => Infer(w.ThenExpression)).FirstOrDefault(x => x != null) ?? Infer(sc.ElseExpression);
+                case SimpleCaseExpression sc2: return sc2.WhenClauses.Select(w => Infer(w.ThenExpression)).FirstOrDefault(x => x != null) ?? Infer(sc2.ElseExpression);
+                case UnaryExpression u: return Infer(u.Expression);
+                case ScalarSubquery sq:
+                    var qs = sq.QueryExpression as QuerySpecification;
+                    return qs != null && qs.SelectElements.Count > 0 && qs.SelectElements[0] is SelectScalarExpression se ? Infer(se.Expression) : null;
+                case BinaryExpression b:
+                    {
+                        var l = Infer(b.FirstExpression); var r = Infer(b.SecondExpression);
+                        if (l == null) return r;
+                        if (r == null) return l;
+                        if (b.BinaryExpressionType == BinaryExpressionType.Add && (l.IsString || r.IsString))
+                            return l.IsString && r.IsString ? SqlType.NVarChar : (l.IsString ? r : l);
+                        if (l.IsDecimal && r.IsDecimal) return new SqlType("decimal", 0, 38, Math.Max(l.Scale, r.Scale) + (b.BinaryExpressionType == BinaryExpressionType.Divide ? 6 : 0));
+                        if (b.BinaryExpressionType == BinaryExpressionType.Divide && (l.IsDecimal || r.IsDecimal))
+                            return new SqlType("decimal", 0, 38, Math.Max(6, Math.Max(l.Scale, r.Scale)));
+                        return Rank(l) >= Rank(r) ? l : r;
+                    }
+                case FunctionCall f:
+                    {
+                        var p = f.Parameters;
+                        switch (f.FunctionName.Value.ToUpperInvariant())
+                        {
+                            case "COUNT": case "LEN": case "CHARINDEX": case "DATEDIFF": case "DATEPART": case "YEAR": case "MONTH": case "DAY":
+                            case "DB_ID": case "OBJECT_ID": case "DATALENGTH": case "ISNUMERIC": case "ISDATE": case "ERROR_NUMBER": case "ERROR_SEVERITY":
+                            case "ERROR_STATE": case "ERROR_LINE": case "RANK": case "DENSE_RANK":
+                                return SqlType.Int;
+                            case "COUNT_BIG": case "ROW_NUMBER": return SqlType.BigInt;
+                            case "GETDATE": case "GETUTCDATE": case "SYSDATETIME": case "SYSUTCDATETIME": case "DATEADD": return SqlType.DateTime;
+                            case "NEWID": return SqlType.Guid;
+                            case "SCOPE_IDENTITY": case "IDENT_CURRENT": return SqlType.Identity;
+                            case "SUBSTRING": case "REPLACE": case "LOWER": case "UPPER": case "LTRIM": case "RTRIM": case "TRIM": case "QUOTENAME": case "DB_NAME":
+                            case "SUSER_SNAME": case "USER_NAME": case "SUSER_NAME": case "HOST_NAME": case "APP_NAME": case "ERROR_MESSAGE": case "REPLICATE":
+                            case "SPACE": case "STR": case "CONCAT": case "DATENAME": case "FORMAT": case "SYSTEM_USER": case "SERVERPROPERTY":
+                                return SqlType.NVarChar;
+                            case "FLOOR": case "CEILING": case "ABS": case "ROUND": case "MIN": case "MAX": case "SUM": case "ISNULL":
+                                {
+                                    var t = p.Count > 0 ? Infer(p[0]) : null;
+                                    if (t == null && f.FunctionName.Value.ToUpperInvariant() == "ISNULL" && p.Count > 1) t = Infer(p[1]);
+                                    if (t != null && f.FunctionName.Value.ToUpperInvariant() == "SUM" && (t.Name == "tinyint" || t.Name == "smallint" || t.Name == "bit")) t = SqlType.Int;
+                                    if (t != null && f.FunctionName.Value.ToUpperInvariant() == "SUM" && t.IsDecimal) t = new SqlType("decimal", 0, 38, t.Scale);
+                                    return t;
+                                }
+                            case "AVG":
+                                {
+                                    var t = p.Count > 0 ? Infer(p[0]) : null;
+                                    return t != null && t.IsDecimal ? new SqlType("decimal", 0, 38, Math.Max(6, t.Scale)) : t;
+                                }
+                            case "POWER": case "SQRT": case "RAND": return SqlType.Float;
+                        }
+                        return null;
+                    }
+            }
+            return null;
+        }
+    }
+}

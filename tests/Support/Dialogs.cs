@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Enterprise.Tests.Support
+{
+    /// <summary>
+    /// Answers the modal windows (message boxes, dialogs) that open while an action runs on the
+    /// test's thread: a WinForms timer, which keeps ticking inside modal loops, hands each new
+    /// window to the answer callback and records the texts it showed.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        private readonly Timer mTimer = new Timer();
+        private readonly HashSet<Form> mSeen = new HashSet<Form>();
+        private readonly Func<Form, bool> mAnswer;
+
+        /// <summary>Texts of every window answered, with the texts of its labels.</summary>
+        public List<string> Shown { get; private set; }
+
+        /// <param name="answer">Gets each new window; returns true once it has answered it.</param>
+        public Dialogs(Func<Form, bool> answer)
+        {
+            Shown = new List<string>();
+            mAnswer = answer;
+            foreach (Form form in Application.OpenForms)
+                mSeen.Add(form);
+            mTimer.Interval = 100;
+            mTimer.Tick += Tick;
+            mTimer.Start();
+        }
+
+        /// <summary>Closes every message box with the given result (e.g. OK or Yes).</summary>
+        public static Dialogs Answer(DialogResult result)
+        {
+            return new Dialogs(form => { form.DialogResult = result; return true; });
+        }
+
+        private void Tick(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (mSeen.Contains(form) || !form.Visible || !form.Modal)
+                    continue;
+                Shown.Add(form.Text + ": " + string.Join(" ", AllControls(form).Select(c => c.Text)));
+                if (mAnswer(form))
+                    mSeen.Add(form);
+            }
+        }
+
+        public static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in AllControls(child))
+                    yield return grandChild;
+            }
+        }
+
+        public void Dispose()
+        {
+            mTimer.Stop();
+            mTimer.Dispose();
+        }
+    }
+}
