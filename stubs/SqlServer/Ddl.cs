@@ -27,16 +27,46 @@ namespace SqlServerStandIn
             string type = TypeText(col.DataType);
             if (identity) return name + " INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL";
             var sb = new StringBuilder(name + " " + DeclType(type));
+            string refs = "";
             foreach (var c in col.Constraints)
             {
                 if (c is NullableConstraintDefinition nc && !nc.Nullable) sb.Append(" NOT NULL");
                 else if (c is UniqueConstraintDefinition uc) sb.Append(uc.IsPrimaryKey ? " PRIMARY KEY" : " UNIQUE");
+                else if (c is ForeignKeyConstraintDefinition fk) refs = FkClause(fk);
             }
             var def = col.DefaultConstraint?.Expression ?? extraDefault;
             if (def != null) sb.Append(" DEFAULT (" + tr.Sql(def) + ")");
-            else if (type == "timestamp" || type == "rowversion") sb.Append(" DEFAULT (randomblob(8))");
+            else if (IsRowVersion(type)) sb.Append(" DEFAULT (tsql_rowversion())");
             if (IsTextType(type)) sb.Append(" COLLATE CI");
-            return sb.ToString();
+            return sb.Append(refs).ToString();
+        }
+
+        static bool IsRowVersion(string type) { return type == "timestamp" || type == "rowversion"; }
+
+        /// <summary>REFERENCES clause of a FOREIGN KEY (SQLite enforces it: PRAGMA foreign_keys is on for every connection).</summary>
+        static string FkClause(ForeignKeyConstraintDefinition fk)
+        {
+            string s = " REFERENCES " + Tr.Q(fk.ReferenceTableName.BaseIdentifier.Value);
+            if (fk.ReferencedTableColumns.Count > 0) s += " (" + string.Join(", ", fk.ReferencedTableColumns.Select(c => Tr.Q(c.Value))) + ")";
+            return s + FkAction("DELETE", fk.DeleteAction) + FkAction("UPDATE", fk.UpdateAction);
+        }
+
+        static string FkAction(string on, DeleteUpdateAction a)
+        {
+            return a == DeleteUpdateAction.Cascade ? " ON " + on + " CASCADE" : a == DeleteUpdateAction.SetNull ? " ON " + on + " SET NULL"
+                : a == DeleteUpdateAction.SetDefault ? " ON " + on + " SET DEFAULT" : "";
+        }
+
+        static string TableFk(ForeignKeyConstraintDefinition fk)
+        {
+            return "FOREIGN KEY (" + string.Join(", ", fk.Columns.Select(c => Tr.Q(c.Value))) + ")" + FkClause(fk);
+        }
+
+        /// <summary>timestamp / rowversion: a new value on every UPDATE (the INSERT default gives the first one).</summary>
+        void RowVersionTrigger(string table, string column)
+        {
+            NonQuery("CREATE TRIGGER IF NOT EXISTS " + Tr.Q("__rv_" + table + "_" + column) + " AFTER UPDATE ON " + Tr.Q(table) + " FOR EACH ROW BEGIN UPDATE "
+                + Tr.Q(table) + " SET " + Tr.Q(column) + " = tsql_rowversion() WHERE rowid = NEW.rowid; END", null);
         }
 
         static List<string> ConstraintColumns(UniqueConstraintDefinition u)
@@ -65,8 +95,12 @@ namespace SqlServerStandIn
                 if (identity != null && cols.Count == 1 && cols[0].Equals(identity.ColumnIdentifier.Value, StringComparison.OrdinalIgnoreCase)) continue;
                 parts.Add((u.IsPrimaryKey && identity == null ? "PRIMARY KEY" : "UNIQUE") + " (" + string.Join(", ", cols.Select(Tr.Q)) + ")");
             }
+            parts.AddRange(def.TableConstraints.OfType<ForeignKeyConstraintDefinition>().Select(TableFk));
             bool temp = table.StartsWith("#");
             NonQuery("CREATE " + (temp ? "TEMP " : "") + "TABLE " + Tr.Q(table) + " (\n  " + string.Join(",\n  ", parts) + "\n)", tr);
+            if (!temp)
+                foreach (var col in def.ColumnDefinitions.Where(c => IsRowVersion(TypeText(c.DataType))))
+                    RowVersionTrigger(table, col.ColumnIdentifier.Value);
             if (identity?.IdentityOptions?.IdentitySeed != null)
             {
                 long seed = Convert.ToInt64(Funcs.ToNumber(Eval(identity.IdentityOptions.IdentitySeed)), Inv);
@@ -114,20 +148,25 @@ namespace SqlServerStandIn
                 string t = text.TrimStart();
                 string first = t.StartsWith("\"") ? t.Substring(1, t.IndexOf('"', 1) - 1) : t.Split(' ', '\n', '\t')[0];
                 if (!first.Equals(column, StringComparison.OrdinalIgnoreCase)) continue;
-                string updated = sql.Substring(0, el.Start) + change(text) + sql.Substring(el.End);
-                var c = S.Conn();
-                long version;
-                using (var cmd = c.CreateCommand()) { cmd.CommandText = "PRAGMA schema_version"; version = (long)cmd.ExecuteScalar(); }
-                using (var cmd = c.CreateCommand())
-                {
-                    cmd.CommandText = "PRAGMA writable_schema = ON; UPDATE sqlite_master SET sql = @s WHERE type = 'table' AND name = @t COLLATE NOCASE; PRAGMA schema_version = " + (version + 1) + "; PRAGMA writable_schema = OFF;";
-                    cmd.Parameters.AddWithValue("@s", updated);
-                    cmd.Parameters.AddWithValue("@t", table);
-                    cmd.ExecuteNonQuery();
-                }
+                WriteTableSql(table, sql.Substring(0, el.Start) + change(text) + sql.Substring(el.End));
                 return;
             }
             throw new TsqlError(4924, "ALTER TABLE ALTER COLUMN failed because column '" + column + "' does not exist in table '" + table + "'.");
+        }
+
+        /// <summary>Replaces a table's stored CREATE TABLE text (SQLite keeps the schema as that text).</summary>
+        void WriteTableSql(string table, string updated)
+        {
+            var c = S.Conn();
+            long version;
+            using (var cmd = c.CreateCommand()) { cmd.CommandText = "PRAGMA schema_version"; version = (long)cmd.ExecuteScalar(); }
+            using (var cmd = c.CreateCommand())
+            {
+                cmd.CommandText = "PRAGMA writable_schema = ON; UPDATE sqlite_master SET sql = @s WHERE type = 'table' AND name = @t COLLATE NOCASE; PRAGMA schema_version = " + (version + 1) + "; PRAGMA writable_schema = OFF;";
+                cmd.Parameters.AddWithValue("@s", updated);
+                cmd.Parameters.AddWithValue("@t", table);
+                cmd.ExecuteNonQuery();
+            }
         }
 
         static string StripDefault(string def)
@@ -176,11 +215,23 @@ namespace SqlServerStandIn
                         NonQuery("UPDATE " + Tr.Q(table) + " SET " + Tr.Q(col.ColumnIdentifier.Value) + " = " + tr2.Sql(col.DefaultConstraint.Expression), tr2);
                         SetDefault(table, col.ColumnIdentifier.Value, col.DefaultConstraint.Expression);
                     }
+                    else if (IsRowVersion(type))
+                    {
+                        NonQuery("UPDATE " + Tr.Q(table) + " SET " + Tr.Q(col.ColumnIdentifier.Value) + " = tsql_rowversion()", null);
+                        PatchColumn(table, col.ColumnIdentifier.Value, d => d + " DEFAULT (tsql_rowversion())");
+                    }
                 }
+                if (IsRowVersion(TypeText(col.DataType))) RowVersionTrigger(table, col.ColumnIdentifier.Value);
             }
             foreach (var c in def.TableConstraints)
             {
                 if (c is DefaultConstraintDefinition d && d.Column != null) SetDefault(table, d.Column.Value, d.Expression);
+                else if (c is ForeignKeyConstraintDefinition fk)
+                {
+                    string sql = TableSql(table);
+                    int end = sql.LastIndexOf(')');
+                    WriteTableSql(table, sql.Substring(0, end).TrimEnd() + ",\n  " + TableFk(fk) + "\n" + sql.Substring(end));
+                }
                 else if (c is UniqueConstraintDefinition u)
                 {
                     var cols = ConstraintColumns(u);
@@ -201,7 +252,9 @@ namespace SqlServerStandIn
                 if (def.Contains("PRIMARY KEY AUTOINCREMENT")) return def;
                 string stripped = StripDefault(def);
                 string keep = stripped.Length < def.Length ? def.Substring(def.IndexOf(" DEFAULT (", StringComparison.Ordinal), def.Length - stripped.Length) : "";
-                return "\n  " + Tr.Q(column) + " " + DeclType(type) + (a.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull ? " NOT NULL" : "") + keep + (IsTextType(type) ? " COLLATE CI" : "");
+                int refs = def.IndexOf(" REFERENCES ", StringComparison.Ordinal);
+                return "\n  " + Tr.Q(column) + " " + DeclType(type) + (a.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull ? " NOT NULL" : "") + keep + (IsTextType(type) ? " COLLATE CI" : "")
+                    + (refs >= 0 ? def.Substring(refs) : "");
             });
         }
 
@@ -490,7 +543,7 @@ namespace SqlServerStandIn
             if (bodies.Count == 0) return null;
             var t = new Triggers { mE = e, mTable = table, mBodies = bodies, mInsert = action == TriggerActionType.Insert };
             using (var cmd = e.Command("SELECT ifnull(max(rowid), 0) FROM " + Tr.Q(table), null)) t.mMaxRowId = (long)cmd.ExecuteScalar();
-            e.CommandText("DROP TABLE IF EXISTS temp.inserted; DROP TABLE IF EXISTS temp.deleted;");
+            t.mId = System.Threading.Interlocked.Increment(ref sNext);
             if (!t.mInsert)
             {
                 var where = st is UpdateStatement u ? u.UpdateSpecification.WhereClause : ((DeleteStatement)st).DeleteSpecification.WhereClause;
@@ -499,14 +552,27 @@ namespace SqlServerStandIn
                 using (var cmd = e.Command("SELECT rowid FROM " + Tr.Q(table) + cond, tr))
                 using (var r = cmd.ExecuteReader()) while (r.Read()) ids.Add(r.GetInt64(0));
                 t.mIds = string.Join(",", ids);
-                e.CommandText("CREATE TEMP TABLE deleted AS SELECT * FROM " + Tr.Q(table) + " WHERE rowid IN (" + t.mIds + ")");
+                e.CommandText("CREATE TEMP TABLE " + t.Name("del") + " AS SELECT * FROM " + Tr.Q(table) + " WHERE rowid IN (" + t.mIds + ")");
             }
             return t;
         }
 
+        static int sNext;
+        int mId;
+        string Name(string kind) { return "__trg_" + kind + mId; }
+
+        bool Exists(string name)
+        {
+            using (var cmd = mE.Command("SELECT count(*) FROM sqlite_temp_master WHERE name = '" + name + "'", null)) return (long)cmd.ExecuteScalar() > 0;
+        }
+
         public void After(int count)
         {
+            // a trigger fired from another trigger's body: the outer inserted / deleted are put aside meanwhile
+            bool nested = Exists("inserted");
+            if (nested) mE.CommandText("ALTER TABLE temp.inserted RENAME TO " + Name("oi") + "; ALTER TABLE temp.deleted RENAME TO " + Name("od"));
             if (mInsert) mE.CommandText("CREATE TEMP TABLE deleted AS SELECT * FROM " + Tr.Q(mTable) + " WHERE 0");
+            else mE.CommandText("ALTER TABLE temp." + Name("del") + " RENAME TO deleted");
             string filter = mInsert ? "rowid > " + mMaxRowId : "rowid IN (" + mIds + ")";
             mE.CommandText("CREATE TEMP TABLE inserted AS SELECT * FROM " + Tr.Q(mTable) + " WHERE " + filter);
             try
@@ -514,7 +580,11 @@ namespace SqlServerStandIn
                 foreach (var b in mBodies)
                     new Engine(mE.S, new Dictionary<string, Var>(StringComparer.OrdinalIgnoreCase), true).RunTrigger(b);
             }
-            finally { mE.CommandText("DROP TABLE IF EXISTS temp.inserted; DROP TABLE IF EXISTS temp.deleted;"); }
+            finally
+            {
+                mE.CommandText("DROP TABLE IF EXISTS temp.inserted; DROP TABLE IF EXISTS temp.deleted;");
+                if (nested) mE.CommandText("ALTER TABLE temp." + Name("oi") + " RENAME TO inserted; ALTER TABLE temp." + Name("od") + " RENAME TO deleted");
+            }
         }
     }
 

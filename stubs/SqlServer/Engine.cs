@@ -78,6 +78,7 @@ namespace SqlServerStandIn
             if (match(@"(?:table|index|view) ""?([^""]+)""? already exists")) return new TsqlError(2714, "There is already an object named '" + x.Groups[1].Value + "' in the database.");
             if (match(@"near ""(.+)"": syntax error")) return new TsqlError(102, "Incorrect syntax near '" + x.Groups[1].Value + "'.", 15);
             if (match(@"no such function: (\w+)")) return new TsqlError(195, "'" + x.Groups[1].Value + "' is not a recognized built-in function name.", 15);
+            if (m.Contains("FOREIGN KEY constraint failed")) return new TsqlError(547, "The statement conflicted with a FOREIGN KEY constraint.");
             if (m.Contains("database is locked")) return new TsqlError(1222, "Lock request time out period exceeded.");
             return new TsqlError(50000, m);
         }
@@ -321,7 +322,7 @@ namespace SqlServerStandIn
                 if (sse != null && !(sse.Expression is ColumnReferenceExpression)) t = tr.Infer(sse.Expression);
                 if (t == null) t = info.OriginType(i, S.Conn(), tr);
                 if (t == null && sse != null) t = tr.Infer(sse.Expression);
-                if (t == null) t = FromValues(rows, i);
+                if (t == null || (t.IsInteger && rows.Any(r => r[i] is double))) t = FromValues(rows, i);
                 t = FitLength(t, rows, i);
                 cols.Add(new Column { Name = name, Type = t });
             }
@@ -366,7 +367,13 @@ namespace SqlServerStandIn
             int n;
             string table = TargetTable(st);
             var trig = table == null ? null : Triggers.Before(this, st, table, tr);
-            n = NonQuery(sql, tr);
+            try { n = NonQuery(sql, tr); }
+            catch (SqliteException e) when (e.Message.Contains("FOREIGN KEY constraint failed"))
+            {
+                string verb = st is InsertStatement ? "INSERT" : st is UpdateStatement ? "UPDATE" : "DELETE";
+                throw new TsqlError(547, "The " + verb + " statement conflicted with the " + (verb == "DELETE" ? "REFERENCE" : "FOREIGN KEY") + " constraint \"FK_" + table
+                    + "\". The conflict occurred in database \"" + S.Database + "\", table \"dbo." + table + "\".");
+            }
             mRowCount = n;
             if (st is InsertStatement && n > 0)
                 using (var cmd = Command("SELECT last_insert_rowid()", null)) ScopeIdentity = (long)cmd.ExecuteScalar();

@@ -215,6 +215,9 @@ namespace SqlServerStandIn
             c.CreateFunction("tsql_dateadd", (string part, object n, object d) => N(d) == null || N(n) == null ? null : DateAdd(part, Int(n), ToDateTime(d)).ToString(DateFormat, Inv), true);
             c.CreateFunction("tsql_datediff", (string part, object a, object b) => N(a) == null || N(b) == null ? null : (object)DateDiff(part, ToDateTime(a), ToDateTime(b)), true);
             c.CreateFunction("tsql_datepart", (string part, object d) => N(d) == null ? null : (object)DatePart(part, ToDateTime(d)), true);
+            c.CreateFunction("tsql_rowversion", () => RowVersion(), false);
+            c.CreateFunction("tsql_soundex", (string a) => a == null ? null : Soundex(a), true);
+            c.CreateFunction("tsql_difference", (string a, string b) => a == null || b == null ? null : (object)(long)Soundex(a).Zip(Soundex(b), (x, y) => x == y ? 1 : 0).Sum(), true);
             c.CreateFunction("tsql_isdate", (object d) => { try { ToDateTime(N(d)); return 1L; } catch (TsqlError) { return 0L; } }, true);
             c.CreateFunction("db_id", (object[] a) =>
             {
@@ -232,6 +235,38 @@ namespace SqlServerStandIn
             c.CreateFunction("tsql_user", () => s?.Login ?? "dbo", false);
             c.CreateFunction("tsql_error_message", () => s?.LastError?.Message, false);
             c.CreateFunction("tsql_error_number", () => (long)(s?.LastError?.Number ?? 0), false);
+        }
+
+        static long sRowVersion;
+
+        /// <summary>A new timestamp / rowversion value: 8 bytes, big-endian, increasing across the server's life and restarts.</summary>
+        static byte[] RowVersion()
+        {
+            long last, next;
+            do { last = Interlocked.Read(ref sRowVersion); next = Math.Max(last + 1, DateTime.UtcNow.Ticks); }
+            while (Interlocked.CompareExchange(ref sRowVersion, next, last) != last);
+            var b = BitConverter.GetBytes(next);
+            Array.Reverse(b);
+            return b;
+        }
+
+        /// <summary>T-SQL SOUNDEX: first letter and three digits (H and W do not separate equal codes).</summary>
+        static string Soundex(string s)
+        {
+            const string codes = "01230120022455012623010202";
+            var sb = new StringBuilder();
+            char prev = '\0';
+            foreach (char ch in s.TrimStart().ToUpperInvariant())
+            {
+                if (ch < 'A' || ch > 'Z') { if (sb.Length == 0) continue; break; }
+                char code = codes[ch - 'A'];
+                if (sb.Length == 0) { sb.Append(ch); prev = code; continue; }
+                if (ch == 'H' || ch == 'W') continue;
+                if (code != '0' && code != prev) sb.Append(code);
+                prev = code;
+                if (sb.Length == 4) break;
+            }
+            return sb.Length == 0 ? "" : sb.ToString().PadRight(4, '0');
         }
 
         static readonly System.Collections.Concurrent.ConcurrentDictionary<string, System.Text.RegularExpressions.Regex> sLike =

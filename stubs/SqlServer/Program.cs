@@ -120,7 +120,7 @@ namespace SqlServerStandIn
             Funcs.Register(c, null);
             using (var cmd = c.CreateCommand())
             {
-                cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA synchronous=OFF; PRAGMA cache_size=-200000;";
+                cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA synchronous=OFF; PRAGMA cache_size=-200000; PRAGMA foreign_keys=ON;";
                 cmd.ExecuteNonQuery();
             }
             return c;

@@ -252,6 +252,8 @@ namespace SqlServerStandIn
                 case "ISNUMERIC": rw = rename("tsql_isnumeric"); break;
                 case "ISDATE": rw = rename("tsql_isdate"); break;
                 case "CONCAT": rw = rename("tsql_concat"); break;
+                case "SOUNDEX": rw = rename("tsql_soundex"); break;
+                case "DIFFERENCE": rw = rename("tsql_difference"); break;
                 case "COUNT_BIG": rw = () => "count(" + (p.Count == 0 ? "*" : Args(p)) + ")"; break;
                 case "STR": rw = () => "tsql_convert('nvarchar(10)', round(" + Emit(p[0]) + ", " + (p.Count > 2 ? Emit(p[2]) : "0") + "), NULL, 'float')"; break;
                 case "YEAR": case "MONTH": case "DAY": rw = () => "tsql_datepart('" + name.ToLowerInvariant() + "', " + Emit(p[0]) + ")"; break;
@@ -298,6 +300,40 @@ namespace SqlServerStandIn
                 if (lt != null && rt != null && lt.IsNumeric && rt.IsNumeric) return "(" + a + " + " + b + ")";
                 if (lt != null && rt != null && lt.IsString && rt.IsString) return "(" + a + " || " + b + ")";
                 return "tsql_add(" + a + ", " + b + ")";
+            });
+        }
+
+        // Dates are stored as text 'yyyy-MM-dd HH:mm:ss.fff': a string literal compared with or stored into
+        // a date column is written in that form, so '2024-01-01' or '20240101' compare as SQL Server does.
+        public override void Visit(BooleanComparisonExpression n) { DateLiteral(n.FirstExpression, () => Infer(n.SecondExpression)); DateLiteral(n.SecondExpression, () => Infer(n.FirstExpression)); }
+
+        public override void Visit(BooleanTernaryExpression n) { DateLiteral(n.SecondExpression, () => Infer(n.FirstExpression)); DateLiteral(n.ThirdExpression, () => Infer(n.FirstExpression)); }
+
+        public override void Visit(AssignmentSetClause n) { if (n.Column != null) DateLiteral(n.NewValue, () => ResolveColumn(n.Column)); }
+
+        public override void Visit(InsertSpecification n)
+        {
+            var rows = (n.InsertSource as ValuesInsertSource)?.RowValues;
+            var target = (n.Target as NamedTableReference)?.SchemaObject.BaseIdentifier.Value;
+            if (rows == null || target == null || n.Columns.Count == 0) return;
+            foreach (var row in rows)
+                for (int i = 0; i < row.ColumnValues.Count && i < n.Columns.Count; i++)
+                {
+                    string col = n.Columns[i].MultiPartIdentifier.Identifiers.Last().Value;
+                    DateLiteral(row.ColumnValues[i], () => ColumnType("main", target, col));
+                }
+        }
+
+        void DateLiteral(ScalarExpression e, Func<SqlType> other)
+        {
+            if (!(e is StringLiteral sl)) return;
+            Register(e, () =>
+            {
+                var t = other();
+                if (t != null && t.IsDate)
+                    try { return "'" + Funcs.ToDateTime(sl.Value).ToString(Funcs.DateFormat, System.Globalization.CultureInfo.InvariantCulture) + "'"; }
+                    catch (TsqlError) { }
+                return Emit(e);
             });
         }
 
@@ -390,19 +426,41 @@ namespace SqlServerStandIn
             return SqlType.Parse(decl);
         }
 
+        readonly Dictionary<string, QueryExpression> mDerived = new Dictionary<string, QueryExpression>(StringComparer.OrdinalIgnoreCase);
+
+        public override void Visit(QueryDerivedTable n) { if (n.Alias != null) mDerived[n.Alias.Value] = n.QueryExpression; }
+
+        /// <summary>Type of a derived table's column: its select item's expression.</summary>
+        SqlType DerivedColumn(QueryExpression q, string col)
+        {
+            while (q is QueryParenthesisExpression qp) q = qp.QueryExpression;
+            if (q is BinaryQueryExpression bq) q = bq.FirstQueryExpression;
+            var el = (q as QuerySpecification)?.SelectElements.OfType<SelectScalarExpression>().FirstOrDefault(x =>
+                x.ColumnName != null ? x.ColumnName.Value.Equals(col, StringComparison.OrdinalIgnoreCase)
+                : x.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier.Identifiers.Last().Value.Equals(col, StringComparison.OrdinalIgnoreCase));
+            return el == null ? null : Infer(el.Expression);
+        }
+
         SqlType ResolveColumn(ColumnReferenceExpression c)
         {
             var ids = c.MultiPartIdentifier?.Identifiers;
             if (ids == null || ids.Count == 0) return null;
             string col = ids[ids.Count - 1].Value;
+            QueryExpression dq;
             if (ids.Count >= 2)
             {
                 (string, string) t;
+                if (mDerived.TryGetValue(ids[ids.Count - 2].Value, out dq)) return DerivedColumn(dq, col);
                 return Aliases.TryGetValue(ids[ids.Count - 2].Value, out t) ? ColumnType(t.Item1, t.Item2, col) : null;
             }
             foreach (var t in Aliases.Values)
             {
                 var r = ColumnType(t.Schema, t.Table, col);
+                if (r != null) return r;
+            }
+            foreach (var d in mDerived.Values)
+            {
+                var r = DerivedColumn(d, col);
                 if (r != null) return r;
             }
             return null;
@@ -477,7 +535,7 @@ namespace SqlServerStandIn
                         {
                             case "COUNT": case "LEN": case "CHARINDEX": case "DATEDIFF": case "DATEPART": case "YEAR": case "MONTH": case "DAY":
                             case "DB_ID": case "OBJECT_ID": case "DATALENGTH": case "ISNUMERIC": case "ISDATE": case "ERROR_NUMBER": case "ERROR_SEVERITY":
-                            case "ERROR_STATE": case "ERROR_LINE": case "RANK": case "DENSE_RANK":
+                            case "ERROR_STATE": case "ERROR_LINE": case "RANK": case "DENSE_RANK": case "DIFFERENCE":
                                 return SqlType.Int;
                             case "COUNT_BIG": case "ROW_NUMBER": return SqlType.BigInt;
                             case "GETDATE": case "GETUTCDATE": case "SYSDATETIME": case "SYSUTCDATETIME": case "DATEADD": return SqlType.DateTime;
@@ -485,7 +543,7 @@ namespace SqlServerStandIn
                             case "SCOPE_IDENTITY": case "IDENT_CURRENT": return SqlType.Identity;
                             case "SUBSTRING": case "REPLACE": case "LOWER": case "UPPER": case "LTRIM": case "RTRIM": case "TRIM": case "QUOTENAME": case "DB_NAME":
                             case "SUSER_SNAME": case "USER_NAME": case "SUSER_NAME": case "HOST_NAME": case "APP_NAME": case "ERROR_MESSAGE": case "REPLICATE":
-                            case "SPACE": case "STR": case "CONCAT": case "DATENAME": case "FORMAT": case "SYSTEM_USER": case "SERVERPROPERTY":
+                            case "SPACE": case "STR": case "CONCAT": case "DATENAME": case "SOUNDEX": case "FORMAT": case "SYSTEM_USER": case "SERVERPROPERTY":
                                 return SqlType.NVarChar;
                             case "FLOOR": case "CEILING": case "ABS": case "ROUND": case "MIN": case "MAX": case "SUM": case "ISNULL":
                                 {
