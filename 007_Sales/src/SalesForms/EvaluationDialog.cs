@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using Cobra.Base;
 using Cobra.Util;
-using Sales.SalesClasses;
 using Cobra.Context;
 using Cobra.Conto.Frame;
 
