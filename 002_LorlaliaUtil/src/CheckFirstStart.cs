@@ -39,7 +39,7 @@ namespace Lorlalia.Util
 
   }
 
-  class DbCreator
+  public class DbCreator
     {
 
         public static bool AutoLogin = false;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Cobra.Base;
 using Cobra.Conto.Link;
-using Cobra.Conto.Project;
 using Cobra.Util;
 
 namespace Lorlalia.Util

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using Cobra.Base;
 using Cobra.Conto.Link;
-using Cobra.Conto.Project;
 using Cobra.Custom;
 using Cobra.Db;
 using Cobra.Util;

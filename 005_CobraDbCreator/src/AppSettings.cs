@@ -3,6 +3,7 @@ using System.Text;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
+using Lorlalia.Util;
 
 namespace Cobra.Db.Creator
 {
