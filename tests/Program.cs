@@ -13,8 +13,9 @@ namespace Enterprise.Tests
         {
             if (args.Length == 3 && args[0] == "make-demo")
             {
-                Console.Error.WriteLine("make-demo is not available yet");
-                return 1;
+                string messages = Support.DemoDatabase.Create(args[1], args[2]);
+                Console.WriteLine(messages);
+                return Cobra.Db.Creator.SqlManager.DatabaseExists(args[2]) ? 0 : 1;
             }
             Console.Error.WriteLine("usage: Enterprise.Tests.exe make-demo SERVER NAME");
             return 2;
