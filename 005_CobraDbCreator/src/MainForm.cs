@@ -231,6 +231,8 @@ namespace Cobra.Db.Creator
                 autologinStatusLabel.Text = DbCreator.AutoLogin ? LocalText.AutoLoginON : LocalText.AutoLoginOFF;
                 ConnectionManager.Server = SqlManager.ServerName;
                 ConnectionManager.Catalog = SqlManager.InitialCatalog;
+                ConnectionManager.UserID = SqlManager.TrustedConnection ? string.Empty : SqlManager.SqlUser;
+                ConnectionManager.Password = SqlManager.SqlPassword;
                 newPanel.Dock = DockStyle.Fill;
                 scriptPanel.Dock = DockStyle.Fill;
 

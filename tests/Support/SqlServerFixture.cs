@@ -27,7 +27,7 @@ namespace Enterprise.Tests.Support
             Directory.CreateDirectory(DataDir);
             int port = FreePort();
             Server = "127.0.0.1," + port;
-            ProcessStartInfo info = new ProcessStartInfo("dotnet", string.Format("\"{0}\" --port {1} --data \"{2}\"", dll, port, DataDir));
+            ProcessStartInfo info = new ProcessStartInfo("dotnet", string.Format("\"{0}\" --port {1} --data \"{2}\" --login \"ccnuser:<db-password>\" --login \"<db-user>:<db-password>\"", dll, port, DataDir));
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.RedirectStandardError = true;
