@@ -130,7 +130,7 @@ namespace Lorlalia.Util
             subjectEdit.Location = new Point(100, 37);
             subjectEdit.Name = "subjectEdit";
             subjectEdit.MaxLength = 255;
-            subjectEdit.Size = new Size(480, 21);
+            subjectEdit.Size = new Size(470, 21);
             subjectEdit.TabIndex = 1;
             bodyLabel.AutoSize = true;
             bodyLabel.Location = new Point(8, 67);
@@ -139,7 +139,7 @@ namespace Lorlalia.Util
             htmlEditor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             htmlEditor.Location = new Point(8, 85);
             htmlEditor.Name = "htmlEditor";
-            htmlEditor.Size = new Size(572, 300);
+            htmlEditor.Size = new Size(562, 300);
             htmlEditor.TabIndex = 2;
 
             DataPanel.Controls.Add(nameLabel);

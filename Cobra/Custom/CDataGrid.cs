@@ -12,6 +12,16 @@ namespace Cobra.Custom
         private bool mShowInsert = true;
 
         /// <summary>
+        /// Rows are added with the tool strip's insert button (InsertRow), not through a new-row
+        /// placeholder: Mono's grid adds an empty data row whenever its current cell lands on the
+        /// placeholder of a bound grid.
+        /// </summary>
+        public CDataGrid()
+        {
+            AllowUserToAddRows = false;
+        }
+
+        /// <summary>
         /// A ShowInsert megváltozott (az eszköztár ehhez igazítja a gombjait).
         /// </summary>
         internal event System.EventHandler CommandsChanged;
@@ -52,8 +62,13 @@ namespace Cobra.Custom
                 {
                     return;
                 }
+                // Mono's grid shows a row added through the list twice; so the row is committed
+                // at once and the grid re-reads the list.
                 lManager.AddNew();
+                lManager.EndCurrentEdit();
                 lIndex = lManager.Position;
+                lManager.Refresh();
+                lManager.Position = lIndex;
             }
             if (lIndex < 0 || lIndex >= Rows.Count)
             {

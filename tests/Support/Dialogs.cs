@@ -43,7 +43,9 @@ namespace Enterprise.Tests.Support
             {
                 if (mSeen.Contains(form) || !form.Visible || !form.Modal)
                     continue;
-                Shown.Add(form.Text + ": " + string.Join(" ", AllControls(form).Select(c => c.Text)));
+                // Mono's message box paints its text (field msgbox_text) instead of showing it in a control.
+                System.Reflection.FieldInfo message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Shown.Add(form.Text + ": " + (message != null ? message.GetValue(form) + " " : string.Empty) + string.Join(" ", AllControls(form).Select(c => c.Text)));
                 if (mAnswer(form))
                     mSeen.Add(form);
             }

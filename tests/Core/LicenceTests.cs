@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Cobra.Custom;
+using Cobra.Db;
+using Enterprise.Tests.Support;
+using Lorlalia.Util;
+using Xunit;
+
+namespace Enterprise.Tests.Core
+{
+    /// <summary>
+    /// The licence library's StringEncryption, joined with TripleDESCryptoService: the SMTP password
+    /// that SmtpConfigDialog stores is read back by SmtpConfigSettings. (Demo mode at Sales' start:
+    /// SalesStart; product names of the update screens: Admin A11, DbCreator B5.)
+    /// </summary>
+    [Collection("sql")]
+    public class LicenceTests
+    {
+        public LicenceTests(SqlServerFixture fixture)
+        {
+            // The dialog keeps one settings row per server and catalog of the connection.
+            ConnectionManager.Catalog = "CoreSmtp";
+        }
+
+        [Fact]
+        public void SmtpPasswordSavedByTheDialogIsReadBackEncrypted()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "core-xdg-" + Guid.NewGuid().ToString("N"));
+            string before = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            try
+            {
+                DialogResult result;
+                using (SmtpConfigDialog dialog = new SmtpConfigDialog())
+                using (new Dialogs(f =>
+                {
+                    DemoDatabase.Field<TextEdit>(f, "smtpServerEdit").Value = "127.0.0.1";
+                    DemoDatabase.Field<IntegerEdit>(f, "smtpPortEdit").Value = 2525;
+                    DemoDatabase.Field<TextEdit>(f, "smtpLoginNameEdit").Value = "mailer";
+                    DemoDatabase.Field<TextEdit>(f, "smtpPasswordEdit").Value = "Titok-42";
+                    DemoDatabase.Field<TextEdit>(f, "smtpPasswordReTypeEdit").Value = "Titok-42";
+                    DemoDatabase.Field<TextEdit>(f, "fromAddressEdit").Value = "sales@example.com";
+                    f.BeginInvoke((Action)(() => DemoDatabase.Field<Button>(f, "OkBtn").PerformClick()));
+                    return true;
+                }))
+                    result = dialog.ShowDialog();
+                Assert.Equal(DialogResult.OK, result);
+                string file = Directory.GetFiles(home, "Smtp.settings", SearchOption.AllDirectories).Single();
+                Assert.DoesNotContain("Titok-42", File.ReadAllText(file));
+
+                SmtpConfigSettings settings = new SmtpConfigSettings();
+                Assert.True(settings.Load());
+                Assert.Equal("Titok-42", settings.SmtpPassword);
+                Assert.Equal(2525, settings.SmtpPort);
+                Assert.Equal("sales@example.com", settings.FromAddress);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", before);
+                if (Directory.Exists(home))
+                    Directory.Delete(home, true);
+            }
+        }
+    }
+}
