@@ -60,7 +60,23 @@ namespace Cobra.Base
                 mDbIsOpen = false;
                 CMessageBox.Error(this, MsgErrConnect, exception);
             }
+            OpaqueToolStrips(this);
             base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Mono paints a tool strip with a transparent back colour and the System renderer as a
+        /// black bar; such strips of the frame get the control colour instead.
+        /// </summary>
+        private static void OpaqueToolStrips(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                ToolStrip strip = control as ToolStrip;
+                if (strip != null && strip.BackColor == Color.Transparent && strip.RenderMode == ToolStripRenderMode.System)
+                    strip.BackColor = SystemColors.Control;
+                OpaqueToolStrips(control);
+            }
         }
 
         /// <summary>Adds a label to the status line and returns it.</summary>

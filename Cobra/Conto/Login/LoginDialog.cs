@@ -53,7 +53,6 @@ namespace Cobra.Conto.Login
             label.SetBounds(12, 14 + row * 30, 130, 22);
             TextBox text = new TextBox();
             text.SetBounds(146, 14 + row * 30, 190, 22);
-            text.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             text.UseSystemPasswordChar = password;
             panel.Controls.Add(label);
             panel.Controls.Add(text);
