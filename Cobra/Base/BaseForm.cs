@@ -1,6 +1,8 @@
 namespace Cobra.Base
 {
     using System;
+    using System.Collections.Generic;
+    using System.Data;
     using System.Data.SqlClient;
     using System.Drawing;
     using System.Drawing.Drawing2D;
@@ -38,6 +40,7 @@ namespace Cobra.Base
         private string mInfoText = string.Empty;
         private SqlConnection mConnection;
         private bool mLoadFailed;
+        private readonly HashSet<DataTable> mBoundTables = new HashSet<DataTable>();
 
         public BaseForm()
         {
@@ -117,6 +120,7 @@ namespace Cobra.Base
         {
             try
             {
+                AttachBindings(this);
                 base.OnLoad(e);
                 SafeLoad();
             }
@@ -127,6 +131,68 @@ namespace Cobra.Base
                 DialogResult = DialogResult.Abort;
                 BeginInvoke(new MethodInvoker(CloseAfterFailedLoad));
             }
+        }
+
+        /// <summary>
+        /// Makes the form's data bindings work under Mono as they do under .NET. A binding added
+        /// while its control had no parent is attached only when the control hears of a
+        /// BindingContext, and that news stops at containers that already hold one, so designer
+        /// code that binds a control before putting it into its container would leave the control
+        /// unbound (empty, writing nothing back): such controls get the form's context. And Mono's
+        /// bindings write every control's value back when the form validates them (closing does),
+        /// changed or not, which leaves the row Modified: the bound tables take a row whose values
+        /// all equal its original ones (null and empty text taken as equal) back to Unchanged, so
+        /// only real edits count as changes.
+        /// </summary>
+        private void AttachBindings(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    if (binding.BindingManagerBase == null)
+                    {
+                        // A control that already keeps a context looks it up again when it is
+                        // cleared; one that keeps none is handed the form's.
+                        control.BindingContext = null;
+                        if (binding.BindingManagerBase == null)
+                            control.BindingContext = BindingContext;
+                    }
+                    WatchBoundTable(binding.BindingManagerBase);
+                }
+                AttachBindings(control);
+            }
+        }
+
+        private void WatchBoundTable(BindingManagerBase manager)
+        {
+            CurrencyManager currencyManager = manager as CurrencyManager;
+            object list = currencyManager == null ? null : currencyManager.List;
+            if (list is BindingSource)
+                list = ((BindingSource)list).List;
+            DataView view = list as DataView;
+            if (view != null && view.Table != null && mBoundTables.Add(view.Table))
+                view.Table.RowChanged += new DataRowChangeEventHandler(BoundTable_RowChanged);
+        }
+
+        private static void BoundTable_RowChanged(object sender, DataRowChangeEventArgs e)
+        {
+            if (e.Action != DataRowAction.Change || e.Row.RowState != DataRowState.Modified)
+                return;
+            foreach (DataColumn column in e.Row.Table.Columns)
+            {
+                object original = e.Row[column, DataRowVersion.Original];
+                object current = e.Row[column, DataRowVersion.Current];
+                if (!Equals(original, current) && !(IsEmptyText(original) && IsEmptyText(current)))
+                    return;
+            }
+            e.Row.AcceptChanges();
+        }
+
+        /// <summary>A text box bound to a null text column writes back an empty string.</summary>
+        private static bool IsEmptyText(object value)
+        {
+            return value == DBNull.Value || (value is string && ((string)value).Length == 0);
         }
 
         private void CloseAfterFailedLoad()

@@ -207,6 +207,36 @@ namespace Cobra.Custom
             }
         }
 
+        /// <summary>
+        /// Listás (combo) oszlop cellája az értékéhez (ValueMember) tartozó szöveget (DisplayMember)
+        /// mutatja. A Mono DataGridViewComboBoxCell-je ezt nem keresi ki, az értéket magát írná ki.
+        /// </summary>
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            base.OnCellFormatting(e);
+            DataGridViewComboBoxColumn lColumn = e.ColumnIndex < 0 ? null : Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            if (e.FormattingApplied || lColumn == null || e.Value == null
+                || string.IsNullOrEmpty(lColumn.ValueMember) || string.IsNullOrEmpty(lColumn.DisplayMember))
+            {
+                return;
+            }
+            System.Collections.IEnumerable lItems = ListBindingHelper.GetList(lColumn.DataSource) as System.Collections.IEnumerable;
+            if (lItems == null)
+            {
+                return;
+            }
+            foreach (object lItem in lItems)
+            {
+                PropertyDescriptorCollection lProperties = TypeDescriptor.GetProperties(lItem);
+                if (e.Value.Equals(lProperties[lColumn.ValueMember].GetValue(lItem)))
+                {
+                    e.Value = lProperties[lColumn.DisplayMember].GetValue(lItem);
+                    e.FormattingApplied = true;
+                    return;
+                }
+            }
+        }
+
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if (keyData == Keys.Enter && !IsCurrentCellInEditMode)
