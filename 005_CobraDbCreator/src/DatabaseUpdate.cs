@@ -115,7 +115,6 @@ namespace Cobra.Db.Creator
 				if (databaseUpdateDataSet.LorlaliaDatabaseRevison.Rows.Count == 0)
 					return;
 
-				CurrentLabelValue.Text = Revision.Current.ToString();
 				CurrentLabelValue.Text = databaseUpdateDataSet.LorlaliaDatabaseRevison.Rows[0][databaseUpdateDataSet.LorlaliaDatabaseRevison.RevisionColumn].ToString();
 
 				// ProductId selects that product's allowed script list. An unlisted id leaves the
