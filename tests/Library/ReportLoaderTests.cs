@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -30,6 +31,7 @@ namespace Enterprise.Tests.Library
         private readonly string mTemp = Path.Combine(Path.GetTempPath(), "lib-" + Guid.NewGuid().ToString("N"));
         private string mRptDir;
         private bool mMadeDocumentDir;
+        private readonly List<string> mDocuments = new List<string>();
 
         public ReportLoaderTests(SqlServerFixture fixture)
         {
@@ -47,6 +49,8 @@ namespace Enterprise.Tests.Library
         {
             if (mRptDir != null)
                 Directory.Delete(mRptDir, true);
+            foreach (string document in mDocuments)
+                File.Delete(document);
             if (mMadeDocumentDir)
                 Directory.Delete(DocumentDir, true);
             foreach (string file in new[] { Path.Combine(mExeDir, "Demo.Param.cfg"), Application.ExecutablePath + ".alias" })
@@ -62,10 +66,13 @@ namespace Enterprise.Tests.Library
         private void Documents(params string[] nameAndText)
         {
             mMadeDocumentDir = !Directory.Exists(DocumentDir);
-            Assert.True(mMadeDocumentDir, "Document folder beside the runner left over");
             Directory.CreateDirectory(DocumentDir);
+            Assert.Empty(Directory.GetFiles(DocumentDir));
             for (int i = 0; i < nameAndText.Length; i += 2)
-                File.WriteAllText(Path.Combine(DocumentDir, nameAndText[i]), nameAndText[i + 1]);
+            {
+                mDocuments.Add(Path.Combine(DocumentDir, nameAndText[i]));
+                File.WriteAllText(mDocuments[mDocuments.Count - 1], nameAndText[i + 1]);
+            }
         }
 
         private static string[] Rows(string sql, params object[] args)
