@@ -36,7 +36,6 @@ namespace Cobra.Conto.Report
             enabled.HeaderText = "Engedélyezett";
             enabled.Width = 80;
             mGrid.Columns.Add(enabled);
-            mGrid.DataSource = mReports;
             mGrid.RecOpenCommand += new EventHandler(Grid_RecOpenCommand);
             mGrid.RecDeleteCommand += new EventHandler(Grid_RecDeleteCommand);
             mGrid.RecRefreshCommand += new EventHandler(Grid_RecRefreshCommand);
@@ -69,6 +68,8 @@ namespace Cobra.Conto.Report
             mReports.Clear();
             using (SqlDataAdapter adapter = new SqlDataAdapter("SELECT [Id], [Name], [ReportTypeId], [Version], [OriginalName], [IsEnabled] FROM [dbo].[Report] ORDER BY [ReportTypeId], [Name]", Connection))
                 adapter.Fill(mReports);
+            // Bound once the table has its columns: a grid bound to a table without columns shows empty cells (Mono).
+            mGrid.DataSource = mReports;
         }
 
         private DataRow CurrentReport
