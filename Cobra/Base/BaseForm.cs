@@ -144,6 +144,26 @@ namespace Cobra.Base
         /// all equal its original ones (null and empty text taken as equal) back to Unchanged, so
         /// only real edits count as changes.
         /// </summary>
+        /// <summary>
+        /// Mono does not convert between a check box's CheckState and the bool column it is
+        /// bound to, as .NET's formatting does; the binding converts both ways.
+        /// </summary>
+        private static void ConvertCheckState(Binding binding)
+        {
+            binding.Format += (sender, e) =>
+            {
+                if (e.Value is bool)
+                    e.Value = (bool)e.Value ? CheckState.Checked : CheckState.Unchecked;
+                else if (e.Value == null || e.Value == DBNull.Value)
+                    e.Value = CheckState.Indeterminate;
+            };
+            binding.Parse += (sender, e) =>
+            {
+                if (e.Value is CheckState)
+                    e.Value = (CheckState)e.Value == CheckState.Indeterminate ? (object)DBNull.Value : (CheckState)e.Value == CheckState.Checked;
+            };
+        }
+
         private void AttachBindings(Control parent)
         {
             foreach (Control control in parent.Controls)
@@ -159,6 +179,8 @@ namespace Cobra.Base
                             control.BindingContext = BindingContext;
                     }
                     WatchBoundTable(binding.BindingManagerBase);
+                    if (binding.PropertyName == "CheckState")
+                        ConvertCheckState(binding);
                 }
                 AttachBindings(control);
             }
