@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 using Cobra.Context;
 
@@ -15,24 +14,8 @@ namespace CobraMessageServer
 		[STAThread]
 		static void Main()
 		{
-			Application.EnableVisualStyles();
-			Application.SetCompatibleTextRenderingDefault(false);
-			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-			Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
-			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
-
+			CApplicationContext.Start(e => MessageBox.Show(e.Message, LocalText.MsgBalloon_Header, MessageBoxButtons.OK, MessageBoxIcon.Error));
 			Application.Run(new MainForm());
-		}
-
-		private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
-		{
-			CApplicationContext.LogException(e.Exception);
-			MessageBox.Show(e.Exception.Message, LocalText.MsgBalloon_Header, MessageBoxButtons.OK, MessageBoxIcon.Error);
-		}
-
-		private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
-		{
-			CApplicationContext.LogException(e.ExceptionObject as Exception);
 		}
 	}
 }

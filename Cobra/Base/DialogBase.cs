@@ -15,40 +15,20 @@ namespace Cobra.Base
     /// Cancel or closing the window: when HasChanges reports unsaved changes the user is asked
     /// first; then RejectChanges runs.
     /// </summary>
-    public class DialogBase : BaseForm
+    public class DialogBase : InputBase
     {
         private const string MsgConfirmCancel = "Az adatok módosultak. Elveti a módosításokat?";
         private const string InfoNewRec = "Új adat felvitele";
         private const string InfoEdit = "Adatok módosítása";
         private const string InfoReadOnly = "Csak olvasható";
 
-        protected Panel FunctionPanel;
-        protected Panel DataPanel;
-        protected Panel ButtonsPanel;
-        protected Panel FunctionSeparatorPanel;
-        protected Button OkBtn;
-        protected Button CancelBtn;
         private bool mIsNewRec;
         private bool mReadOnly;
         private bool mAccepted;
 
         public DialogBase()
         {
-            DataPanel = NewPanel("DataPanel", DockStyle.Fill, new Size(300, 206));
-            FunctionPanel = NewPanel("FunctionPanel", DockStyle.Bottom, new Size(300, 39));
-            FunctionSeparatorPanel = NewPanel("FunctionSeparatorPanel", DockStyle.Top, new Size(300, 1));
-            ButtonsPanel = NewPanel("ButtonsPanel", DockStyle.Right, new Size(187, 38));
-            OkBtn = NewButton("OkBtn", "OK", 0);
-            CancelBtn = NewButton("CancelBtn", "Mégsem", 1);
-            OkBtn.Click += new EventHandler(OkBtn_Click);
-            CancelBtn.Click += new EventHandler(CancelBtn_Click);
-            SuspendLayout();
-            BuildFunctionPanel(FunctionPanel, FunctionSeparatorPanel, ButtonsPanel, OkBtn, CancelBtn);
-            MainPanel.Controls.Add(DataPanel);
-            MainPanel.Controls.Add(FunctionPanel);
-            CancelButton = CancelBtn;
             InfoText = InfoEdit;
-            ResumeLayout(false);
         }
 
         /// <summary>True when the dialog edits a new record.</summary>
@@ -79,11 +59,6 @@ namespace Cobra.Base
         {
         }
 
-        /// <summary>Checks the entered values; throw (e.g. InvalidValueException) to refuse.</summary>
-        protected virtual void OnValidate()
-        {
-        }
-
         /// <summary>Saves the changes.</summary>
         protected virtual void AcceptChanges()
         {
@@ -100,7 +75,7 @@ namespace Cobra.Base
             return false;
         }
 
-        private void OkBtn_Click(object sender, EventArgs e)
+        protected override void OnOk()
         {
             if (mReadOnly)
                 return;
@@ -126,20 +101,7 @@ namespace Cobra.Base
                 return;
             }
             mAccepted = true;
-            DialogResult = DialogResult.OK;
-            if (!Modal)
-                Close();
-        }
-
-        private void CancelBtn_Click(object sender, EventArgs e)
-        {
-            // As the form's CancelButton the button already has DialogResult.Cancel, which
-            // closes a modal form before this handler runs.
-            Button button = (Button)sender;
-            if (!Modal)
-                Close();
-            else if (button.DialogResult == DialogResult.None)
-                DialogResult = DialogResult.Cancel;
+            CloseOk();
         }
 
         /// <summary>Pushes the value of the control being edited (and of its parents) into the bound data.</summary>

@@ -5,10 +5,10 @@ namespace Cobra.Base
     using System.Windows.Forms;
 
     /// <summary>
-    /// The base of the input forms: DataPanel and FunctionPanel (bottom) with
-    /// FunctionSeparatorPanel and ButtonsPanel holding OkBtn and CancelBtn. OK runs OnValidate
-    /// and closes with DialogResult.OK; an exception of OnValidate is shown and the form stays
-    /// open.
+    /// The base of the input forms (and of DialogBase): DataPanel and FunctionPanel (bottom) with
+    /// FunctionSeparatorPanel and ButtonsPanel holding OkBtn and CancelBtn. OK runs OnOk: here
+    /// OnValidate, then the form closes with DialogResult.OK; an exception of OnValidate is shown
+    /// and the form stays open.
     /// </summary>
     public class InputBase : BaseForm
     {
@@ -44,7 +44,8 @@ namespace Cobra.Base
         {
         }
 
-        private void OkBtn_Click(object sender, EventArgs e)
+        /// <summary>What OK does.</summary>
+        protected virtual void OnOk()
         {
             try
             {
@@ -60,9 +61,20 @@ namespace Cobra.Base
                 CMessageBox.Error(this, MsgErrInput, exception);
                 return;
             }
+            CloseOk();
+        }
+
+        /// <summary>Closes the form with DialogResult.OK.</summary>
+        protected void CloseOk()
+        {
             DialogResult = DialogResult.OK;
             if (!Modal)
                 Close();
+        }
+
+        private void OkBtn_Click(object sender, EventArgs e)
+        {
+            OnOk();
         }
 
         private void CancelBtn_Click(object sender, EventArgs e)

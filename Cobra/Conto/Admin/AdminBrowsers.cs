@@ -10,8 +10,8 @@ namespace Cobra.Conto.Admin
                 "SELECT [Id], [LoginName], [FullName], [UserGroupId], [State], [LoginFails] FROM [dbo].[ContoUser] ORDER BY [LoginName]")
         {
             // A user's passwords and profiles go with him.
-            DeleteSql = "DELETE FROM [dbo].[UserPassword] WHERE [ContoUserId] = @Key; DELETE FROM [dbo].[ContoUserProfile] WHERE [ContoUserId] = @Key; "
-                + "DELETE FROM [dbo].[ContoUser] WHERE [Id] = @Key";
+            DeleteSql = "DELETE FROM [dbo].[UserPassword] WHERE [ContoUserId] = @Original_Id; DELETE FROM [dbo].[ContoUserProfile] WHERE [ContoUserId] = @Original_Id; "
+                + "DELETE FROM [dbo].[ContoUser] WHERE [Id] = @Original_Id";
             AddColumn("LoginName", "Bejelentkezési név", 130, true, true);
             AddColumn("FullName", "Teljes név", 180, true, true);
             DataGridViewComboBoxColumn group = new DataGridViewComboBoxColumn();
@@ -33,7 +33,7 @@ namespace Cobra.Conto.Admin
         public UserGroupBrowserHandler()
             : base("Felhasználói csoportok", "UserGroup", "Id", true, "SELECT [Id], [Name], [Description] FROM [dbo].[UserGroup] ORDER BY [Name]")
         {
-            DeleteSql = "UPDATE [dbo].[ContoUser] SET [UserGroupId] = NULL WHERE [UserGroupId] = @Key; DELETE FROM [dbo].[UserGroup] WHERE [Id] = @Key";
+            DeleteSql = "UPDATE [dbo].[ContoUser] SET [UserGroupId] = NULL WHERE [UserGroupId] = @Original_Id; DELETE FROM [dbo].[UserGroup] WHERE [Id] = @Original_Id";
             AddColumn("Name", "Megnevezés", 200, true, true);
             AddColumn("Description", "Leírás", 340, true, false);
         }

@@ -5,23 +5,27 @@ namespace Cobra.Conto.Admin
     using System.Data;
     using System.Data.SqlClient;
     using System.Drawing;
-    using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using Cobra.Base;
+    using Cobra.Conto.Data;
     using Cobra.Custom;
 
     /// <summary>
     /// An editable list of one table's rows: rows are added, edited and deleted in the grid and
-    /// saved together, in one transaction, on OK. The derived screens name the table, its key,
-    /// the query and the grid columns; the insert / update / delete commands are built from the
-    /// edited columns, with parameters.
+    /// saved together, in one transaction, on OK (from a copy: a failed save leaves the rows and
+    /// their states as they were). Two ways to use it:
+    /// - given a DataTable and its SqlTableAdapter (the code lists: currencies, channels,
+    ///   categories): the grid's columns are made from the table's, headed by their Caption; an
+    ///   AutoIncrement column is hidden, a text column takes at most the MaxLength;
+    /// - derived, naming the table, its key and query and adding the grid columns with AddColumn
+    ///   (the admin screens): the insert / update / delete commands are built from the edited
+    ///   columns, with parameters.
     /// </summary>
     public class GridEditDialog : DialogBase
     {
-        protected readonly DataTable Table = new DataTable();
-        protected readonly CDataGrid Grid;
-        protected readonly DataGridToolStrip GridToolStrip;
-        private readonly BindingSource mBindingSource = new BindingSource();
+        private readonly CDataGrid mGrid;
+        private readonly DataTable mTable;
+        private SqlTableAdapter mAdapter;
         private readonly List<string> mEditColumns = new List<string>();
         private readonly List<string> mRequiredColumns = new List<string>();
         private readonly string mTableName;
@@ -29,33 +33,52 @@ namespace Cobra.Conto.Admin
         private readonly bool mIdentityKey;
         private readonly string mSelectSql;
 
-        /// <summary>The delete command (parameter @Key: the row's key); by default a plain DELETE.</summary>
+        /// <summary>The delete command of a derived screen (parameter @Original_&lt;key&gt;: the row's key); by default a plain DELETE.</summary>
         protected string DeleteSql;
 
+        public GridEditDialog(string title, DataTable table, SqlTableAdapter adapter)
+            : this(title, table)
+        {
+            mAdapter = adapter;
+            mGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            ClientSize = new Size(520, 420);
+            StartPosition = FormStartPosition.CenterParent;
+        }
+
         protected GridEditDialog(string title, string tableName, string key, bool identityKey, string selectSql)
+            : this(title, new DataTable())
         {
             mTableName = tableName;
             mKey = key;
             mIdentityKey = identityKey;
             mSelectSql = selectSql;
-            DeleteSql = string.Format("DELETE FROM [dbo].[{0}] WHERE [{1}] = @Key", tableName, key);
-            Text = title;
-            Grid = new CDataGrid();
-            Grid.Dock = DockStyle.Fill;
-            Grid.AutoGenerateColumns = false;
-            Grid.AllowUserToAddRows = false;
-            Grid.DataError += new DataGridViewDataErrorEventHandler(Grid_DataError);
-            Table.TableNewRow += new DataTableNewRowEventHandler(Table_TableNewRow);
-            GridToolStrip = new DataGridToolStrip();
-            GridToolStrip.DataGrid = Grid;
-            SuspendLayout();
-            DataPanel.Controls.Add(Grid);
-            DataPanel.Controls.Add(GridToolStrip);
+            DeleteSql = string.Format("DELETE FROM [dbo].[{0}] WHERE [{1}] = @Original_{1}", tableName, key);
+            mGrid.AutoGenerateColumns = false;
+            mTable.TableNewRow += new DataTableNewRowEventHandler(Table_TableNewRow);
             ClientSize = new Size(640, 440);
             StartPosition = FormStartPosition.CenterScreen;
-            ResumeLayout(false);
+        }
+
+        private GridEditDialog(string title, DataTable table)
+        {
+            mTable = table;
+            mGrid = new CDataGrid();
+            mGrid.Name = "grid";
+            mGrid.Dock = DockStyle.Fill;
+            mGrid.AllowUserToAddRows = false;
+            mGrid.DataError += new DataGridViewDataErrorEventHandler(Grid_DataError);
+            DataGridToolStrip toolStrip = new DataGridToolStrip();
+            toolStrip.Name = "toolStrip";
+            toolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            toolStrip.DataGrid = mGrid;
+            DataPanel.Controls.Add(mGrid);
+            DataPanel.Controls.Add(toolStrip);
+            Text = title;
             SetConnection();
         }
+
+        /// <summary>Key value of the row made current after loading (null: the first row).</summary>
+        public object CurrentKey { get; set; }
 
         /// <summary>Adds a text column bound to the table column; an editable column is saved.</summary>
         protected DataGridViewColumn AddColumn(string column, string header, int width, bool editable, bool required)
@@ -70,7 +93,7 @@ namespace Cobra.Conto.Admin
             gridColumn.HeaderText = header;
             gridColumn.Width = width;
             gridColumn.ReadOnly = !editable;
-            Grid.Columns.Add(gridColumn);
+            mGrid.Columns.Add(gridColumn);
             if (editable)
                 mEditColumns.Add(column);
             if (required)
@@ -89,10 +112,41 @@ namespace Cobra.Conto.Admin
 
         protected override void SafeLoad()
         {
-            Table.Clear();
-            using (SqlDataAdapter adapter = new SqlDataAdapter(mSelectSql, Connection))
-                adapter.Fill(Table);
-            foreach (DataColumn column in Table.Columns)
+            if (mAdapter == null)
+                mAdapter = new SqlTableAdapter(mSelectSql, InsertSql(), UpdateSql(), DeleteSql);
+            mAdapter.Fill(mTable);
+            if (mKey != null)
+                SetColumnDefaults();
+            // Bound after the columns exist and the rows are read (Mono binds the columns only then).
+            mGrid.DataSource = mTable;
+            if (mGrid.AutoGenerateColumns)
+            {
+                foreach (DataGridViewColumn column in mGrid.Columns)
+                {
+                    DataColumn dataColumn = mTable.Columns[column.DataPropertyName];
+                    column.HeaderText = dataColumn.Caption;
+                    column.Visible = !dataColumn.AutoIncrement;
+                    if (column is DataGridViewTextBoxColumn && dataColumn.MaxLength > 0)
+                        ((DataGridViewTextBoxColumn)column).MaxInputLength = dataColumn.MaxLength;
+                }
+            }
+            if (CurrentKey == null)
+                return;
+            foreach (DataGridViewRow row in mGrid.Rows)
+            {
+                DataRowView view = row.DataBoundItem as DataRowView;
+                if (view != null && Equals(view.Row[mTable.PrimaryKey[0]], CurrentKey))
+                {
+                    mGrid.CurrentCell = row.Cells[mGrid.FirstDisplayedCell == null ? 0 : mGrid.FirstDisplayedCell.ColumnIndex];
+                    break;
+                }
+            }
+        }
+
+        /// <summary>The columns read from the query: new rows get empty values and, by an identity key, negative ids until saved.</summary>
+        private void SetColumnDefaults()
+        {
+            foreach (DataColumn column in mTable.Columns)
             {
                 if (column.DataType == typeof(bool))
                     column.DefaultValue = false;
@@ -103,32 +157,29 @@ namespace Cobra.Conto.Admin
             }
             if (mIdentityKey)
             {
-                Table.Columns[mKey].AutoIncrement = true;
-                Table.Columns[mKey].AutoIncrementSeed = -1;
-                Table.Columns[mKey].AutoIncrementStep = -1;
+                mTable.Columns[mKey].AutoIncrement = true;
+                mTable.Columns[mKey].AutoIncrementSeed = -1;
+                mTable.Columns[mKey].AutoIncrementStep = -1;
             }
-            // Bound after the columns exist and the rows are read (Mono binds the columns only then).
-            mBindingSource.DataSource = Table;
-            Grid.DataSource = mBindingSource;
         }
 
         /// <summary>A new row of a table keyed by a uniqueidentifier gets a new Guid.</summary>
         private void Table_TableNewRow(object sender, DataTableNewRowEventArgs e)
         {
-            if (!mIdentityKey && Table.Columns[mKey].DataType == typeof(Guid))
+            if (!mIdentityKey && mTable.Columns[mKey].DataType == typeof(Guid))
                 e.Row[mKey] = Guid.NewGuid();
         }
 
         protected override bool HasChanges()
         {
-            Grid.EndEdit();
-            mBindingSource.EndEdit();
-            return Table.GetChanges() != null;
+            mGrid.EndEdit();
+            ((CurrencyManager)BindingContext[mTable]).EndCurrentEdit();
+            return DataChanges.Exist(mTable);
         }
 
         protected override void OnValidate()
         {
-            foreach (DataRow row in Table.Rows)
+            foreach (DataRow row in mTable.Rows)
             {
                 if (row.RowState == DataRowState.Deleted)
                     continue;
@@ -142,38 +193,33 @@ namespace Cobra.Conto.Admin
 
         protected override void AcceptChanges()
         {
-            SqlConnection connection = Connection;
-            connection.Open();
-            SqlTransaction transaction = connection.BeginTransaction();
+            DataTable table = mTable.Copy();
+            Connection.Open();
+            SqlTransaction transaction = Connection.BeginTransaction();
             try
             {
-                using (SqlDataAdapter adapter = new SqlDataAdapter())
-                {
-                    adapter.InsertCommand = RowCommand(InsertSql(), connection, transaction);
-                    adapter.InsertCommand.UpdatedRowSource = mIdentityKey ? UpdateRowSource.FirstReturnedRecord : UpdateRowSource.None;
-                    adapter.UpdateCommand = RowCommand(UpdateSql(), connection, transaction);
-                    adapter.DeleteCommand = RowCommand(DeleteSql, connection, transaction);
-                    adapter.Update(Table.Select(null, null, DataViewRowState.Deleted));
-                    adapter.Update(Table.Select(null, null, DataViewRowState.ModifiedCurrent));
-                    adapter.Update(Table.Select(null, null, DataViewRowState.Added));
-                }
+                mAdapter.Transaction = transaction;
+                mAdapter.Update(table.Select(null, null, DataViewRowState.Deleted));
+                mAdapter.Update(table.Select(null, null, DataViewRowState.ModifiedCurrent));
+                mAdapter.Update(table.Select(null, null, DataViewRowState.Added));
                 transaction.Commit();
             }
-            catch
+            catch (Exception)
             {
                 transaction.Rollback();
                 throw;
             }
             finally
             {
-                connection.Close();
+                mAdapter.Transaction = null;
+                Connection.Close();
             }
-            Table.AcceptChanges();
+            mTable.AcceptChanges();
         }
 
         protected override void RejectChanges()
         {
-            Table.RejectChanges();
+            mTable.RejectChanges();
         }
 
         private string InsertSql()
@@ -192,36 +238,7 @@ namespace Cobra.Conto.Admin
             List<string> sets = new List<string>();
             foreach (string column in mEditColumns)
                 sets.Add(string.Format("[{0}] = @{0}", column));
-            return string.Format("UPDATE [dbo].[{0}] SET {1} WHERE [{2}] = @Key", mTableName, string.Join(", ", sets), mKey);
-        }
-
-        /// <summary>A command whose @Column parameters take the row's values and @Key the row's original key.</summary>
-        private SqlCommand RowCommand(string sql, SqlConnection connection, SqlTransaction transaction)
-        {
-            SqlCommand command = new SqlCommand(sql, connection, transaction);
-            foreach (Match match in Regex.Matches(sql, @"@([A-Za-z_][A-Za-z0-9_]*)"))
-            {
-                string name = match.Groups[1].Value;
-                if (name != "Key" && Table.Columns.Contains(name) && !command.Parameters.Contains("@" + name))
-                    command.Parameters.Add(new SqlParameter("@" + name, SqlTypeOf(Table.Columns[name].DataType), 0, name));
-            }
-            if (sql.Contains("@Key"))
-            {
-                SqlParameter key = new SqlParameter("@Key", SqlTypeOf(Table.Columns[mKey].DataType), 0, mKey);
-                key.SourceVersion = DataRowVersion.Original;
-                command.Parameters.Add(key);
-            }
-            return command;
-        }
-
-        private static SqlDbType SqlTypeOf(Type type)
-        {
-            if (type == typeof(int)) return SqlDbType.Int;
-            if (type == typeof(bool)) return SqlDbType.Bit;
-            if (type == typeof(DateTime)) return SqlDbType.DateTime;
-            if (type == typeof(decimal)) return SqlDbType.Decimal;
-            if (type == typeof(Guid)) return SqlDbType.UniqueIdentifier;
-            return SqlDbType.NVarChar;
+            return string.Format("UPDATE [dbo].[{0}] SET {1} WHERE [{2}] = @Original_{2}", mTableName, string.Join(", ", sets), mKey);
         }
 
         private void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)

@@ -8,7 +8,7 @@ namespace Cobra.Conto.Data
     /// The TableAdapter of the framework's small screens: one plain DataTable, filled and saved
     /// through the SQL its user gives (parameters @Col / @Original_Col bind to the row's columns).
     /// </summary>
-    internal class SqlTableAdapter : TableAdapterBase
+    public class SqlTableAdapter : TableAdapterBase
     {
         private readonly string mSelectSql;
         private readonly string mInsertSql;

@@ -2,6 +2,7 @@ namespace Cobra.Conto.Firm
 {
     using System.Data;
     using System.Windows.Forms;
+    using Cobra.Conto.Admin;
     using Cobra.Conto.Data;
 
     /// <summary>Opens the contact channels (dbo.Channel: Id, Name; e.g. e-mail, phone) for editing.</summary>

@@ -24,16 +24,11 @@ namespace Cobra.Conto.MailSender
         private BindingSource smtpServerBindingSource;
         private Button addServerBtn;
         private Button deleteServerBtn;
-        private Label hostLabel;
         private TextBox hostEdit;
-        private Label portLabel;
         private NumericUpDown portEdit;
         private CheckBox enableSslCheckBox;
-        private Label userNameLabel;
         private TextBox userNameEdit;
-        private Label passwordLabel;
         private TextBox passwordEdit;
-        private Label fromAddressLabel;
         private TextBox fromAddressEdit;
 
         /// <summary>cfgFile: the settings file whose SmtpServers element the dialog edits.</summary>
@@ -139,17 +134,8 @@ namespace Cobra.Conto.MailSender
             smtpServerBindingSource = new BindingSource();
             addServerBtn = new Button();
             deleteServerBtn = new Button();
-            hostLabel = new Label();
-            hostEdit = new TextBox();
-            portLabel = new Label();
             portEdit = new NumericUpDown();
             enableSslCheckBox = new CheckBox();
-            userNameLabel = new Label();
-            userNameEdit = new TextBox();
-            passwordLabel = new Label();
-            passwordEdit = new TextBox();
-            fromAddressLabel = new Label();
-            fromAddressEdit = new TextBox();
             DataPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)serverGrid).BeginInit();
             ((System.ComponentModel.ISupportInitialize)smtpServerBindingSource).BeginInit();
@@ -161,17 +147,6 @@ namespace Cobra.Conto.MailSender
             DataPanel.Controls.Add(serverGrid);
             DataPanel.Controls.Add(addServerBtn);
             DataPanel.Controls.Add(deleteServerBtn);
-            DataPanel.Controls.Add(hostLabel);
-            DataPanel.Controls.Add(hostEdit);
-            DataPanel.Controls.Add(portLabel);
-            DataPanel.Controls.Add(portEdit);
-            DataPanel.Controls.Add(enableSslCheckBox);
-            DataPanel.Controls.Add(userNameLabel);
-            DataPanel.Controls.Add(userNameEdit);
-            DataPanel.Controls.Add(passwordLabel);
-            DataPanel.Controls.Add(passwordEdit);
-            DataPanel.Controls.Add(fromAddressLabel);
-            DataPanel.Controls.Add(fromAddressEdit);
             // 
             // serverGrid
             // 
@@ -230,30 +205,10 @@ namespace Cobra.Conto.MailSender
             deleteServerBtn.UseVisualStyleBackColor = true;
             deleteServerBtn.Click += new EventHandler(deleteServerBtn_Click);
             // 
-            // hostLabel
+            // the fields of the chosen server
             // 
-            hostLabel.Location = new Point(12, 137);
-            hostLabel.Name = "hostLabel";
-            hostLabel.Size = new Size(120, 16);
-            hostLabel.Text = "SMTP szerver: *";
-            // 
-            // hostEdit
-            // 
-            hostEdit.DataBindings.Add(new Binding("Text", smtpServerBindingSource, "Host", true, DataSourceUpdateMode.OnPropertyChanged));
-            hostEdit.Location = new Point(140, 134);
-            hostEdit.Name = "hostEdit";
-            hostEdit.Size = new Size(202, 20);
-            hostEdit.TabIndex = 3;
-            // 
-            // portLabel
-            // 
-            portLabel.Location = new Point(12, 163);
-            portLabel.Name = "portLabel";
-            portLabel.Size = new Size(120, 16);
-            portLabel.Text = "Port: *";
-            // 
-            // portEdit
-            // 
+            hostEdit = AddTextField("host", "SMTP szerver: *", "Host", 134, 3);
+            AddLabel("port", "Port: *", 160);
             portEdit.DataBindings.Add(new Binding("Value", smtpServerBindingSource, "Port", true, DataSourceUpdateMode.OnPropertyChanged));
             portEdit.Location = new Point(140, 160);
             portEdit.Maximum = 65535;
@@ -262,61 +217,18 @@ namespace Cobra.Conto.MailSender
             portEdit.Size = new Size(70, 20);
             portEdit.TabIndex = 4;
             portEdit.Value = 25;
-            // 
-            // enableSslCheckBox
-            // 
+            DataPanel.Controls.Add(portEdit);
             enableSslCheckBox.DataBindings.Add(new Binding("Checked", smtpServerBindingSource, "EnableSsl", true, DataSourceUpdateMode.OnPropertyChanged));
             enableSslCheckBox.Location = new Point(230, 160);
             enableSslCheckBox.Name = "enableSslCheckBox";
             enableSslCheckBox.Size = new Size(112, 20);
             enableSslCheckBox.TabIndex = 5;
             enableSslCheckBox.Text = "SSL (STARTTLS)";
-            // 
-            // userNameLabel
-            // 
-            userNameLabel.Location = new Point(12, 189);
-            userNameLabel.Name = "userNameLabel";
-            userNameLabel.Size = new Size(120, 16);
-            userNameLabel.Text = "Felhasználónév:";
-            // 
-            // userNameEdit
-            // 
-            userNameEdit.DataBindings.Add(new Binding("Text", smtpServerBindingSource, "UserName", true, DataSourceUpdateMode.OnPropertyChanged));
-            userNameEdit.Location = new Point(140, 186);
-            userNameEdit.Name = "userNameEdit";
-            userNameEdit.Size = new Size(202, 20);
-            userNameEdit.TabIndex = 6;
-            // 
-            // passwordLabel
-            // 
-            passwordLabel.Location = new Point(12, 215);
-            passwordLabel.Name = "passwordLabel";
-            passwordLabel.Size = new Size(120, 16);
-            passwordLabel.Text = "Jelszó:";
-            // 
-            // passwordEdit
-            // 
-            passwordEdit.DataBindings.Add(new Binding("Text", smtpServerBindingSource, "Password", true, DataSourceUpdateMode.OnPropertyChanged));
-            passwordEdit.Location = new Point(140, 212);
-            passwordEdit.Name = "passwordEdit";
-            passwordEdit.Size = new Size(202, 20);
-            passwordEdit.TabIndex = 7;
+            DataPanel.Controls.Add(enableSslCheckBox);
+            userNameEdit = AddTextField("userName", "Felhasználónév:", "UserName", 186, 6);
+            passwordEdit = AddTextField("password", "Jelszó:", "Password", 212, 7);
             passwordEdit.UseSystemPasswordChar = true;
-            // 
-            // fromAddressLabel
-            // 
-            fromAddressLabel.Location = new Point(12, 241);
-            fromAddressLabel.Name = "fromAddressLabel";
-            fromAddressLabel.Size = new Size(120, 16);
-            fromAddressLabel.Text = "Feladó email cím: *";
-            // 
-            // fromAddressEdit
-            // 
-            fromAddressEdit.DataBindings.Add(new Binding("Text", smtpServerBindingSource, "FromAddress", true, DataSourceUpdateMode.OnPropertyChanged));
-            fromAddressEdit.Location = new Point(140, 238);
-            fromAddressEdit.Name = "fromAddressEdit";
-            fromAddressEdit.Size = new Size(202, 20);
-            fromAddressEdit.TabIndex = 8;
+            fromAddressEdit = AddTextField("fromAddress", "Feladó email cím: *", "FromAddress", 238, 8);
             // 
             // EmailSettingsDialog
             // 
@@ -335,6 +247,31 @@ namespace Cobra.Conto.MailSender
             ((System.ComponentModel.ISupportInitialize)smtpServerBindingSource).EndInit();
             ((System.ComponentModel.ISupportInitialize)portEdit).EndInit();
             ResumeLayout(false);
+        }
+
+        /// <summary>A label, in the fields' row at top, with the name &lt;name&gt;Label.</summary>
+        private void AddLabel(string name, string text, int top)
+        {
+            Label label = new Label();
+            label.Location = new Point(12, top + 3);
+            label.Name = name + "Label";
+            label.Size = new Size(120, 16);
+            label.Text = text;
+            DataPanel.Controls.Add(label);
+        }
+
+        /// <summary>A labelled text box (&lt;name&gt;Edit) in the row at top, bound to the chosen server's column.</summary>
+        private TextBox AddTextField(string name, string text, string column, int top, int tabIndex)
+        {
+            AddLabel(name, text, top);
+            TextBox edit = new TextBox();
+            edit.DataBindings.Add(new Binding("Text", smtpServerBindingSource, column, true, DataSourceUpdateMode.OnPropertyChanged));
+            edit.Location = new Point(140, top);
+            edit.Name = name + "Edit";
+            edit.Size = new Size(202, 20);
+            edit.TabIndex = tabIndex;
+            DataPanel.Controls.Add(edit);
+            return edit;
         }
     }
 }

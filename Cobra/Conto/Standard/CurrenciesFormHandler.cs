@@ -2,6 +2,7 @@ namespace Cobra.Conto.Standard
 {
     using System.Data;
     using System.Windows.Forms;
+    using Cobra.Conto.Admin;
     using Cobra.Conto.Data;
 
     /// <summary>Opens the currencies (dbo.Currency: Id, Name, IsActive) for editing, positioned on Id.</summary>
