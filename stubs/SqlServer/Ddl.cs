@@ -9,8 +9,6 @@ namespace SqlServerStandIn
 {
     partial class Engine
     {
-        public string RowCountLiteral { get { return mRowCount.ToString(Inv); } }
-
         /// <summary>The declared SQLite type: dates and GUIDs get TEXT affinity ("datetime text") so values stay as written.</summary>
         static string DeclType(string type)
         {
@@ -311,10 +309,8 @@ namespace SqlServerStandIn
     /// <summary>System views and tables, made as TEMP tables on the connection just before a statement reads them.</summary>
     static class Virtual
     {
-        const string Obj = "name nvarchar(128), id int, object_id int, xtype char(2), type char(2), type_desc nvarchar(60), parent_obj int, parent_object_id int, uid int, schema_id int, create_date datetime";
         const string Files = "fileid int, file_id int, name nvarchar(128), filename nvarchar(260), physical_name nvarchar(260), size int, type_desc nvarchar(60), type tinyint";
         const string Principals = "name nvarchar(128), type char(1), type_desc nvarchar(60), principal_id int, uid int, loginname nvarchar(128)";
-        const string Constraints = "name nvarchar(128), object_id int, parent_object_id int, type char(2), parent_column_id int";
 
         static readonly Dictionary<string, string> Defs = new Dictionary<string, string>
         {
@@ -323,14 +319,7 @@ namespace SqlServerStandIn
             ["sys_database_files"] = Files,
             ["sys_server_principals"] = Principals,
             ["sys_database_principals"] = Principals,
-            ["sys_objects"] = Obj,
-            ["sys_columns"] = "object_id int, id int, name nvarchar(128), column_id int, colid int, is_nullable bit, max_length smallint, length smallint, is_identity bit",
-            ["sys_indexes"] = "object_id int, id int, name nvarchar(128), index_id int, indid int, is_primary_key bit, is_unique bit, type_desc nvarchar(60)",
-            ["sys_schemas"] = "name nvarchar(128), schema_id int, principal_id int",
-            ["sys_constraints"] = Constraints,
             ["is_tables"] = "TABLE_CATALOG nvarchar(128), TABLE_SCHEMA nvarchar(128), TABLE_NAME nvarchar(128), TABLE_TYPE varchar(10)",
-            ["is_columns"] = "TABLE_CATALOG nvarchar(128), TABLE_SCHEMA nvarchar(128), TABLE_NAME nvarchar(128), COLUMN_NAME nvarchar(128), ORDINAL_POSITION int, COLUMN_DEFAULT nvarchar(4000), IS_NULLABLE varchar(3), DATA_TYPE nvarchar(128), CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION tinyint, NUMERIC_SCALE int",
-            ["is_routines"] = "ROUTINE_CATALOG nvarchar(128), ROUTINE_SCHEMA nvarchar(128), ROUTINE_NAME nvarchar(128), ROUTINE_TYPE nvarchar(20)",
             ["msdb_backupset"] = "backup_set_id int, media_set_id int, database_name nvarchar(128), name nvarchar(128), backup_start_date datetime, backup_finish_date datetime, backup_size float, type char(1), is_copy_only bit",
             ["msdb_backupmediaset"] = "media_set_id int, name nvarchar(128)",
             ["msdb_backupmediafamily"] = "media_set_id int, family_sequence_number tinyint, physical_device_name nvarchar(260), device_type tinyint",
@@ -340,14 +329,9 @@ namespace SqlServerStandIn
         {
             ["sys_sysdatabases"] = "sys_databases", ["sys_sysaltfiles"] = "sys_master_files", ["sys_sysfiles"] = "sys_database_files",
             ["sys_sql_logins"] = "sys_server_principals", ["sys_syslogins"] = "sys_server_principals", ["sys_sysusers"] = "sys_database_principals",
-            ["sys_sysobjects"] = "sys_objects", ["sys_all_objects"] = "sys_objects", ["sys_tables"] = "sys_objects", ["sys_views"] = "sys_objects",
-            ["sys_procedures"] = "sys_objects", ["sys_triggers"] = "sys_objects", ["sys_syscolumns"] = "sys_columns", ["sys_all_columns"] = "sys_columns",
-            ["sys_sysindexes"] = "sys_indexes", ["sys_default_constraints"] = "sys_constraints", ["sys_foreign_keys"] = "sys_constraints",
-            ["sys_check_constraints"] = "sys_constraints", ["sys_key_constraints"] = "sys_constraints", ["is_views"] = "is_tables",
-            ["is_table_constraints"] = "sys_constraints",
         };
 
-        static readonly string[] Legacy = { "sysobjects", "sysfiles", "syscolumns", "sysdatabases", "sysusers", "syslogins", "sysaltfiles", "sysindexes" };
+        static readonly string[] Legacy = { "sysfiles", "sysdatabases", "sysusers", "syslogins", "sysaltfiles" };
 
         /// <summary>Makes the temp table for a system view name; null when the name is an ordinary table.</summary>
         public static string Create(Engine e, Tr tr, SchemaObjectName so)
@@ -442,70 +426,9 @@ namespace SqlServerStandIn
                         foreach (var u in Server.ServerQuery("SELECT name, login FROM __users WHERE db = @p0", cur)) rows.Add(new object[] { u[0], "S", "SQL_USER", id, id++, u[1] });
                         break;
                     }
-                case "sys_schemas":
-                    rows.Add(new object[] { "dbo", 1, 1 });
-                    rows.Add(new object[] { "sys", 4, 4 });
-                    rows.Add(new object[] { "INFORMATION_SCHEMA", 3, 3 });
-                    break;
-                case "sys_objects": case "sys_sysobjects": case "sys_all_objects": case "sys_tables": case "sys_views": case "sys_procedures": case "sys_triggers":
-                    {
-                        var all = new List<(string Name, string Type, string Parent)>();
-                        foreach (var r in Query(c, "SELECT name, type FROM sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND name NOT LIKE '!_!_%' ESCAPE '!'"))
-                            all.Add(((string)r[0], (string)r[1] == "table" ? "U" : "V", null));
-                        if (e.HasObjectsTable())
-                            foreach (var r in Query(c, "SELECT name, xtype, parent FROM __tsql_objects")) all.Add(((string)r[0], (string)r[1], r[2] as string));
-                        string only = key == "sys_tables" ? "U" : key == "sys_views" ? "V" : key == "sys_procedures" ? "P" : key == "sys_triggers" ? "TR" : null;
-                        foreach (var o in all.Where(o => only == null || o.Type == only))
-                        {
-                            int id = Engine.StableId(o.Name), parent = o.Parent == null ? 0 : Engine.StableId(o.Parent);
-                            string desc = o.Type == "U" ? "USER_TABLE" : o.Type == "V" ? "VIEW" : o.Type == "P" ? "SQL_STORED_PROCEDURE" : o.Type == "TR" ? "SQL_TRIGGER" : "SQL_SCALAR_FUNCTION";
-                            rows.Add(new object[] { o.Name, id, id, o.Type, o.Type, desc, parent, parent, 1, 1, DateTime.Now });
-                        }
-                        break;
-                    }
-                case "sys_columns": case "sys_syscolumns": case "sys_all_columns":
-                    foreach (var t in Query(c, "SELECT name FROM sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND name NOT LIKE '!_!_%' ESCAPE '!'"))
-                    {
-                        string tn = (string)t[0];
-                        int id = Engine.StableId(tn);
-                        foreach (var col in Query(c, "SELECT cid, name, type, \"notnull\", pk FROM pragma_table_info('" + tn.Replace("'", "''") + "')"))
-                        {
-                            var st = SqlType.Parse((string)col[2]) ?? SqlType.NVarChar;
-                            int len = st.IsString ? (st.Length < 0 ? -1 : st.Length * (st.Name.StartsWith("n") ? 2 : 1)) : 8;
-                            bool ident = ((string)col[2]).ToUpperInvariant() == "INTEGER" && Convert.ToInt64(col[4]) == 1;
-                            rows.Add(new object[] { id, id, col[1], Convert.ToInt32(col[0]) + 1, Convert.ToInt32(col[0]) + 1, Convert.ToInt64(col[3]) == 0, len, len, ident });
-                        }
-                    }
-                    break;
-                case "sys_indexes": case "sys_sysindexes":
-                    {
-                        int n = 2;
-                        foreach (var r in Query(c, "SELECT name, tbl_name, sql FROM sqlite_master WHERE type = 'index' AND name NOT LIKE 'sqlite!_%' ESCAPE '!'"))
-                        {
-                            int id = Engine.StableId((string)r[1]);
-                            bool unique = r[2] is string s && s.StartsWith("CREATE UNIQUE", StringComparison.OrdinalIgnoreCase);
-                            rows.Add(new object[] { id, id, r[0], n, n++, false, unique, "NONCLUSTERED" });
-                        }
-                        break;
-                    }
-                case "is_tables": case "is_views":
+                case "is_tables":
                     foreach (var r in Query(c, "SELECT name, type FROM sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND name NOT LIKE '!_!_%' ESCAPE '!'"))
-                        if (key == "is_tables" || (string)r[1] == "view")
-                            rows.Add(new object[] { cur, "dbo", r[0], (string)r[1] == "table" ? "BASE TABLE" : "VIEW" });
-                    break;
-                case "is_columns":
-                    foreach (var t in Query(c, "SELECT name FROM sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND name NOT LIKE '!_!_%' ESCAPE '!'"))
-                        foreach (var col in Query(c, "SELECT cid, name, type, \"notnull\", dflt_value FROM pragma_table_info('" + ((string)t[0]).Replace("'", "''") + "')"))
-                        {
-                            var st = SqlType.Parse((string)col[2]) ?? SqlType.NVarChar;
-                            rows.Add(new object[] { cur, "dbo", t[0], col[1], Convert.ToInt32(col[0]) + 1, col[4], Convert.ToInt64(col[3]) == 0 ? "YES" : "NO",
-                                st.Name, st.IsString ? (object)st.Length : null, st.IsNumeric ? (object)(st.IsDecimal ? st.Precision : 10) : null, st.IsDecimal ? (object)st.Scale : null });
-                        }
-                    break;
-                case "is_routines":
-                    if (e.HasObjectsTable())
-                        foreach (var r in Query(c, "SELECT name, xtype FROM __tsql_objects WHERE xtype IN ('P', 'FN')"))
-                            rows.Add(new object[] { cur, "dbo", r[0], (string)r[1] == "P" ? "PROCEDURE" : "FUNCTION" });
+                        rows.Add(new object[] { cur, "dbo", r[0], (string)r[1] == "table" ? "BASE TABLE" : "VIEW" });
                     break;
                 case "msdb_backupset":
                     foreach (var r in Server.ServerQuery("SELECT id, database_name, name, backup_start_date, backup_finish_date, backup_size FROM __backups"))

@@ -27,7 +27,6 @@ namespace SqlServerStandIn
         readonly bool mRpc;
         bool mReturned, mBreak, mContinue;
         long? mReturnValue;
-        long mRowCount;
         public long? ScopeIdentity;
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -297,7 +296,6 @@ namespace SqlServerStandIn
             SqliteDataReaderInfo info;
             var rows = Query(sql, tr, out info);
             var qs = FirstSpec(sel.QueryExpression);
-            mRowCount = rows.Count;
             if (qs != null && qs.SelectElements.Any(x => x is SelectSetVariable))
             {
                 foreach (var row in rows)
@@ -374,7 +372,6 @@ namespace SqlServerStandIn
                 throw new TsqlError(547, "The " + verb + " statement conflicted with the " + (verb == "DELETE" ? "REFERENCE" : "FOREIGN KEY") + " constraint \"FK_" + table
                     + "\". The conflict occurred in database \"" + S.Database + "\", table \"dbo." + table + "\".");
             }
-            mRowCount = n;
             if (st is InsertStatement && n > 0)
                 using (var cmd = Command("SELECT last_insert_rowid()", null)) ScopeIdentity = (long)cmd.ExecuteScalar();
             Done(curCmd, n);
@@ -409,7 +406,6 @@ namespace SqlServerStandIn
             switch (name.ToLowerInvariant())
             {
                 case "xp_instance_regread":
-                case "xp_regread":
                     {
                         string key = pars.Count > 2 ? Funcs.ToText(Eval(pars[2].ParameterValue)) ?? "" : "";
                         string value = key.Equals("BackupDirectory", StringComparison.OrdinalIgnoreCase) ? Server.BackupDir : Server.DataDir;
@@ -430,19 +426,7 @@ namespace SqlServerStandIn
                         new Engine(S, vars, mRpc).RunScript(Funcs.ToText(Eval(pars[0].ParameterValue)) ?? "");
                         return;
                     }
-                case "sp_rename":
-                    {
-                        string oldName = Funcs.ToText(Eval(pars[0].ParameterValue)), newName = Funcs.ToText(Eval(pars[1].ParameterValue));
-                        string kind = pars.Count > 2 ? Funcs.ToText(Eval(pars[2].ParameterValue)) : null;
-                        var parts = oldName.Split('.').Select(Tr.Unquote).ToArray();
-                        if ("COLUMN".Equals(kind, StringComparison.OrdinalIgnoreCase))
-                            NonQuery("ALTER TABLE " + Tr.Q(parts[parts.Length - 2]) + " RENAME COLUMN " + Tr.Q(parts.Last()) + " TO " + Tr.Q(newName), null);
-                        else NonQuery("ALTER TABLE " + Tr.Q(parts.Last()) + " RENAME TO " + Tr.Q(newName), null);
-                        return;
-                    }
-                case "sp_addrolemember": case "sp_droprolemember": case "sp_addsrvrolemember": case "sp_changedbowner": case "sp_defaultdb":
-                case "sp_dboption": case "sp_configure": case "sp_grantdbaccess": case "sp_grantlogin": case "sp_adduser": case "sp_addlogin":
-                case "sp_change_users_login": case "sp_droplogin": case "sp_dropuser":
+                case "sp_addrolemember":
                     return;
             }
             long ret = ExecProc(name, pars);

@@ -179,7 +179,6 @@ namespace SqlServerStandIn
             c.CreateFunction("like", (string p, string v, string e) => Like(p, v, e), true);
             c.CreateFunction("tsql_add", (object a, object b) => Db(Add(a, b)), true);
             c.CreateFunction("tsql_getdate", () => DateTime.Now.ToString(DateFormat, Inv), false);
-            c.CreateFunction("tsql_getutcdate", () => DateTime.UtcNow.ToString(DateFormat, Inv), false);
             c.CreateFunction("tsql_newid", () => Guid.NewGuid().ToString().ToUpperInvariant(), false);
             c.CreateFunction("tsql_lower", (string a) => a?.ToLowerInvariant(), true);
             c.CreateFunction("tsql_upper", (string a) => a?.ToUpperInvariant(), true);
@@ -187,13 +186,6 @@ namespace SqlServerStandIn
             c.CreateFunction("tsql_datalength", (object a) => N(a) == null ? null : (object)(long)(a is byte[] b ? b.Length : a is string t ? t.Length * 2 : 8), true);
             c.CreateFunction("tsql_left", (string a, object n) => a == null || N(n) == null ? null : a.Substring(0, (int)Math.Min(a.Length, Math.Max(0, Int(n)))), true);
             c.CreateFunction("tsql_right", (string a, object n) => a == null || N(n) == null ? null : a.Substring(a.Length - (int)Math.Min(a.Length, Math.Max(0, Int(n)))), true);
-            c.CreateFunction("tsql_replicate", (string a, object n) => a == null ? null : string.Concat(Enumerable.Repeat(a, (int)Math.Max(0, Int(n)))), true);
-            c.CreateFunction("tsql_space", (object n) => new string(' ', (int)Math.Max(0, Int(n))), true);
-            c.CreateFunction("tsql_floor", (object a) => N(a) == null ? null : a is long ? a : (object)Math.Floor(Convert.ToDouble(a, Inv)), true);
-            c.CreateFunction("tsql_ceiling", (object a) => N(a) == null ? null : a is long ? a : (object)Math.Ceiling(Convert.ToDouble(a, Inv)), true);
-            c.CreateFunction("tsql_power", (double a, double b) => Math.Pow(a, b), true);
-            c.CreateFunction("tsql_isnumeric", (object a) => N(a) == null ? 0L : a is string t ? (double.TryParse(t, NumberStyles.Float, Inv, out _) ? 1L : 0L) : 1L, true);
-            c.CreateFunction("tsql_concat", (object[] a) => string.Concat(a.Select(x => ToText(N(x)) ?? "")), true);
             c.CreateFunction("tsql_charindex", (object[] a) =>
             {
                 string find = ToText(N(a[0])), str = ToText(N(a[1]));
@@ -218,7 +210,6 @@ namespace SqlServerStandIn
             c.CreateFunction("tsql_rowversion", () => RowVersion(), false);
             c.CreateFunction("tsql_soundex", (string a) => a == null ? null : Soundex(a), true);
             c.CreateFunction("tsql_difference", (string a, string b) => a == null || b == null ? null : (object)(long)Soundex(a).Zip(Soundex(b), (x, y) => x == y ? 1 : 0).Sum(), true);
-            c.CreateFunction("tsql_isdate", (object d) => { try { ToDateTime(N(d)); return 1L; } catch (TsqlError) { return 0L; } }, true);
             c.CreateFunction("db_id", (object[] a) =>
             {
                 string name = a.Length > 0 ? ToText(N(a[0])) : s?.Database;
@@ -233,8 +224,6 @@ namespace SqlServerStandIn
             }, false);
             c.CreateFunction("object_id", (object[] a) => Db(Engine.ObjectId(c, ToText(N(a[0])))), false);
             c.CreateFunction("tsql_user", () => s?.Login ?? "dbo", false);
-            c.CreateFunction("tsql_error_message", () => s?.LastError?.Message, false);
-            c.CreateFunction("tsql_error_number", () => (long)(s?.LastError?.Number ?? 0), false);
         }
 
         static long sRowVersion;

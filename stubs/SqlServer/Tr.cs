@@ -203,15 +203,7 @@ namespace SqlServerStandIn
                 switch (n.Name.ToUpperInvariant())
                 {
                     case "@@IDENTITY": return "last_insert_rowid()";
-                    case "@@ROWCOUNT": return E.RowCountLiteral;
-                    case "@@TRANCOUNT": return E.S.InTran ? "1" : "0";
-                    case "@@ERROR": return "0";
-                    case "@@SPID": return "51";
-                    case "@@SERVERNAME": return "'COBRASQL'";
-                    case "@@VERSION": return "'Microsoft SQL Server 2016 (SQLite stand-in)'";
                     case "@@LANGUAGE": return "'us_english'";
-                    case "@@DATEFIRST": return "7";
-                    case "@@FETCH_STATUS": return "-1";
                     default: throw new TsqlError(137, "Must declare the scalar variable \"" + n.Name + "\".", 15);
                 }
             });
@@ -232,11 +224,9 @@ namespace SqlServerStandIn
             switch (name)
             {
                 case "GETDATE": case "SYSDATETIME": rw = () => "tsql_getdate()"; break;
-                case "GETUTCDATE": case "SYSUTCDATETIME": rw = () => "tsql_getutcdate()"; break;
                 case "ISNULL": rw = rename("ifnull"); break;
                 case "NEWID": rw = () => "tsql_newid()"; break;
                 case "SCOPE_IDENTITY": rw = () => E.ScopeIdentity == null ? "NULL" : E.ScopeIdentity.Value.ToString(); break;
-                case "IDENT_CURRENT": rw = () => "(SELECT seq FROM sqlite_sequence WHERE name = " + Emit(p[0]) + " COLLATE NOCASE)"; break;
                 case "LEN": rw = rename("tsql_len"); break;
                 case "DATALENGTH": rw = rename("tsql_datalength"); break;
                 case "CHARINDEX": rw = rename("tsql_charindex"); break;
@@ -244,31 +234,12 @@ namespace SqlServerStandIn
                 case "QUOTENAME": rw = rename("tsql_quotename"); break;
                 case "LOWER": rw = rename("tsql_lower"); break;
                 case "UPPER": rw = rename("tsql_upper"); break;
-                case "REPLICATE": rw = rename("tsql_replicate"); break;
-                case "SPACE": rw = rename("tsql_space"); break;
-                case "CEILING": rw = rename("tsql_ceiling"); break;
-                case "FLOOR": rw = rename("tsql_floor"); break;
-                case "POWER": rw = rename("tsql_power"); break;
-                case "ISNUMERIC": rw = rename("tsql_isnumeric"); break;
-                case "ISDATE": rw = rename("tsql_isdate"); break;
-                case "CONCAT": rw = rename("tsql_concat"); break;
                 case "SOUNDEX": rw = rename("tsql_soundex"); break;
                 case "DIFFERENCE": rw = rename("tsql_difference"); break;
-                case "COUNT_BIG": rw = () => "count(" + (p.Count == 0 ? "*" : Args(p)) + ")"; break;
-                case "STR": rw = () => "tsql_convert('nvarchar(10)', round(" + Emit(p[0]) + ", " + (p.Count > 2 ? Emit(p[2]) : "0") + "), NULL, 'float')"; break;
                 case "YEAR": case "MONTH": case "DAY": rw = () => "tsql_datepart('" + name.ToLowerInvariant() + "', " + Emit(p[0]) + ")"; break;
-                case "DATEADD": case "DATEDIFF": case "DATEPART": case "DATENAME":
-                    rw = () => "tsql_" + (name == "DATENAME" ? "datepart" : name.ToLowerInvariant()) + "('" + RawText(p[0]).Trim() + "', " + Args(p.Skip(1)) + ")"; break;
+                case "DATEADD": case "DATEDIFF": case "DATEPART":
+                    rw = () => "tsql_" + name.ToLowerInvariant() + "('" + RawText(p[0]).Trim() + "', " + Args(p.Skip(1)) + ")"; break;
                 case "SUSER_SNAME": case "SUSER_NAME": case "USER_NAME": case "SYSTEM_USER": case "ORIGINAL_LOGIN": rw = () => "tsql_user()"; break;
-                case "HOST_NAME": rw = () => "'localhost'"; break;
-                case "APP_NAME": rw = () => "''"; break;
-                case "ERROR_MESSAGE": rw = () => "tsql_error_message()"; break;
-                case "ERROR_NUMBER": rw = () => "tsql_error_number()"; break;
-                case "ERROR_SEVERITY": rw = () => "16"; break;
-                case "ERROR_STATE": rw = () => "1"; break;
-                case "ERROR_LINE": rw = () => "1"; break;
-                case "ERROR_PROCEDURE": rw = () => "NULL"; break;
-                case "SERVERPROPERTY": rw = () => "'COBRASQL'"; break;
                 case "DB_ID": case "DB_NAME": case "OBJECT_ID":
                     rw = () => name.ToLowerInvariant() + "(" + Args(p) + ")"; break;
             }
@@ -499,7 +470,7 @@ namespace SqlServerStandIn
                 case VariableReference v: { Var var; return E.Vars.TryGetValue(v.Name, out var) ? var.Type ?? Funcs.TypeOfValue(var.Value) : null; }
                 case GlobalVariableExpression g:
                     string gn = g.Name.ToUpperInvariant();
-                    return gn == "@@IDENTITY" ? SqlType.Identity : gn == "@@VERSION" || gn == "@@SERVERNAME" || gn == "@@LANGUAGE" ? SqlType.NVarChar : SqlType.Int;
+                    return gn == "@@IDENTITY" ? SqlType.Identity : gn == "@@LANGUAGE" ? SqlType.NVarChar : SqlType.Int;
                 case ColumnReferenceExpression c: return ResolveColumn(c);
                 case CastCall cc: return Engine.TypeOf(cc.DataType);
                 case ConvertCall cv: return Engine.TypeOf(cv.DataType);
@@ -534,18 +505,16 @@ namespace SqlServerStandIn
                         switch (f.FunctionName.Value.ToUpperInvariant())
                         {
                             case "COUNT": case "LEN": case "CHARINDEX": case "DATEDIFF": case "DATEPART": case "YEAR": case "MONTH": case "DAY":
-                            case "DB_ID": case "OBJECT_ID": case "DATALENGTH": case "ISNUMERIC": case "ISDATE": case "ERROR_NUMBER": case "ERROR_SEVERITY":
-                            case "ERROR_STATE": case "ERROR_LINE": case "RANK": case "DENSE_RANK": case "DIFFERENCE":
+                            case "DB_ID": case "OBJECT_ID": case "DATALENGTH": case "RANK": case "DENSE_RANK": case "DIFFERENCE":
                                 return SqlType.Int;
-                            case "COUNT_BIG": case "ROW_NUMBER": return SqlType.BigInt;
-                            case "GETDATE": case "GETUTCDATE": case "SYSDATETIME": case "SYSUTCDATETIME": case "DATEADD": return SqlType.DateTime;
+                            case "ROW_NUMBER": return SqlType.BigInt;
+                            case "GETDATE": case "SYSDATETIME": case "DATEADD": return SqlType.DateTime;
                             case "NEWID": return SqlType.Guid;
-                            case "SCOPE_IDENTITY": case "IDENT_CURRENT": return SqlType.Identity;
+                            case "SCOPE_IDENTITY": return SqlType.Identity;
                             case "SUBSTRING": case "REPLACE": case "LOWER": case "UPPER": case "LTRIM": case "RTRIM": case "TRIM": case "QUOTENAME": case "DB_NAME":
-                            case "SUSER_SNAME": case "USER_NAME": case "SUSER_NAME": case "HOST_NAME": case "APP_NAME": case "ERROR_MESSAGE": case "REPLICATE":
-                            case "SPACE": case "STR": case "CONCAT": case "DATENAME": case "SOUNDEX": case "FORMAT": case "SYSTEM_USER": case "SERVERPROPERTY":
+                            case "SUSER_SNAME": case "USER_NAME": case "SUSER_NAME": case "SOUNDEX": case "FORMAT": case "SYSTEM_USER":
                                 return SqlType.NVarChar;
-                            case "FLOOR": case "CEILING": case "ABS": case "ROUND": case "MIN": case "MAX": case "SUM": case "ISNULL":
+                            case "ABS": case "ROUND": case "MIN": case "MAX": case "SUM": case "ISNULL":
                                 {
                                     var t = p.Count > 0 ? Infer(p[0]) : null;
                                     if (t == null && f.FunctionName.Value.ToUpperInvariant() == "ISNULL" && p.Count > 1) t = Infer(p[1]);
