@@ -2,25 +2,18 @@ namespace Cobra.Custom
 {
     using System;
     using System.ComponentModel;
-    using System.Drawing;
     using System.Text;
     using System.Windows.Forms;
 
     /// <summary>
-    /// Formázott (RTF) szövegszerkesztő: egy RichTextBox, fölötte egy formázó eszköztárral (félkövér,
-    /// dőlt, aláhúzott) és jobbgombos menüvel (kivágás, másolás, beillesztés, mindent kijelöl).
-    /// A Value az RTF szöveg (üres szövegnél null).
+    /// Formázott (RTF) szövegszerkesztő: egy RichTextBox, fölötte egy (gomb nélküli) eszköztárral,
+    /// amelyet a tervezők elrejtenek. A Value az RTF szöveg (üres szövegnél null).
     /// </summary>
     public class CRichTextEdit : UserControl
     {
         private readonly RichTextBox mRichTextBox;
         private readonly ToolBar mToolbar;
-        private readonly ToolBarButton mBoldBtn;
-        private readonly ToolBarButton mItalicBtn;
-        private readonly ToolBarButton mUnderlineBtn;
-        private readonly ContextMenuStrip mContextMenu;
         private bool mShowToolbar = true;
-        private bool mShowRightClickMenu = true;
 
         public CRichTextEdit()
         {
@@ -35,20 +28,6 @@ namespace Cobra.Custom
             mToolbar.Divider = false;
             mToolbar.ShowToolTips = true;
             mToolbar.Dock = DockStyle.Top;
-            mBoldBtn = CreateToolbarButton("F", "Félkövér");
-            mItalicBtn = CreateToolbarButton("D", "Dőlt");
-            mUnderlineBtn = CreateToolbarButton("A", "Aláhúzott");
-            mToolbar.Buttons.AddRange(new ToolBarButton[] { mBoldBtn, mItalicBtn, mUnderlineBtn });
-            mToolbar.ButtonClick += new ToolBarButtonClickEventHandler(Toolbar_ButtonClick);
-
-            mContextMenu = new ContextMenuStrip();
-            mContextMenu.Items.Add("Kivágás", null, delegate { mRichTextBox.Cut(); });
-            mContextMenu.Items.Add("Másolás", null, delegate { mRichTextBox.Copy(); });
-            mContextMenu.Items.Add("Beillesztés", null, delegate { mRichTextBox.Paste(); });
-            mContextMenu.Items.Add(new ToolStripSeparator());
-            mContextMenu.Items.Add("Mindent kijelöl", null, delegate { mRichTextBox.SelectAll(); });
-            mContextMenu.Opening += new CancelEventHandler(ContextMenu_Opening);
-            mRichTextBox.ContextMenuStrip = mContextMenu;
 
             Controls.Add(mRichTextBox);
             Controls.Add(mToolbar);
@@ -64,7 +43,7 @@ namespace Cobra.Custom
         }
 
         /// <summary>
-        /// A formázó eszköztár.
+        /// Az eszköztár.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public ToolBar Toolbar
@@ -128,22 +107,16 @@ namespace Cobra.Custom
             }
         }
 
-        [DefaultValue(true)]
-        public bool ShowRightClickMenu
-        {
-            get { return mShowRightClickMenu; }
-            set { mShowRightClickMenu = value; }
-        }
+        /// <summary>
+        /// A tervezők kikapcsolják; jobbgombos menü nincs.
+        /// </summary>
+        public bool ShowRightClickMenu { get; set; }
 
         [DefaultValue(false)]
         public bool ReadOnly
         {
             get { return mRichTextBox.ReadOnly; }
-            set
-            {
-                mRichTextBox.ReadOnly = value;
-                mToolbar.Enabled = !value;
-            }
+            set { mRichTextBox.ReadOnly = value; }
         }
 
         [DefaultValue(false)]
@@ -151,36 +124,6 @@ namespace Cobra.Custom
         {
             get { return mRichTextBox.AutoWordSelection; }
             set { mRichTextBox.AutoWordSelection = value; }
-        }
-
-        private static ToolBarButton CreateToolbarButton(string text, string toolTip)
-        {
-            ToolBarButton lButton = new ToolBarButton(text);
-            lButton.Style = ToolBarButtonStyle.ToggleButton;
-            lButton.ToolTipText = toolTip;
-            return lButton;
-        }
-
-        private void Toolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
-        {
-            FontStyle lStyle = FontStyle.Regular;
-            if (e.Button == mBoldBtn) lStyle = FontStyle.Bold;
-            else if (e.Button == mItalicBtn) lStyle = FontStyle.Italic;
-            else if (e.Button == mUnderlineBtn) lStyle = FontStyle.Underline;
-            Font lFont = mRichTextBox.SelectionFont ?? mRichTextBox.Font;
-            mRichTextBox.SelectionFont = new Font(lFont, e.Button.Pushed ? (lFont.Style | lStyle) : (lFont.Style & ~lStyle));
-            mRichTextBox.Focus();
-        }
-
-        private void ContextMenu_Opening(object sender, CancelEventArgs e)
-        {
-            if (!mShowRightClickMenu)
-            {
-                e.Cancel = true;
-                return;
-            }
-            mContextMenu.Items[0].Enabled = !mRichTextBox.ReadOnly;
-            mContextMenu.Items[2].Enabled = !mRichTextBox.ReadOnly;
         }
     }
 }
