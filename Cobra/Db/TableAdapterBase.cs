@@ -122,11 +122,6 @@ namespace Cobra.Db
             return Update(rows);
         }
 
-        protected int UpdateDataSet(DataSet dataSet, string tableName)
-        {
-            return UpdateTable(dataSet.Tables[tableName]);
-        }
-
         private SqlCommand RowCommand(string sql, DataTable table)
         {
             if (sql == null)

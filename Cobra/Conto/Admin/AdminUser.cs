@@ -37,9 +37,6 @@ namespace Cobra.Conto.Admin
             }
         }
 
-        public static int Id { get { return ContoUser.Id; } }
-        public static string FullName { get { return ContoUser.FullName; } }
-
         public static string Favorites
         {
             get { return ContoUser.Favorites; }

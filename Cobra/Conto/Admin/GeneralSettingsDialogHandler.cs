@@ -13,14 +13,12 @@ namespace Cobra.Conto.Admin
     /// </summary>
     public class GeneralSettingsDialogHandler : DialogBase
     {
-        private readonly bool mUseAdminProfile;
         private readonly Label mFontLabel;
         private readonly CheckBox mStartFavoritesCheck;
         private Font mNavigatorFont;
 
         public GeneralSettingsDialogHandler(bool useAdminProfile)
         {
-            mUseAdminProfile = useAdminProfile;
             Text = "Általános beállítások";
             mNavigatorFont = StoredFont() ?? Control.DefaultFont;
             Label caption = new Label();

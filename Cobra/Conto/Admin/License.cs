@@ -74,12 +74,10 @@ namespace Cobra.Conto.Admin
     /// <summary>Activation of the found licence with the activation key; refused without a valid licence.</summary>
     public class LicenseActivationForm : DialogBase
     {
-        private readonly TextBox mKeyText;
-
         public LicenseActivationForm()
         {
             Text = "Licenc aktiválás";
-            mKeyText = LoginDialog.AddField(DataPanel, "Aktiváló kulcs:", 0, false);
+            LoginDialog.AddField(DataPanel, "Aktiváló kulcs:", 0, false);
             LoginDialog.SetDialogLayout(this, 420, 60);
         }
 

@@ -12,8 +12,7 @@ namespace Cobra.Conto.Admin.LicenseDataSetTableAdapters
     {
         public enum UpdateOrderOption
         {
-            InsertUpdateDelete = 0,
-            UpdateInsertDelete = 1
+            InsertUpdateDelete = 0
         }
 
         public UpdateOrderOption UpdateOrder { get; set; }

@@ -37,16 +37,6 @@ namespace Cobra.Conto.Data
             return UpdateTable(table);
         }
 
-        public object Scalar(string sql, params SqlParameter[] parameters)
-        {
-            return ExecuteScalar(sql, parameters);
-        }
-
-        public int NonQuery(string sql, params SqlParameter[] parameters)
-        {
-            return ExecuteNonQuery(sql, parameters);
-        }
-
         public static SqlParameter NewParam(string name, object value)
         {
             return Param(name, value);

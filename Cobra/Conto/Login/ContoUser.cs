@@ -39,7 +39,6 @@ namespace Cobra.Conto.Login
         private const string EmptyFavorites = "<Favorites />";
 
         private static int mId;
-        private static string mLoginName = string.Empty;
         private static string mFullName = string.Empty;
         private static LoginStates mLoginState = LoginStates.None;
         private static string mFavorites = EmptyFavorites;
@@ -48,7 +47,6 @@ namespace Cobra.Conto.Login
         internal static string ProfileModule = "Conto";
 
         public static int Id { get { return mId; } }
-        public static string LoginName { get { return mLoginName; } }
         public static string FullName { get { return mFullName; } }
         public static LoginStates LoginState { get { return mLoginState; } }
 
@@ -118,7 +116,6 @@ namespace Cobra.Conto.Login
                     Execute(connection, "UPDATE [dbo].[ContoUser] SET [LoginFails] = 0 WHERE [Id] = @Id", "@Id", id);
 
                 mId = id;
-                mLoginName = loginName;
                 mFullName = fullName;
                 mLoginState = hasPassword && !singleUse ? LoginStates.Counted : LoginStates.Auto;
                 LoadProfile(connection);
@@ -185,7 +182,6 @@ namespace Cobra.Conto.Login
         private static void Logout()
         {
             mId = 0;
-            mLoginName = string.Empty;
             mFullName = string.Empty;
             mLoginState = LoginStates.None;
             mFavorites = EmptyFavorites;

@@ -66,9 +66,7 @@ namespace Cobra.Conto.MailSender
             public int SrcAvatarId { get { return (int)this["SrcAvatarId"]; } set { this["SrcAvatarId"] = value; } }
             public int ContoUserId { get { return (int)this["ContoUserId"]; } set { this["ContoUserId"] = value; } }
             public int State { get { return (int)this["State"]; } set { this["State"] = value; } }
-            public string ErrorText { get { return (string)this["ErrorText"]; } set { this["ErrorText"] = Value(value); } }
             public DateTime CreateDate { get { return (DateTime)this["CreateDate"]; } set { this["CreateDate"] = value; } }
-            public DateTime SentDate { get { return (DateTime)this["SentDate"]; } set { this["SentDate"] = value; } }
 
             public bool IsFromNameNull() { return IsNull("FromName"); }
             public bool IsSubjectNull() { return IsNull("Subject"); }
