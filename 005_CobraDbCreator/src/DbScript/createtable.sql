@@ -189,9 +189,7 @@ CREATE TABLE [dbo].[Partner] (
     [Id] [int] IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [Name] [nvarchar](200) NOT NULL,
     [PartnerType] [int] NOT NULL DEFAULT (0),
-    [CategoryId] [int] NULL,
-    [Address] [nvarchar](200) NULL,
-    [TaxNumber] [nvarchar](20) NULL
+    [CategoryId] [int] NULL
 )
 GO
 CREATE TABLE [dbo].[Contact] (

@@ -23,7 +23,7 @@ namespace Cobra.Conto.Partner
             mScreenType = screenType;
             mPartners = new DataTable("Partner");
             mPartnerAdapter = new SqlTableAdapter(
-                "SELECT p.[Id], p.[Name], p.[Address], p.[TaxNumber], c.[Name] AS [CategoryName] FROM [dbo].[Partner] p " +
+                "SELECT p.[Id], p.[Name], c.[Name] AS [CategoryName] FROM [dbo].[Partner] p " +
                 "LEFT OUTER JOIN [dbo].[Category] c ON c.[Id] = p.[CategoryId] ORDER BY p.[Name]", null, null,
                 "DELETE FROM [dbo].[Contact] WHERE [PartnerId] = @Original_Id; DELETE FROM [dbo].[PartnerChannel] WHERE [PartnerId] = @Original_Id; " +
                 "DELETE FROM [dbo].[Partner] WHERE [Id] = @Original_Id");
@@ -39,8 +39,6 @@ namespace Cobra.Conto.Partner
             mGrid.Columns.Add(idColumn);
             mGrid.Columns.Add(NewColumn("Name", "Név", 220));
             mGrid.Columns.Add(NewColumn("CategoryName", "Kategória", 120));
-            mGrid.Columns.Add(NewColumn("Address", "Cím", 220));
-            mGrid.Columns.Add(NewColumn("TaxNumber", "Adószám", 100));
             mGrid.RecInsertCommand += new EventHandler(Browser_RecInsertCommand);
             mGrid.RecOpenCommand += new EventHandler(Browser_RecOpenCommand);
             mGrid.RecDeleteCommand += new EventHandler(Browser_RecDeleteCommand);

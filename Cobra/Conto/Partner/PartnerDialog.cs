@@ -10,7 +10,7 @@ namespace Cobra.Conto.Partner
     using Cobra.Custom;
 
     /// <summary>
-    /// One partner (dbo.Partner: name, category, address, tax number) with its contact persons
+    /// One partner (dbo.Partner: name, category) with its contact persons
     /// (dbo.Contact) and addresses on the contact channels (dbo.PartnerChannel); OK saves all in
     /// one transaction. An Id below 1 makes a new partner of the screen type.
     /// </summary>
@@ -26,7 +26,6 @@ namespace Cobra.Conto.Partner
         /// <summary>The partners' categories in dbo.Category (TableType).</summary>
         private const int PartnerCategoryTableType = 97;
 
-        private readonly ScreenTypes mScreenType;
         private readonly DataSet mData;
         private readonly DataTable mPartner;
         private readonly DataTable mContact;
@@ -41,22 +40,17 @@ namespace Cobra.Conto.Partner
         private readonly SqlTableAdapter mChannelListAdapter;
         private readonly TextEdit mNameEdit;
         private readonly CComboBox mCategoryCombo;
-        private readonly TextEdit mAddressEdit;
-        private readonly TextEdit mTaxNumberEdit;
         private readonly CDataGrid mContactGrid;
         private readonly CDataGrid mChannelGrid;
 
         public PartnerDialog(int id, ScreenTypes screenType)
         {
             Id = id;
-            mScreenType = screenType;
             mData = new DataSet("PartnerDialog");
             mPartner = SqlTableAdapter.NewIdentityTable("Partner");
             mPartner.Columns.Add("Name", typeof(string));
             mPartner.Columns.Add("PartnerType", typeof(int)).DefaultValue = (int)screenType;
             mPartner.Columns.Add("CategoryId", typeof(int));
-            mPartner.Columns.Add("Address", typeof(string));
-            mPartner.Columns.Add("TaxNumber", typeof(string));
             mContact = SqlTableAdapter.NewIdentityTable("Contact");
             mContact.Columns.Add("PartnerId", typeof(int));
             mContact.Columns.Add("Name", typeof(string)).Caption = "Név";
@@ -70,12 +64,12 @@ namespace Cobra.Conto.Partner
             mCategories = new DataTable("Category");
             mChannels = new DataTable("Channel");
 
-            const string partnerColumns = "[Id], [Name], [PartnerType], [CategoryId], [Address], [TaxNumber]";
+            const string partnerColumns = "[Id], [Name], [PartnerType], [CategoryId]";
             mPartnerAdapter = new SqlTableAdapter(
                 "SELECT " + partnerColumns + " FROM [dbo].[Partner] WHERE [Id] = @Id",
-                "INSERT INTO [dbo].[Partner] ([Name], [PartnerType], [CategoryId], [Address], [TaxNumber]) VALUES (@Name, @PartnerType, @CategoryId, @Address, @TaxNumber); " +
+                "INSERT INTO [dbo].[Partner] ([Name], [PartnerType], [CategoryId]) VALUES (@Name, @PartnerType, @CategoryId); " +
                 "SELECT " + partnerColumns + " FROM [dbo].[Partner] WHERE [Id] = SCOPE_IDENTITY()",
-                "UPDATE [dbo].[Partner] SET [Name] = @Name, [CategoryId] = @CategoryId, [Address] = @Address, [TaxNumber] = @TaxNumber WHERE [Id] = @Original_Id",
+                "UPDATE [dbo].[Partner] SET [Name] = @Name, [CategoryId] = @CategoryId WHERE [Id] = @Original_Id",
                 null);
             mContactAdapter = new SqlTableAdapter(
                 "SELECT [Id], [PartnerId], [Name], [Email], [Phone] FROM [dbo].[Contact] WHERE [PartnerId] = @PartnerId ORDER BY [Name]",
@@ -98,14 +92,12 @@ namespace Cobra.Conto.Partner
             mCategoryCombo.Name = "categoryCombo";
             mCategoryCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             AddField("Kategória:", 1, mCategoryCombo);
-            mAddressEdit = AddEdit("Cím:", 2, "Address");
-            mTaxNumberEdit = AddEdit("Adószám:", 3, "TaxNumber");
 
             mContactGrid = NewGrid("contactGrid");
             mChannelGrid = NewGrid("channelGrid");
             TabControl tabs = new TabControl();
-            tabs.Location = new Point(12, 124);
-            tabs.Size = new Size(596, 230);
+            tabs.Location = new Point(12, 70);
+            tabs.Size = new Size(596, 284);
             tabs.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             tabs.TabPages.Add(NewPage("Kapcsolattartók", mContactGrid));
             tabs.TabPages.Add(NewPage("Elérhetőségek", mChannelGrid));
