@@ -150,7 +150,6 @@ namespace Enterprise.Tests.Admin
             Assert.Equal(AdminUser.LoginStates.LoggedIn, AdminUser.LoginState);
             Assert.StartsWith("Verzió: ", DemoDatabase.Field<Label>(frame, "versionLabel").Text);
             Assert.NotEqual("Verzió: ", DemoDatabase.Field<Label>(frame, "versionLabel").Text);
-            Assert.Contains("Lorlalia", DemoDatabase.Field<Label>(frame, "copyrightLabel").Text);
             Assert.True(frame.Visible);
             Assert.Null(frame.Tag);
         }

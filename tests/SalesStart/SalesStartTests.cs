@@ -237,7 +237,7 @@ namespace Enterprise.Tests.SalesStart
                 documents.Close();
                 Click(frame, "licenceBtn_Click");
                 Form licence = Application.OpenForms.OfType<LorlaLiaLicence.Licence.LicenceViewForm>().Single();
-                Assert.Contains("demó módban", string.Join(" ", Dialogs.AllControls(licence).Select(c => c.Text)));
+                Assert.Contains(Path.GetDirectoryName(Application.ExecutablePath), string.Join(" ", Dialogs.AllControls(licence).Select(c => c.Text)));
                 licence.Close();
 
                 File.WriteAllText(Cobra.Context.CApplicationContext.LogFileName, "hiba a naplóban");

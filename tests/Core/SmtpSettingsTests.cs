@@ -11,14 +11,13 @@ using Xunit;
 namespace Enterprise.Tests.Core
 {
     /// <summary>
-    /// The licence library's StringEncryption, joined with TripleDESCryptoService: the SMTP password
-    /// that SmtpConfigDialog stores is read back by SmtpConfigSettings. (Demo mode at Sales' start:
-    /// SalesStart; product names of the update screens: Admin A11, DbCreator B5.)
+    /// The SMTP settings that SmtpConfigDialog stores: the password is saved encrypted (the licence
+    /// library's StringEncryption, joined with TripleDESCryptoService) and read back by SmtpConfigSettings.
     /// </summary>
     [Collection("sql")]
-    public class LicenceTests
+    public class SmtpSettingsTests
     {
-        public LicenceTests(SqlServerFixture fixture)
+        public SmtpSettingsTests(SqlServerFixture fixture)
         {
             // The dialog keeps one settings row per server and catalog of the connection.
             ConnectionManager.Catalog = "CoreSmtp";
