@@ -327,11 +327,10 @@ namespace SqlServerStandIn
 
         static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
         {
-            ["sys_sysdatabases"] = "sys_databases", ["sys_sysaltfiles"] = "sys_master_files", ["sys_sysfiles"] = "sys_database_files",
-            ["sys_sql_logins"] = "sys_server_principals", ["sys_syslogins"] = "sys_server_principals", ["sys_sysusers"] = "sys_database_principals",
+            ["sys_sysfiles"] = "sys_database_files", ["sys_sql_logins"] = "sys_server_principals",
         };
 
-        static readonly string[] Legacy = { "sysfiles", "sysdatabases", "sysusers", "syslogins", "sysaltfiles" };
+        static readonly string[] Legacy = { "sysfiles" };
 
         /// <summary>Makes the temp table for a system view name; null when the name is an ordinary table.</summary>
         public static string Create(Engine e, Tr tr, SchemaObjectName so)
@@ -387,7 +386,7 @@ namespace SqlServerStandIn
             var rows = new List<object[]>();
             switch (key)
             {
-                case "sys_databases": case "sys_sysdatabases":
+                case "sys_databases":
                     foreach (var d in Server.Databases())
                     {
                         string f = Server.CatalogFile(d.Name);
@@ -395,7 +394,7 @@ namespace SqlServerStandIn
                         rows.Add(new object[] { d.Name, d.Id, d.Id, "SIMPLE", "ONLINE", "SQL_Latin1_General_CP1_CI_AS", created, created, f });
                     }
                     break;
-                case "sys_master_files": case "sys_sysaltfiles":
+                case "sys_master_files":
                     foreach (var d in Server.Databases())
                     {
                         string f = Server.CatalogFile(d.Name), log = Path.Combine(Server.DataDir, d.Name + "_log.ldf");
@@ -410,13 +409,13 @@ namespace SqlServerStandIn
                         rows.Add(new object[] { 2, 2, cur + "_log", log, log, 0, "LOG", 1 });
                         break;
                     }
-                case "sys_server_principals": case "sys_sql_logins": case "sys_syslogins":
+                case "sys_server_principals": case "sys_sql_logins":
                     {
                         int id = 1;
                         foreach (var l in Server.Logins().Distinct(StringComparer.OrdinalIgnoreCase)) rows.Add(new object[] { l, "S", "SQL_LOGIN", id, id++, l });
                         break;
                     }
-                case "sys_database_principals": case "sys_sysusers":
+                case "sys_database_principals":
                     {
                         rows.Add(new object[] { "dbo", "S", "SQL_USER", 1, 1, Server.AdminUser });
                         rows.Add(new object[] { "guest", "S", "SQL_USER", 2, 2, null });

@@ -198,15 +198,7 @@ namespace SqlServerStandIn
 
         public override void Visit(GlobalVariableExpression n)
         {
-            Register(n, () =>
-            {
-                switch (n.Name.ToUpperInvariant())
-                {
-                    case "@@IDENTITY": return "last_insert_rowid()";
-                    case "@@LANGUAGE": return "'us_english'";
-                    default: throw new TsqlError(137, "Must declare the scalar variable \"" + n.Name + "\".", 15);
-                }
-            });
+            Register(n, () => { throw new TsqlError(137, "Must declare the scalar variable \"" + n.Name + "\".", 15); });
         }
 
         public override void Visit(ParameterlessCall n)
@@ -468,9 +460,6 @@ namespace SqlServerStandIn
                 case BinaryLiteral _: return SqlType.VarBinary;
                 case NullLiteral _: return null;
                 case VariableReference v: { Var var; return E.Vars.TryGetValue(v.Name, out var) ? var.Type ?? Funcs.TypeOfValue(var.Value) : null; }
-                case GlobalVariableExpression g:
-                    string gn = g.Name.ToUpperInvariant();
-                    return gn == "@@IDENTITY" ? SqlType.Identity : gn == "@@LANGUAGE" ? SqlType.NVarChar : SqlType.Int;
                 case ColumnReferenceExpression c: return ResolveColumn(c);
                 case CastCall cc: return Engine.TypeOf(cc.DataType);
                 case ConvertCall cv: return Engine.TypeOf(cv.DataType);
