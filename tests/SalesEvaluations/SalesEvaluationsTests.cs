@@ -330,5 +330,41 @@ namespace Enterprise.Tests.SalesEvaluations
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "Partnerek");
             }
         }
+
+        [Fact]
+        public void TurnoverDialogDrawsThePieAndNamesEachLegendEntry()
+        {
+            using (PartnerTurnoverDialog form = new PartnerTurnoverDialog())
+            {
+                // On screen, as the pie and the legend are read back from the screen.
+                form.StartPosition = FormStartPosition.Manual;
+                form.Location = Point.Empty;
+                form.Show();
+                F<DateEdit>(form, "fromDateEdit").Value = new DateTime(2024, 3, 1);
+                F<DateEdit>(form, "toDateEdit").Value = new DateTime(2024, 3, 31);
+                DemoDatabase.Invoke(form, "Browser_RecRefreshCommand", form, EventArgs.Empty);
+                Application.DoEvents();
+                Control chart = F<Control>(form, "pieChart");
+                int size = F<GroupBox>(form, "rightGroupBox").Width - 125;
+                // Béta's 60 % sweeps 0-216 degrees clockwise from the right: below the centre is his colour.
+                using (Bitmap pie = Shot(chart.Controls.Find("pictureBox", true).Single(), new Rectangle(50 + size / 2, 10 + size * 3 / 4, 1, 1)))
+                    Assert.Equal(ColorTranslator.FromHtml("#9BC4E5").ToArgb(), pie.GetPixel(0, 0).ToArgb());
+                for (int i = 0; i < 3; i++)
+                {
+                    Control label = chart.Controls.Find("label_" + i, true).Single();
+                    using (Bitmap text = Shot(label, label.ClientRectangle))
+                        Assert.Contains(Enumerable.Range(0, text.Width * text.Height), p => text.GetPixel(p % text.Width, p / text.Width).GetBrightness() < 0.3f);
+                }
+            }
+        }
+
+        /// <summary>What the screen shows of the control's area.</summary>
+        private static Bitmap Shot(Control control, Rectangle area)
+        {
+            Bitmap shot = new Bitmap(area.Width, area.Height);
+            using (Graphics graphics = Graphics.FromImage(shot))
+                graphics.CopyFromScreen(control.PointToScreen(area.Location), Point.Empty, area.Size);
+            return shot;
+        }
     }
 }

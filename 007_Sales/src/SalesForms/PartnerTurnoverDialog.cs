@@ -155,7 +155,6 @@ namespace Sales.SalesForms
             
             else pieChart.HeaderText = "Értékesítő megoszlási diagram";
             
-            pieChart.RefillPie();
             // Legend names are read from the same leading rows, so the legend entry at index i
             // matches the slice and colour at index i.
             for(int i = 0; i < value; i++)
@@ -169,6 +168,10 @@ namespace Sales.SalesForms
             pieChart.ColorText = colorText;
             pieChart.PanelBackColor = colorList;
             pieChart.RefillExplanation();
+            // The pie is drawn straight onto the chart's surface: the repaint that the legend's
+            // re-layout leaves pending (Mono repaints the whole picture box) is let happen first.
+            Application.DoEvents();
+            pieChart.RefillPie();
         }
 
         private void Browser_RecRefreshCommand(object sender, EventArgs e)
@@ -536,6 +539,9 @@ namespace Sales.SalesForms
             this.pieChart.Dock = DockStyle.Fill;
             this.pieChart.Location = new Point(3, 17);
             this.pieChart.Name = "pieChart";
+            // Under Mono a line of the default font does not fit the legend's 13-pixel labels and is
+            // not drawn; a line of 8 points does.
+            this.pieChart.Font = new Font("Microsoft Sans Serif", 8F);
             this.pieChart.Size = new Size(384, 506);
             this.pieChart.TabIndex = 0;
             // 
