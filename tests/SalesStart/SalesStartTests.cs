@@ -370,5 +370,19 @@ namespace Enterprise.Tests.SalesStart
                 return string.Join("|", table.Rows.Cast<DataRow>().Select(r => r[0]));
             }
         }
+
+        [Fact]
+        public void StoredTaxYearIsKeptWhenTheFrameCloses()
+        {
+            ContoUser.Login("cobra", "cobra");
+            ContoUser.TaxYearId = 5;
+            ContoUser.SaveUserProfile();
+            // As in a new process: no tax year chosen yet.
+            Cobra.Context.Globals.CurrentTaxYearId = 0;
+            using (Answering("cobra"))
+            using (SalesFrame frame = Start())
+                frame.Close();
+            Assert.Equal(5, Sql("SELECT TaxYearId FROM ContoUserProfile"));
+        }
     }
 }

@@ -3,6 +3,7 @@ namespace Cobra.Conto.Login
     using System;
     using System.Data;
     using System.Data.SqlClient;
+    using Cobra.Context;
     using Cobra.Db;
     using Cobra.Util;
 
@@ -65,7 +66,7 @@ namespace Cobra.Conto.Login
         public static string MenuTreeFont { get; set; }
         /// <summary>Whether the program asks before exit.</summary>
         public static bool ConfirmExit { get; set; }
-        /// <summary>The tax year the user last worked in (0: none).</summary>
+        /// <summary>The tax year the user last worked in (0: none); Login makes it Globals.CurrentTaxYearId.</summary>
         public static int TaxYearId { get; set; }
 
         /// <summary>Automatic login without credentials: there is none, so the caller asks for them (2).</summary>
@@ -122,6 +123,7 @@ namespace Cobra.Conto.Login
                 mFullName = fullName;
                 mLoginState = hasPassword && !singleUse ? LoginStates.Counted : LoginStates.Auto;
                 LoadProfile(connection);
+                Globals.CurrentTaxYearId = TaxYearId;
             }
             return 0;
         }
