@@ -6,6 +6,7 @@ namespace Cobra.Base
     using System.Net;
     using System.Windows.Forms;
     using Cobra.Context;
+    using Cobra.Conto.Login;
     using Cobra.Db;
     using Cobra.Util;
 
@@ -13,10 +14,12 @@ namespace Cobra.Base
     /// The base of the programs' main windows: MainPanel and a status line at the bottom. On
     /// Load it connects to the program's database (ConnectionManager); DbIsOpen tells whether
     /// that worked (the error is shown to the user) and Connection is the frame's connection.
+    /// When the user asked for it (ContoUser.ConfirmExit), closing the frame is confirmed first.
     /// </summary>
     public class FrameBase : BaseForm
     {
         private const string MsgErrConnect = "Nem sikerült kapcsolódni az adatbázishoz.";
+        private const string MsgConfirmExit = "Biztosan kilép a programból?";
         private readonly StatusStrip mStatusStrip;
         private bool mDbIsOpen;
 
@@ -62,6 +65,20 @@ namespace Cobra.Base
             }
             OpaqueToolStrips(this);
             base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Asks the user before the frame closes when his profile says so (ContoUser.ConfirmExit);
+        /// on No the frame stays open. A frame that ends itself (its Tag set: Abort, Retry) and
+        /// the admin program's frame (UseAdminProfile, no such setting there) close without asking.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (!e.Cancel && Tag == null && !UseAdminProfile && ContoUser.ConfirmExit
+                && CMessageBox.Show(this, MsgConfirmExit, CMessageBox.CapConfirmation, MessageBoxButtons.YesNo,
+                    MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                e.Cancel = true;
+            base.OnFormClosing(e);
         }
 
         /// <summary>

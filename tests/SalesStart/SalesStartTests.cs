@@ -384,5 +384,29 @@ namespace Enterprise.Tests.SalesStart
                 frame.Close();
             Assert.Equal(5, Sql("SELECT TaxYearId FROM ContoUserProfile"));
         }
+
+        [Fact]
+        public void CloseAsksWhenConfirmExitIsOnAndNoKeepsTheFrameOpen()
+        {
+            SalesFrame frame;
+            using (Answering("cobra"))
+                frame = Start();
+            using (frame)
+            {
+                using (Dialogs boxes = Dialogs.Answer(DialogResult.No))
+                {
+                    frame.Close();
+                    Assert.StartsWith("Megerősítés: Biztosan kilép a programból?", boxes.Shown.Single());
+                }
+                Assert.True(frame.Visible);
+                Click(frame, "ConfirmExitBtn_Click");
+                using (Dialogs boxes = Dialogs.Answer(DialogResult.Yes))
+                {
+                    frame.Close();
+                    Assert.Empty(boxes.Shown);
+                }
+                Assert.False(frame.Visible);
+            }
+        }
     }
 }
