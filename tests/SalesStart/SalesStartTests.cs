@@ -370,5 +370,43 @@ namespace Enterprise.Tests.SalesStart
                 return string.Join("|", table.Rows.Cast<DataRow>().Select(r => r[0]));
             }
         }
+
+        [Fact]
+        public void StoredTaxYearIsKeptWhenTheFrameCloses()
+        {
+            ContoUser.Login("cobra", "cobra");
+            ContoUser.TaxYearId = 5;
+            ContoUser.SaveUserProfile();
+            // As in a new process: no tax year chosen yet.
+            Cobra.Context.Globals.CurrentTaxYearId = 0;
+            using (Answering("cobra"))
+            using (SalesFrame frame = Start())
+                frame.Close();
+            Assert.Equal(5, Sql("SELECT TaxYearId FROM ContoUserProfile"));
+        }
+
+        [Fact]
+        public void CloseAsksWhenConfirmExitIsOnAndNoKeepsTheFrameOpen()
+        {
+            SalesFrame frame;
+            using (Answering("cobra"))
+                frame = Start();
+            using (frame)
+            {
+                using (Dialogs boxes = Dialogs.Answer(DialogResult.No))
+                {
+                    frame.Close();
+                    Assert.StartsWith("Megerősítés: Biztosan kilép a programból?", boxes.Shown.Single());
+                }
+                Assert.True(frame.Visible);
+                Click(frame, "ConfirmExitBtn_Click");
+                using (Dialogs boxes = Dialogs.Answer(DialogResult.Yes))
+                {
+                    frame.Close();
+                    Assert.Empty(boxes.Shown);
+                }
+                Assert.False(frame.Visible);
+            }
+        }
     }
 }
