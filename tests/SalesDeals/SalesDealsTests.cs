@@ -204,6 +204,20 @@ namespace Enterprise.Tests.SalesDeals
             Assert.Contains("Hívás", events);
         }
 
+        [Fact]
+        public void BrowserListsTheFirstFilesDealsAtOpen()
+        {
+            int file = MakeFile("Ajánlatok", "AJ", false);
+            MakeFile("Szerződések", "SZ", false);
+            NewDeal(file, "Első");
+            using (SalesBrowser browser = new SalesBrowser(false))
+            using (new Dialogs(Answer))
+            {
+                Show(browser);
+                Assert.Equal(1, F<DataGridView>(browser, "Browser").Rows.Count);
+            }
+        }
+
         /// <summary>Opens the status change of the deal as SalesBrowser does, ticks one box and saves, answering the event and file dialogs.</summary>
         private static string ChangeStatus(int deal, string box)
         {
