@@ -218,6 +218,29 @@ namespace Enterprise.Tests.SalesDeals
             }
         }
 
+        [Fact]
+        public void TypedPartnerNameIsSaved()
+        {
+            int file = MakeFile("Ajánlatok", "AJ", false);
+            Sql("INSERT INTO Partner (Name) VALUES ('Alfa'); INSERT INTO Partner (Name) VALUES ('Béta')");
+            using (SalesDialog dialog = new SalesDialog(0, file))
+            using (new Dialogs(Answer))
+            {
+                Show(dialog);
+                Enter<TextBox>(dialog, "subjectTextBox", c => c.Text = "Gépelt");
+                Enter<CComboBox>(dialog, "intiatedCombo", c => c.SelectedValue = 2);
+                PartnerEdit partner = F<PartnerEdit>(dialog, "PartnerEdit");
+                Type(partner, "Gamma");
+                Ok(dialog);
+                Assert.Contains(Cobra.Base.CMessageBox.MsgErrNotNull, sShown);
+                partner.Text = string.Empty;
+                Type(partner, "Alf");
+                Ok(dialog);
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.Equal("Alfa", Sql("SELECT p.Name FROM Sales s JOIN Partner p ON p.Id = s.PartnerId"));
+        }
+
         /// <summary>Opens the status change of the deal as SalesBrowser does, ticks one box and saves, answering the event and file dialogs.</summary>
         private static string ChangeStatus(int deal, string box)
         {
@@ -316,6 +339,18 @@ namespace Enterprise.Tests.SalesDeals
         {
             DemoDatabase.Invoke(browser, "Refill");
             return string.Join(" ", F<DataGridView>(browser, "Browser").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["subjectColumn"].Value).OrderBy(s => s));
+        }
+
+        /// <summary>Types the text into the control as the keyboard does (WM_CHAR to the control), then Tab.</summary>
+        private static void Type(Control control, string text)
+        {
+            control.Focus();
+            System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            foreach (char c in text)
+                wndProc.Invoke(control, new object[] { Message.Create(control.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+            Message tab = Message.Create(control.Handle, 0x0100, (IntPtr)Keys.Tab, IntPtr.Zero);
+            control.PreProcessMessage(ref tab);
+            Application.DoEvents();
         }
 
         private static void Show(Form form)

@@ -90,9 +90,16 @@ namespace Cobra.Conto.Partner
 
         protected override void OnValidating(CancelEventArgs e)
         {
-            // Text that names no partner clears the choice.
-            if (SelectedIndex < 0 && mPartnerId != 0)
-                PartnerId = 0;
+            // Typed text takes the partner it names (before the binding writes Value); text that
+            // names no partner clears the choice.
+            if (SelectedIndex < 0)
+            {
+                int index = FindStringExact(Text);
+                if (index >= 0)
+                    SelectedIndex = index;
+                else if (mPartnerId != 0)
+                    PartnerId = 0;
+            }
             base.OnValidating(e);
         }
 
