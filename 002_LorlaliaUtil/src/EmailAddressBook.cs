@@ -46,9 +46,6 @@ namespace Lorlalia.Util
                 }
             }
             catch { }
-            addressBookItemBindingSource.DataMember = "FK_AddressBook_AddressBookItem"; // Mono clears it when the designer sets DataSource after it
-            ItemGrid.DataSource = null; // and the grid then needs binding again to show the columns
-            ItemGrid.DataSource = addressBookItemBindingSource;
         }
 
         protected override void AcceptChanges()

@@ -64,9 +64,6 @@ namespace Lorlalia.Util
                 this.extraDataComboValueTableAdapter.Fill(this.extraDataDialogDataSet.ExtraDataComboValue, mId);
             }
             CategoryCombo.Enabled = this.IsCategory;
-            extraDataComboValueBindingSource.DataMember = "fExtraDataComboValueExtraData"; // Mono clears it when the designer sets DataSource after it
-            Grid.DataSource = null; // and the grid then needs binding again to show the columns
-            Grid.DataSource = extraDataComboValueBindingSource;
             
         }
 

@@ -1,7 +1,9 @@
 namespace Cobra.Base
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using System.Data;
     using System.Data.SqlClient;
     using System.Drawing;
@@ -123,6 +125,7 @@ namespace Cobra.Base
                 AttachBindings(this);
                 base.OnLoad(e);
                 SafeLoad();
+                BindDetailGrids(this);
             }
             catch (Exception exception)
             {
@@ -184,6 +187,70 @@ namespace Cobra.Base
                 }
                 AttachBindings(control);
             }
+        }
+
+        /// <summary>
+        /// Makes the detail grids work under Mono once the form's data is loaded. A detail grid is
+        /// bound to a BindingSource whose DataSource is the master's BindingSource. Mono drops the
+        /// DataMember that the designer sets before the DataSource (the master, not yet
+        /// initialised, does not list its relations then), so the source is pointed again at the
+        /// master's relation whose rows have the grid's columns. While the master has no row, the
+        /// source's list is a stand-in without those columns, and Mono's master does not tell the
+        /// source when it gets its first row (only its position moves), so the source reads its
+        /// list again then. And Mono's grid binds its columns only to the list it is given, so the
+        /// grid is bound again whenever its source gets a new list: rows added after the load show
+        /// their values.
+        /// </summary>
+        private static void BindDetailGrids(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is DataGridView)
+                    BindDetailGrid((DataGridView)control);
+                BindDetailGrids(control);
+            }
+        }
+
+        private static void BindDetailGrid(DataGridView grid)
+        {
+            BindingSource source = grid.DataSource as BindingSource;
+            BindingSource master = source == null ? null : source.DataSource as BindingSource;
+            if (master == null || source.DataMember.Length > 0)
+                return;
+            foreach (PropertyDescriptor relation in master.GetItemProperties(null))
+            {
+                if (typeof(IList).IsAssignableFrom(relation.PropertyType) && HasColumnsOf(grid, master.GetItemProperties(new PropertyDescriptor[] { relation })))
+                {
+                    source.DataMember = relation.Name;
+                    master.PositionChanged += (sender, e) =>
+                    {
+                        if (!HasColumnsOf(grid, source.GetItemProperties(null)))
+                            ((ISupportInitialize)source).EndInit();
+                    };
+                    source.ListChanged += (sender, e) =>
+                    {
+                        if (e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
+                            BindGridAgain(grid);
+                    };
+                    BindGridAgain(grid);
+                    return;
+                }
+            }
+        }
+
+        private static bool HasColumnsOf(DataGridView grid, PropertyDescriptorCollection rowProperties)
+        {
+            foreach (DataGridViewColumn column in grid.Columns)
+                if (column.DataPropertyName.Length > 0 && rowProperties.Find(column.DataPropertyName, true) == null)
+                    return false;
+            return true;
+        }
+
+        private static void BindGridAgain(DataGridView grid)
+        {
+            object source = grid.DataSource;
+            grid.DataSource = null;
+            grid.DataSource = source;
         }
 
         private void WatchBoundTable(BindingManagerBase manager)

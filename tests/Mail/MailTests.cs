@@ -179,6 +179,33 @@ namespace Enterprise.Tests.Mail
             }
         }
 
+        [Fact]
+        public void NewBookShowsImportedAddressesAndTheCheckMarksTheBadOne()
+        {
+            // C6: a new, empty book (no EmailBook.xml), a group made in it, three addresses imported
+            string import = Path.Combine(mDir, "book.txt");
+            File.WriteAllText(import, "anna@example.com\tKiss Anna\tKedves Anna\t111\nbela-example.com\tNagy Béla\tTisztelt Nagy Úr\t222\ncili@example.com\tTóth Cili\tKedves Cili\t333\n", Encoding.GetEncoding(1250));
+            using (EmailAddressBook book = new EmailAddressBook())
+            {
+                book.Show();
+                CDataGrid groups = F.Field<CDataGrid>(book, "Grid");
+                groups.InsertRow();
+                groups.EditingControl.Text = "Ügyfelek";
+                groups.EndEdit();
+                F.Field<TextEdit>(book, "TextFilePathEditEdit").Value = import;
+                F.Field<Button>(book, "importDataFillupBtn").PerformClick();
+                DataGridView items = F.Field<CDataGrid>(book, "ItemGrid");
+                Assert.Equal("anna@example.com,bela-example.com,cili@example.com",
+                    string.Join(",", items.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["emailColumn"].Value)));
+                using (Dialogs boxes = Dialogs.Answer(DialogResult.OK))
+                {
+                    F.Field<ToolStripButton>(book, "EmailValidatingBtn").PerformClick();
+                    Assert.Contains("Hibás email címek száma:  1", string.Join("\n", boxes.Shown));
+                }
+                Assert.Equal(",Hibás email cím,", string.Join(",", items.Rows.Cast<DataGridViewRow>().Select(r => r.ErrorText)));
+            }
+        }
+
         private MainForm Tray()
         {
             mTray = new MainForm();
