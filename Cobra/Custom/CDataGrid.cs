@@ -86,7 +86,9 @@ namespace Cobra.Custom
         }
 
         /// <summary>
-        /// Az aktuális sor törlése (a még el nem mentett új sor szerkesztése elvetődik).
+        /// Az aktuális sor törlése (a még el nem mentett új sor szerkesztése elvetődik). Kötött
+        /// rácsnál a sor az adatforrásból törlődik (a rács a lista változását követi): a Mono
+        /// Rows.Remove-ja csak a rács sorát venné el, az adatsor megmaradna.
         /// </summary>
         internal void DeleteCurrentRow()
         {
@@ -101,7 +103,13 @@ namespace Cobra.Custom
                 return;
             }
             EndEdit();
-            Rows.Remove(lRow);
+            CurrencyManager lManager = (DataSource == null) ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+            if (lManager == null)
+            {
+                Rows.Remove(lRow);
+                return;
+            }
+            lManager.RemoveAt(lRow.Index);
         }
     }
 }
