@@ -1,6 +1,6 @@
 namespace Cobra.Conto.Admin
 {
-    using System.Windows.Forms;
+    using Cobra.Custom;
 
     /// <summary>The users (ContoUser): login name, full name, group, lock, failed logins.</summary>
     public class UserBrowserHandler : GridEditDialog
@@ -14,12 +14,12 @@ namespace Cobra.Conto.Admin
                 + "DELETE FROM [dbo].[ContoUser] WHERE [Id] = @Original_Id";
             AddColumn("LoginName", "Bejelentkezési név", 130, true, true);
             AddColumn("FullName", "Teljes név", 180, true, true);
-            DataGridViewComboBoxColumn group = new DataGridViewComboBoxColumn();
+            ComboColumn group = new ComboColumn();
             group.DataSource = Query("SELECT [Id], [Name] FROM [dbo].[UserGroup] ORDER BY [Name]");
             group.ValueMember = "Id";
             group.DisplayMember = "Name";
             AddColumn(group, "UserGroupId", "Csoport", 120, true, false);
-            DataGridViewCheckBoxColumn locked = new DataGridViewCheckBoxColumn();
+            LockStateColumn locked = new LockStateColumn();
             locked.TrueValue = 1;
             locked.FalseValue = 0;
             AddColumn(locked, "State", "Zárolt", 60, true, false);

@@ -150,7 +150,7 @@ namespace Cobra.Conto.Partner
                 column.HeaderText = mContact.Columns[column.DataPropertyName].Caption;
                 column.Visible = column.DataPropertyName != "Id" && column.DataPropertyName != "PartnerId";
             }
-            DataGridViewComboBoxColumn channelColumn = new DataGridViewComboBoxColumn();
+            ComboColumn channelColumn = new ComboColumn();
             channelColumn.DataPropertyName = "ChannelId";
             channelColumn.HeaderText = "Csatorna";
             channelColumn.DataSource = mChannels;
