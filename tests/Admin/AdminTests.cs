@@ -206,6 +206,45 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
+        public void A3_UsersScreenDeletesTheChosenRowSavesGroupAndLockAndLeavesANewUsersGroupEmpty()
+        {
+            int group = Convert.ToInt32(Scalar("INSERT INTO [dbo].[UserGroup] ([Name]) VALUES (N'Értékesítők'); SELECT SCOPE_IDENTITY()"));
+            Scalar("INSERT INTO [dbo].[ContoUser] ([LoginName], [FullName], [State], [LoginFails]) VALUES ('g_torolt', N'Törölt', 0, 0), ('g_zarolt', N'Zárolt', 1, 0)");
+            using (UserBrowserHandler dialog = new UserBrowserHandler())
+            using (Dialogs.Answer(DialogResult.OK))
+            {
+                dialog.Show();
+                DataGridView grid = Dialogs.AllControls(dialog).OfType<DataGridView>().Single();
+                Func<string, DataGridViewRow> row = login => grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["LoginNameColumn"].Value == login);
+                Func<string, ToolStripItem> button = name => Dialogs.AllControls(dialog).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
+
+                grid.CurrentCell = row("g_torolt").Cells["FullNameColumn"];
+                button("deleteRowBtn").PerformClick();
+                DataGridViewCell locked = row("g_zarolt").Cells["StateColumn"];
+                Assert.Equal(true, locked.FormattedValue);
+                grid.CurrentCell = locked;
+                Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(locked.ColumnIndex, locked.RowIndex));
+                grid.CurrentCell = row("g_zarolt").Cells["UserGroupIdColumn"];
+                grid.BeginEdit(true);
+                ComboBox combo = (ComboBox)grid.EditingControl;
+                combo.SelectedIndex = combo.FindStringExact("Értékesítők");
+                button("insertRowBtn").PerformClick();
+                grid.EditingControl.Text = "g_uj";
+                grid.CurrentCell = grid.CurrentRow.Cells["FullNameColumn"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Új";
+                grid.EndEdit();
+                Assert.Equal("Értékesítők", row("g_zarolt").Cells["UserGroupIdColumn"].FormattedValue);
+
+                Call(dialog, "OkBtn_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM [dbo].[ContoUser] WHERE [LoginName] = 'g_torolt'")));
+            Assert.Equal(group + "|0", Scalar("SELECT CAST([UserGroupId] AS NVARCHAR(10)) + '|' + CAST([State] AS NVARCHAR(10)) FROM [dbo].[ContoUser] WHERE [LoginName] = 'g_zarolt'"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM [dbo].[ContoUser] WHERE [LoginName] = 'g_uj' AND [UserGroupId] IS NULL AND [State] = 0")));
+        }
+
+        [Fact]
         public void A11_DatabaseUpdateRunsOnlyAListedRevisionAndRecordsIt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "admin-update-" + Guid.NewGuid().ToString("N"));

@@ -102,11 +102,14 @@ namespace Cobra.Conto.Admin
         }
 
         /// <summary>A new connection's rows for a lookup (e.g. a combo column's list).</summary>
-        protected DataTable Query(string sql)
+        protected DataTable Query(string sql, params SqlParameter[] parameters)
         {
             DataTable table = new DataTable();
             using (SqlDataAdapter adapter = new SqlDataAdapter(sql, Connection))
+            {
+                adapter.SelectCommand.Parameters.AddRange(parameters);
                 adapter.Fill(table);
+            }
             return table;
         }
 
@@ -143,11 +146,20 @@ namespace Cobra.Conto.Admin
             }
         }
 
-        /// <summary>The columns read from the query: new rows get empty values and, by an identity key, negative ids until saved.</summary>
+        /// <summary>
+        /// The columns read from the query: new rows get empty values and, by an identity key, negative ids until saved.
+        /// A column that may be NULL in the database (e.g. a foreign key) stays DBNull until the user gives a value.
+        /// </summary>
         private void SetColumnDefaults()
         {
+            List<string> nullable = new List<string>();
+            foreach (DataRow row in Query("SELECT [COLUMN_NAME] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME] = @TableName AND [IS_NULLABLE] = 'YES'",
+                new SqlParameter("@TableName", mTableName)).Rows)
+                nullable.Add((string)row[0]);
             foreach (DataColumn column in mTable.Columns)
             {
+                if (nullable.Contains(column.ColumnName))
+                    continue;
                 if (column.DataType == typeof(bool))
                     column.DefaultValue = false;
                 else if (column.DataType == typeof(int) && column.ColumnName != mKey)
