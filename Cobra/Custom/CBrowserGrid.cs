@@ -33,10 +33,16 @@ namespace Cobra.Custom
         /// </summary>
         internal event EventHandler CommandsChanged;
 
+        /// <summary>
+        /// Csak megjelenít: a rekordokat a parancsok dialógusai szerkesztik. (A Mono rácsa a már aktuális
+        /// cellára kattintáskor szerkesztést kezdene, és a szerkesztett cella az újratöltött lista után
+        /// is aktuális maradna.)
+        /// </summary>
         public CBrowserGrid()
         {
             AllowUserToAddRows = false;
             AllowUserToDeleteRows = false;
+            ReadOnly = true;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         }
 

@@ -112,6 +112,7 @@ namespace Enterprise.Tests.SalesStart
                 Assert.Equal("Ajánlat", Refresh(frame, DateTime.Today.AddDays(-1)));
                 mFill = f => { F<TextBox>(f, "nameTextBox").Text = "Megbeszélés"; Pick(F<CComboBox>(f, "categoryCombo"), 1); Ok(f); };
                 Select(frame, "Ajánlat");
+                ClickCurrentCell(frame);
                 Click(frame, "todoEventBtn_Click");
                 Assert.Equal("Hívás", Refresh(frame, DateTime.Today));
                 mFill = f => { F<DateEdit>(f, "ToDateEdit").Value = DateTime.Today.AddDays(2); Ok(f); };
@@ -334,6 +335,16 @@ namespace Enterprise.Tests.SalesStart
         {
             DataGridView grid = F<DataGridView>(frame, "Browser");
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => todo.Equals(r.Cells[F<DataGridViewColumn>(frame, "namexColumn").Index].Value)).Cells[1];
+        }
+
+        /// <summary>A mouse click on the grid's current cell (on an editable cell Mono's grid starts editing).</summary>
+        private static void ClickCurrentCell(SalesFrame frame)
+        {
+            DataGridView grid = F<DataGridView>(frame, "Browser");
+            Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            DemoDatabase.Invoke(grid, "OnMouseDown", click);
+            DemoDatabase.Invoke(grid, "OnMouseUp", click);
         }
 
         private static int Deal()
