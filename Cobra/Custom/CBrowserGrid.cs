@@ -33,16 +33,10 @@ namespace Cobra.Custom
         /// </summary>
         internal event EventHandler CommandsChanged;
 
-        /// <summary>
-        /// Csak megjelenít: a rekordokat a parancsok dialógusai szerkesztik. (A Mono rácsa a már aktuális
-        /// cellára kattintáskor szerkesztést kezdene, és a szerkesztett cella az újratöltött lista után
-        /// is aktuális maradna.)
-        /// </summary>
         public CBrowserGrid()
         {
             AllowUserToAddRows = false;
             AllowUserToDeleteRows = false;
-            ReadOnly = true;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         }
 
@@ -201,6 +195,20 @@ namespace Cobra.Custom
             if (CommandsChanged != null)
             {
                 CommandsChanged(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// A rekordokat a parancsok dialógusai szerkesztik: a rácsban csak a jelölőnégyzetek kattinthatók.
+        /// (A Mono rácsa a már aktuális cellára kattintáskor szerkesztést kezdene, és a szerkesztett
+        /// cella az újratöltött lista után is aktuális maradna.)
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            base.OnCellBeginEdit(e);
+            if (!(Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
+            {
+                e.Cancel = true;
             }
         }
 

@@ -102,14 +102,11 @@ namespace Cobra.Conto.Admin
         }
 
         /// <summary>A new connection's rows for a lookup (e.g. a combo column's list).</summary>
-        protected DataTable Query(string sql, params SqlParameter[] parameters)
+        protected DataTable Query(string sql)
         {
             DataTable table = new DataTable();
             using (SqlDataAdapter adapter = new SqlDataAdapter(sql, Connection))
-            {
-                adapter.SelectCommand.Parameters.AddRange(parameters);
                 adapter.Fill(table);
-            }
             return table;
         }
 
@@ -148,17 +145,13 @@ namespace Cobra.Conto.Admin
 
         /// <summary>
         /// The columns read from the query: new rows get empty values and, by an identity key, negative ids until saved.
-        /// A column that may be NULL in the database (e.g. a foreign key) stays DBNull until the user gives a value.
+        /// A column chosen from a list (a combo column, e.g. a foreign key) stays DBNull until the user picks a value.
         /// </summary>
         private void SetColumnDefaults()
         {
-            List<string> nullable = new List<string>();
-            foreach (DataRow row in Query("SELECT [COLUMN_NAME] FROM [INFORMATION_SCHEMA].[COLUMNS] WHERE [TABLE_NAME] = @TableName AND [IS_NULLABLE] = 'YES'",
-                new SqlParameter("@TableName", mTableName)).Rows)
-                nullable.Add((string)row[0]);
             foreach (DataColumn column in mTable.Columns)
             {
-                if (nullable.Contains(column.ColumnName))
+                if (mGrid.Columns[column.ColumnName + "Column"] is DataGridViewComboBoxColumn)
                     continue;
                 if (column.DataType == typeof(bool))
                     column.DefaultValue = false;
