@@ -238,16 +238,31 @@ namespace Enterprise.Tests.DbCreator
                     for (int i = 0; i < 100 && PortFree(8731); i++)
                         System.Threading.Thread.Sleep(100);
                     List<string> names = null;
+                    bool toggled = false;
                     using (MainForm form = new MainForm())
                     using (Answer(f =>
                     {
                         if (f is ReportUploadForm)
-                            names = DemoDatabase.Field<ReportUploadDataSet>(f, "reportUploadDataSet").ReportList.Select(r => r.Name).ToList();
+                        {
+                            ReportUploadDataSet data = DemoDatabase.Field<ReportUploadDataSet>(f, "reportUploadDataSet");
+                            names = data.ReportList.Select(r => r.Name).ToList();
+                            // a click on the "Feltöltés" tick of the browser grid toggles the template's choice
+                            bool before = data.ReportList.First().IsSelected;
+                            DataGridView grid = DemoDatabase.Field<DataGridView>(f, "Browser");
+                            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, 0, false);
+                            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                            DemoDatabase.Invoke(grid, "OnMouseDown", click);
+                            DemoDatabase.Invoke(grid, "OnMouseUp", click);
+                            DemoDatabase.Invoke(grid, "OnMouseClick", click);
+                            grid.EndEdit();
+                            toggled = data.ReportList.First().IsSelected != before;
+                        }
                         f.DialogResult = DialogResult.Cancel;
                         return true;
                     }))
                         DemoDatabase.Invoke(form, "reportUploadButton_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { "DbcInvoice" }, names);
+                    Assert.True(toggled);
                 }
                 finally
                 {
