@@ -271,6 +271,8 @@ namespace Enterprise.Tests.SalesEvaluations
             using (CategoryForm form = new CategoryForm())
             {
                 form.Show();
+                // typing goes into a visible cell: the current cell is not the hidden Id column's
+                Assert.True(Dialogs.AllControls(form).OfType<DataGridView>().Single().CurrentCell.Visible);
                 F<System.Data.DataTable>(form, "categoryTable").Rows.Add(null, "Ajánlatkérés");
                 F<Button>(form, "OkBtn").PerformClick();
             }

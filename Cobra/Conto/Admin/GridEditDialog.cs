@@ -129,6 +129,18 @@ namespace Cobra.Conto.Admin
                     if (column is DataGridViewTextBoxColumn && dataColumn.MaxLength > 0)
                         ((DataGridViewTextBoxColumn)column).MaxInputLength = dataColumn.MaxLength;
                 }
+                // Mono leaves the current cell in the column hidden here: typed text would go there.
+                if (mGrid.CurrentCell != null && !mGrid.CurrentCell.Visible)
+                {
+                    foreach (DataGridViewColumn column in mGrid.Columns)
+                    {
+                        if (column.Visible)
+                        {
+                            mGrid.CurrentCell = mGrid[column.Index, mGrid.CurrentCell.RowIndex];
+                            break;
+                        }
+                    }
+                }
             }
             if (CurrentKey == null)
                 return;
