@@ -229,25 +229,12 @@ namespace Cobra.Custom
         {
             base.OnCellFormatting(e);
             DataGridViewComboBoxColumn lColumn = e.ColumnIndex < 0 ? null : Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
-            if (e.FormattingApplied || lColumn == null || e.Value == null
-                || string.IsNullOrEmpty(lColumn.ValueMember) || string.IsNullOrEmpty(lColumn.DisplayMember))
+            object lItem = (e.FormattingApplied || lColumn == null) ? null
+                : ComboColumn.FindItem(lColumn.DataSource, lColumn.ValueMember, lColumn.DisplayMember, lColumn.ValueMember, e.Value);
+            if (lItem != null)
             {
-                return;
-            }
-            System.Collections.IEnumerable lItems = ListBindingHelper.GetList(lColumn.DataSource) as System.Collections.IEnumerable;
-            if (lItems == null)
-            {
-                return;
-            }
-            foreach (object lItem in lItems)
-            {
-                PropertyDescriptorCollection lProperties = TypeDescriptor.GetProperties(lItem);
-                if (e.Value.Equals(lProperties[lColumn.ValueMember].GetValue(lItem)))
-                {
-                    e.Value = lProperties[lColumn.DisplayMember].GetValue(lItem);
-                    e.FormattingApplied = true;
-                    return;
-                }
+                e.Value = ComboColumn.ItemValue(lItem, lColumn.DisplayMember);
+                e.FormattingApplied = true;
             }
         }
 

@@ -56,25 +56,34 @@ namespace Cobra.Custom
 
             private object FindItem(string member, object key)
             {
-                IEnumerable lItems = ListBindingHelper.GetList(DataSource) as IEnumerable;
-                if (lItems == null || key == null || string.IsNullOrEmpty(ValueMember) || string.IsNullOrEmpty(DisplayMember))
-                {
-                    return null;
-                }
-                foreach (object lItem in lItems)
-                {
-                    if (key.Equals(ItemValue(lItem, member)))
-                    {
-                        return lItem;
-                    }
-                }
+                return ComboColumn.FindItem(DataSource, ValueMember, DisplayMember, member, key);
+            }
+        }
+
+        /// <summary>
+        /// A lista (dataSource) eleme, amelynek member tulajdonsága key; null, ha nincs ilyen, vagy az
+        /// oszlopnak nincs ValueMember / DisplayMember beállítása.
+        /// </summary>
+        internal static object FindItem(object dataSource, string valueMember, string displayMember, string member, object key)
+        {
+            IEnumerable lItems = ListBindingHelper.GetList(dataSource) as IEnumerable;
+            if (lItems == null || key == null || string.IsNullOrEmpty(valueMember) || string.IsNullOrEmpty(displayMember))
+            {
                 return null;
             }
-
-            private static object ItemValue(object item, string member)
+            foreach (object lItem in lItems)
             {
-                return TypeDescriptor.GetProperties(item)[member].GetValue(item);
+                if (key.Equals(ItemValue(lItem, member)))
+                {
+                    return lItem;
+                }
             }
+            return null;
+        }
+
+        internal static object ItemValue(object item, string member)
+        {
+            return TypeDescriptor.GetProperties(item)[member].GetValue(item);
         }
     }
 }
