@@ -8,6 +8,7 @@ namespace Cobra.Base
     using System.Data.SqlClient;
     using System.Drawing;
     using System.Drawing.Drawing2D;
+    using System.Globalization;
     using System.Windows.Forms;
     using Cobra.Db;
 
@@ -137,17 +138,6 @@ namespace Cobra.Base
         }
 
         /// <summary>
-        /// Makes the form's data bindings work under Mono as they do under .NET. A binding added
-        /// while its control had no parent is attached only when the control hears of a
-        /// BindingContext, and that news stops at containers that already hold one, so designer
-        /// code that binds a control before putting it into its container would leave the control
-        /// unbound (empty, writing nothing back): such controls get the form's context. And Mono's
-        /// bindings write every control's value back when the form validates them (closing does),
-        /// changed or not, which leaves the row Modified: the bound tables take a row whose values
-        /// all equal its original ones (null and empty text taken as equal) back to Unchanged, so
-        /// only real edits count as changes.
-        /// </summary>
-        /// <summary>
         /// Mono does not convert between a check box's CheckState and the bool column it is
         /// bound to, as .NET's formatting does; the binding converts both ways.
         /// </summary>
@@ -167,6 +157,18 @@ namespace Cobra.Base
             };
         }
 
+        /// <summary>
+        /// Makes the form's data bindings work under Mono as they do under .NET. A binding added
+        /// while its control had no parent is attached only when the control hears of a
+        /// BindingContext, and that news stops at containers that already hold one, so designer
+        /// code that binds a control before putting it into its container would leave the control
+        /// unbound (empty, writing nothing back): such controls get the form's context. And Mono's
+        /// bindings write every control's value back when the form validates them (closing does),
+        /// changed or not, which leaves the row Modified: the bound tables take a row whose values
+        /// all equal its original ones (null and empty text taken as equal) back to Unchanged, so
+        /// only real edits count as changes. A spin box takes the text it shows when it is left (see
+        /// NumericUpDown_Leave).
+        /// </summary>
         private void AttachBindings(Control parent)
         {
             foreach (Control control in parent.Controls)
@@ -185,8 +187,23 @@ namespace Cobra.Base
                     if (binding.PropertyName == "CheckState")
                         ConvertCheckState(binding);
                 }
+                if (control is NumericUpDown)
+                    control.Leave += new EventHandler(NumericUpDown_Leave);
                 AttachBindings(control);
             }
+        }
+
+        /// <summary>
+        /// Mono's spin box takes its typed text as its Value only when it knows the text as typed, and
+        /// it loses that knowledge when it writes back a text that it already shows: then the next
+        /// typed value is ignored. Leaving the box sets the Value from the text shown, as .NET does.
+        /// </summary>
+        private static void NumericUpDown_Leave(object sender, EventArgs e)
+        {
+            NumericUpDown box = (NumericUpDown)sender;
+            decimal value;
+            if (decimal.TryParse(box.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out value))
+                box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, value));
         }
 
         /// <summary>

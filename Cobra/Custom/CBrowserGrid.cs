@@ -212,6 +212,26 @@ namespace Cobra.Custom
             }
         }
 
+        /// <summary>
+        /// A jelölőnégyzet kattintása rögtön a sorba kerül, és a szerkesztése véget ér: a parancsok és
+        /// az ablak gombjai újratölthetik a listát, és a Mono rácsa a le nem zárt szerkesztést a régi
+        /// lista cellájánál tartaná.
+        /// </summary>
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellContentClick(e);
+            if (IsCurrentCellInEditMode && CurrentCell is DataGridViewCheckBoxCell)
+            {
+                EndEdit();
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            CDataGrid.MakeRowCurrent(this, e);
+        }
+
         protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
         {
             base.OnCellDoubleClick(e);

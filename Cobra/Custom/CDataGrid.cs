@@ -111,5 +111,33 @@ namespace Cobra.Custom
             }
             lManager.RemoveAt(lRow.Index);
         }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            MakeRowCurrent(this, e);
+        }
+
+        /// <summary>
+        /// A sor fejlécére kattintva az a sor lesz az aktuális, mint .NET alatt: az első látható cellája
+        /// lesz az aktuális cella. (A Mono rácsa kijelöli a sort, de az aktuális cella a helyén marad,
+        /// így a törlés és a megnyitás a korábbi sorra vonatkozna.)
+        /// </summary>
+        internal static void MakeRowCurrent(DataGridView grid, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo lHit = grid.HitTest(e.X, e.Y);
+            if (lHit.Type != DataGridViewHitTestType.RowHeader || (grid.CurrentCell != null && grid.CurrentCell.RowIndex == lHit.RowIndex))
+            {
+                return;
+            }
+            foreach (DataGridViewColumn lColumn in grid.Columns)
+            {
+                if (lColumn.Visible)
+                {
+                    grid.CurrentCell = grid.Rows[lHit.RowIndex].Cells[lColumn.Index];
+                    return;
+                }
+            }
+        }
     }
 }

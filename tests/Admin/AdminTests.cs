@@ -217,7 +217,7 @@ namespace Enterprise.Tests.Admin
                 Func<string, DataGridViewRow> row = login => grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["LoginNameColumn"].Value == login);
                 Func<string, ToolStripItem> button = name => Dialogs.AllControls(dialog).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
 
-                grid.CurrentCell = row("g_torolt").Cells["FullNameColumn"];
+                Dialogs.ClickRowHeader(grid, row("g_torolt").Index);
                 button("deleteRowBtn").PerformClick();
                 DataGridViewCell locked = row("g_zarolt").Cells["StateColumn"];
                 Assert.Equal(true, locked.FormattedValue);

@@ -64,6 +64,28 @@ namespace Enterprise.Tests.SalesDeals
         }
 
         [Fact]
+        public void RetypedDigitsAreShownAndSaved()
+        {
+            using (SalesFileDialog dialog = new SalesFileDialog(0))
+            using (new Dialogs(Answer))
+            {
+                Show(dialog);
+                Enter<TextBox>(dialog, "nameTextBox", c => c.Text = "Ajánlatok");
+                Enter<TextBox>(dialog, "voucherSignTextBox", c => c.Text = "AJ");
+                Enter<TextBox>(dialog, "yearNumTextBox", c => c.Text = "2024");
+                NumericUpDown digits = F<NumericUpDown>(dialog, "digitsIntegerEdit");
+                foreach (string typed in new[] { "2", "5" })
+                {
+                    digits.Select(0, digits.Text.Length);
+                    Type(digits, typed);
+                }
+                Assert.Equal("AJ-00001/2024", F<Control>(dialog, "mintaTextLabel").Text);
+                Ok(dialog);
+            }
+            Assert.Equal(5, Sql("SELECT Digits FROM SalesFile"));
+        }
+
+        [Fact]
         public void NewDealGetsItsFilesNextNumberAndKeepsTodoEventAttachmentAndExtraData()
         {
             int file = MakeFile("Ajánlatok", "AJ", false);
@@ -144,15 +166,18 @@ namespace Enterprise.Tests.SalesDeals
         {
             int file = MakeFile("Ajánlatok", "AJ", false);
             int deal = NewDeal(file, "Törlendő");
+            NewDeal(file, "Marad");
             Sql("INSERT INTO SalesTodo (SalesId, UserId, Name, Date, Deadline, Note) VALUES (" + deal + ", 1, 'x', GETDATE(), GETDATE(), 'n')");
             using (SalesBrowser browser = new SalesBrowser(false))
             using (new Dialogs(Answer))
             {
                 Show(browser);
+                DataGridView grid = F<DataGridView>(browser, "Browser");
+                Dialogs.ClickRowHeader(grid, grid.Rows.Cast<DataGridViewRow>().Single(r => "Törlendő".Equals(r.Cells["subjectColumn"].Value)).Index);
                 DemoDatabase.Invoke(browser, "Browser_RecDeleteCommand", browser, EventArgs.Empty);
-                Assert.Equal(0, F<DataGridView>(browser, "Browser").Rows.Count);
+                Assert.Equal(1, grid.Rows.Count);
             }
-            Assert.Equal(0, Sql("SELECT (SELECT COUNT(*) FROM Sales) + (SELECT COUNT(*) FROM SalesTodo)"));
+            Assert.Equal("Marad 0", Sql("SELECT Subject + ' ' + CAST((SELECT COUNT(*) FROM SalesTodo) AS nvarchar(5)) FROM Sales"));
         }
 
         [Fact]

@@ -127,6 +127,24 @@ namespace Enterprise.Tests.SalesStart
         }
 
         [Fact]
+        public void TickedTodoClosesAndThePanelListsTheOpenOnes()
+        {
+            using (Dialogs boxes = Answering("cobra"))
+            using (SalesFrame frame = Start())
+            {
+                int deal = Deal();
+                Todo(deal, ContoUser.Id, "Hívás", 0);
+                Todo(deal, ContoUser.Id, "Ajánlat", -1);
+                Refresh(frame, DateTime.Today);
+                Select(frame, "Ajánlat");
+                ClickCurrentCell(frame, "isClosedColumn");
+                Click(frame, "closeBtn_Click");
+                Assert.Equal("Hívás", Listed(frame));
+            }
+            Assert.Equal("Ajánlat", Sql("SELECT Name FROM SalesTodo WHERE IsClosed = 1"));
+        }
+
+        [Fact]
         public void SettingsAreSavedForTheNextStartAndCancelAsksOnlyAfterAChange()
         {
             using (Dialogs boxes = Answering("cobra"))
@@ -327,6 +345,11 @@ namespace Enterprise.Tests.SalesStart
             F<ComboBox>(frame, "userCombo").SelectedValue = user < 0 ? ContoUser.Id : user;
             F<DateEdit>(frame, "refDateEdit").Value = date;
             Click(frame, "Browser_RecRefreshCommand");
+            return Listed(frame);
+        }
+
+        private static string Listed(SalesFrame frame)
+        {
             DataGridView grid = F<DataGridView>(frame, "Browser");
             return string.Join("|", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[F<DataGridViewColumn>(frame, "namexColumn").Index].Value));
         }
@@ -337,14 +360,15 @@ namespace Enterprise.Tests.SalesStart
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => todo.Equals(r.Cells[F<DataGridViewColumn>(frame, "namexColumn").Index].Value)).Cells[1];
         }
 
-        /// <summary>A mouse click on the grid's current cell (on an editable cell Mono's grid starts editing).</summary>
-        private static void ClickCurrentCell(SalesFrame frame)
+        /// <summary>A mouse click on the current row's cell in the given column, the current cell by default (on an editable cell Mono's grid starts editing).</summary>
+        private static void ClickCurrentCell(SalesFrame frame, string column = null)
         {
             DataGridView grid = F<DataGridView>(frame, "Browser");
-            Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex, false);
+            Rectangle cell = grid.GetCellDisplayRectangle(column == null ? grid.CurrentCell.ColumnIndex : F<DataGridViewColumn>(frame, column).Index, grid.CurrentCell.RowIndex, false);
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
             DemoDatabase.Invoke(grid, "OnMouseDown", click);
             DemoDatabase.Invoke(grid, "OnMouseUp", click);
+            DemoDatabase.Invoke(grid, "OnMouseClick", click);
         }
 
         private static int Deal()

@@ -61,6 +61,15 @@ namespace Enterprise.Tests.Support
             }
         }
 
+        /// <summary>A mouse click on the row's header, as the user picks a row.</summary>
+        public static void ClickRowHeader(DataGridView grid, int row)
+        {
+            System.Drawing.Rectangle bounds = grid.GetRowDisplayRectangle(row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, grid.RowHeadersWidth / 2, bounds.Y + bounds.Height / 2, 0);
+            DemoDatabase.Invoke(grid, "OnMouseDown", click);
+            DemoDatabase.Invoke(grid, "OnMouseUp", click);
+        }
+
         public void Dispose()
         {
             mTimer.Stop();
