@@ -126,15 +126,22 @@ namespace Cobra.Custom
         internal static void MakeRowCurrent(DataGridView grid, MouseEventArgs e)
         {
             DataGridView.HitTestInfo lHit = grid.HitTest(e.X, e.Y);
-            if (lHit.Type != DataGridViewHitTestType.RowHeader || (grid.CurrentCell != null && grid.CurrentCell.RowIndex == lHit.RowIndex))
+            if (lHit.Type == DataGridViewHitTestType.RowHeader && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != lHit.RowIndex))
             {
-                return;
+                MoveToFirstVisibleCell(grid, lHit.RowIndex);
             }
+        }
+
+        /// <summary>
+        /// A sor első látható cellája lesz az aktuális cella.
+        /// </summary>
+        internal static void MoveToFirstVisibleCell(DataGridView grid, int rowIndex)
+        {
             foreach (DataGridViewColumn lColumn in grid.Columns)
             {
                 if (lColumn.Visible)
                 {
-                    grid.CurrentCell = grid.Rows[lHit.RowIndex].Cells[lColumn.Index];
+                    grid.CurrentCell = grid.Rows[rowIndex].Cells[lColumn.Index];
                     return;
                 }
             }

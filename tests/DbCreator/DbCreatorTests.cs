@@ -249,11 +249,7 @@ namespace Enterprise.Tests.DbCreator
                             // a click on the "Feltöltés" tick of the browser grid toggles the template's choice
                             bool before = data.ReportList.First().IsSelected;
                             DataGridView grid = DemoDatabase.Field<DataGridView>(f, "Browser");
-                            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, 0, false);
-                            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-                            DemoDatabase.Invoke(grid, "OnMouseDown", click);
-                            DemoDatabase.Invoke(grid, "OnMouseUp", click);
-                            DemoDatabase.Invoke(grid, "OnMouseClick", click);
+                            Dialogs.ClickCell(grid, 0, 0);
                             grid.EndEdit();
                             toggled = data.ReportList.First().IsSelected != before;
                         }

@@ -364,11 +364,7 @@ namespace Enterprise.Tests.SalesStart
         private static void ClickCurrentCell(SalesFrame frame, string column = null)
         {
             DataGridView grid = F<DataGridView>(frame, "Browser");
-            Rectangle cell = grid.GetCellDisplayRectangle(column == null ? grid.CurrentCell.ColumnIndex : F<DataGridViewColumn>(frame, column).Index, grid.CurrentCell.RowIndex, false);
-            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-            DemoDatabase.Invoke(grid, "OnMouseDown", click);
-            DemoDatabase.Invoke(grid, "OnMouseUp", click);
-            DemoDatabase.Invoke(grid, "OnMouseClick", click);
+            Dialogs.ClickCell(grid, column == null ? grid.CurrentCell.ColumnIndex : F<DataGridViewColumn>(frame, column).Index, grid.CurrentCell.RowIndex);
         }
 
         private static int Deal()

@@ -65,9 +65,22 @@ namespace Enterprise.Tests.Support
         public static void ClickRowHeader(DataGridView grid, int row)
         {
             System.Drawing.Rectangle bounds = grid.GetRowDisplayRectangle(row, false);
-            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, grid.RowHeadersWidth / 2, bounds.Y + bounds.Height / 2, 0);
+            Click(grid, grid.RowHeadersWidth / 2, bounds.Y + bounds.Height / 2);
+        }
+
+        /// <summary>A mouse click on the cell's middle (on a tick Mono's grid toggles it).</summary>
+        public static void ClickCell(DataGridView grid, int column, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            Click(grid, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+        }
+
+        private static void Click(DataGridView grid, int x, int y)
+        {
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             DemoDatabase.Invoke(grid, "OnMouseDown", click);
             DemoDatabase.Invoke(grid, "OnMouseUp", click);
+            DemoDatabase.Invoke(grid, "OnMouseClick", click);
         }
 
         public void Dispose()

@@ -131,16 +131,7 @@ namespace Cobra.Conto.Admin
                 }
                 // Mono leaves the current cell in the column hidden here: typed text would go there.
                 if (mGrid.CurrentCell != null && !mGrid.CurrentCell.Visible)
-                {
-                    foreach (DataGridViewColumn column in mGrid.Columns)
-                    {
-                        if (column.Visible)
-                        {
-                            mGrid.CurrentCell = mGrid[column.Index, mGrid.CurrentCell.RowIndex];
-                            break;
-                        }
-                    }
-                }
+                    CDataGrid.MoveToFirstVisibleCell(mGrid, mGrid.CurrentCell.RowIndex);
             }
             if (CurrentKey == null)
                 return;
