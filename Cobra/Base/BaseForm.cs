@@ -207,6 +207,19 @@ namespace Cobra.Base
         }
 
         /// <summary>
+        /// The form's focused spin box takes the text it shows, as on leaving it: a command of a
+        /// toolbar, whose buttons take no focus, reads the value typed, as under .NET.
+        /// </summary>
+        internal static void TakeFocusedSpinBoxText(Form form)
+        {
+            Control active = form == null ? null : form.ActiveControl;
+            while (active is ContainerControl && !(active is NumericUpDown))
+                active = ((ContainerControl)active).ActiveControl;
+            if (active is NumericUpDown)
+                NumericUpDown_Leave(active, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Makes the detail grids work under Mono once the form's data is loaded. A detail grid is
         /// bound to a BindingSource whose DataSource is the master's BindingSource. Mono drops the
         /// DataMember that the designer sets before the DataSource (the master, not yet

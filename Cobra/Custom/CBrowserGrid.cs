@@ -144,7 +144,8 @@ namespace Cobra.Custom
         }
 
         /// <summary>
-        /// A parancs eseményének kiváltása (a szerkesztés lezárása után).
+        /// A parancs eseményének kiváltása (a szerkesztés lezárása, és a fókuszban levő számmező
+        /// beírt értékének átvétele után).
         /// </summary>
         internal void RaiseCommand(BrowserCommand command)
         {
@@ -152,6 +153,7 @@ namespace Cobra.Custom
             {
                 EndEdit();
             }
+            Cobra.Base.BaseForm.TakeFocusedSpinBoxText(FindForm());
             EventHandler lHandler = null;
             switch (command)
             {

@@ -121,10 +121,15 @@ namespace Cobra.Custom
         /// <summary>
         /// A sor fejlécére kattintva az a sor lesz az aktuális, mint .NET alatt: az első látható cellája
         /// lesz az aktuális cella. (A Mono rácsa kijelöli a sort, de az aktuális cella a helyén marad,
-        /// így a törlés és a megnyitás a korábbi sorra vonatkozna.)
+        /// így a törlés és a megnyitás a korábbi sorra vonatkozna.) Ha a szerkesztés nem zárható le (a
+        /// Mono egérlenyomása ezt már jelezte), az aktuális sor marad.
         /// </summary>
         internal static void MakeRowCurrent(DataGridView grid, MouseEventArgs e)
         {
+            if (grid.IsCurrentCellInEditMode)
+            {
+                return;
+            }
             DataGridView.HitTestInfo lHit = grid.HitTest(e.X, e.Y);
             if (lHit.Type == DataGridViewHitTestType.RowHeader && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != lHit.RowIndex))
             {

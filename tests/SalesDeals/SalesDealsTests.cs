@@ -77,7 +77,7 @@ namespace Enterprise.Tests.SalesDeals
                 foreach (string typed in new[] { "2", "5" })
                 {
                     digits.Select(0, digits.Text.Length);
-                    Type(digits, typed);
+                    Dialogs.Type(digits, typed, true);
                 }
                 Assert.Equal("AJ-00001/2024", F<Control>(dialog, "mintaTextLabel").Text);
                 Ok(dialog);
@@ -255,11 +255,11 @@ namespace Enterprise.Tests.SalesDeals
                 Enter<TextBox>(dialog, "subjectTextBox", c => c.Text = "Gépelt");
                 Enter<CComboBox>(dialog, "intiatedCombo", c => c.SelectedValue = 2);
                 PartnerEdit partner = F<PartnerEdit>(dialog, "PartnerEdit");
-                Type(partner, "Gamma");
+                Dialogs.Type(partner, "Gamma", true);
                 Ok(dialog);
                 Assert.Contains(Cobra.Base.CMessageBox.MsgErrNotNull, sShown);
                 partner.Text = string.Empty;
-                Type(partner, "Alf");
+                Dialogs.Type(partner, "Alf", true);
                 Ok(dialog);
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
             }
@@ -364,18 +364,6 @@ namespace Enterprise.Tests.SalesDeals
         {
             DemoDatabase.Invoke(browser, "Refill");
             return string.Join(" ", F<DataGridView>(browser, "Browser").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["subjectColumn"].Value).OrderBy(s => s));
-        }
-
-        /// <summary>Types the text into the control as the keyboard does (WM_CHAR to the control), then Tab.</summary>
-        private static void Type(Control control, string text)
-        {
-            control.Focus();
-            System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            foreach (char c in text)
-                wndProc.Invoke(control, new object[] { Message.Create(control.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
-            Message tab = Message.Create(control.Handle, 0x0100, (IntPtr)Keys.Tab, IntPtr.Zero);
-            control.PreProcessMessage(ref tab);
-            Application.DoEvents();
         }
 
         private static void Show(Form form)

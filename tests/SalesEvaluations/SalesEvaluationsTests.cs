@@ -181,17 +181,25 @@ namespace Enterprise.Tests.SalesEvaluations
             using (PartnerTurnoverDialog form = new PartnerTurnoverDialog())
             {
                 form.Show();
-                F<NumericUpDown>(form, "numericUpDown").Value = 2;
                 F<DateEdit>(form, "fromDateEdit").Value = new DateTime(2024, 3, 1);
                 F<DateEdit>(form, "toDateEdit").Value = new DateTime(2024, 3, 31);
-                DemoDatabase.Invoke(form, "Browser_RecRefreshCommand", form, EventArgs.Empty);
+                NumericUpDown slices = F<NumericUpDown>(form, "numericUpDown");
+                ToolStripItem refresh = F<ToolStrip>(form, "browserToolStrip1").Items["refreshBtn"];
+                Control chart = F<Control>(form, "pieChart");
+                // The limit is typed and the toolbar's Frissítés clicked without leaving the box.
+                foreach (string typed in new[] { "2", "1" })
+                {
+                    slices.Select(0, slices.Text.Length);
+                    Dialogs.Type(slices, typed, false);
+                    refresh.PerformClick();
+                    int count = int.Parse(typed);
+                    Assert.Single(chart.Controls.Find("label_" + (count - 1), true));
+                    Assert.Empty(chart.Controls.Find("label_" + count, true));
+                }
                 string[] rows = F<DataGridView>(form, "Browser").Rows.Cast<DataGridViewRow>()
                     .Select(r => r.Cells[0].Value + " " + Convert.ToDecimal(r.Cells[3].Value).ToString("0.00")).ToArray();
                 Assert.Equal(new[] { "Béta Bt 60.00", "Alfa Kft 30.00", "Gamma Zrt 10.00" }, rows);
-                Control chart = F<Control>(form, "pieChart");
                 Assert.StartsWith("Béta Bt [", chart.Controls.Find("label_0", true).Single().Text);
-                Assert.StartsWith("Alfa Kft [", chart.Controls.Find("label_1", true).Single().Text);
-                Assert.Empty(chart.Controls.Find("label_2", true));
             }
         }
 

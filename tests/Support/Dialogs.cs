@@ -83,6 +83,19 @@ namespace Enterprise.Tests.Support
             DemoDatabase.Invoke(grid, "OnMouseClick", click);
         }
 
+        /// <summary>Types the text into the control as the keyboard does (WM_CHAR to the control), then Tab if it is to be left.</summary>
+        public static void Type(Control control, string text, bool leave)
+        {
+            control.Focus();
+            System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            foreach (char c in text)
+                wndProc.Invoke(control, new object[] { Message.Create(control.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+            Message tab = Message.Create(control.Handle, 0x0100, (IntPtr)Keys.Tab, IntPtr.Zero);
+            if (leave)
+                control.PreProcessMessage(ref tab);
+            Application.DoEvents();
+        }
+
         public void Dispose()
         {
             mTimer.Stop();
