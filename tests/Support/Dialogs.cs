@@ -90,9 +90,11 @@ namespace Enterprise.Tests.Support
             System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             foreach (char c in text)
                 wndProc.Invoke(control, new object[] { Message.Create(control.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
-            Message tab = Message.Create(control.Handle, 0x0100, (IntPtr)Keys.Tab, IntPtr.Zero);
             if (leave)
+            {
+                Message tab = Message.Create(control.Handle, 0x0100, (IntPtr)Keys.Tab, IntPtr.Zero);
                 control.PreProcessMessage(ref tab);
+            }
             Application.DoEvents();
         }
 
