@@ -22,9 +22,9 @@ namespace Lorlalia.ReportLoader
             new CheckReportsDataSetTableAdapters.CheckReportTableAdapter();
 
         /// <summary>
-        /// Scans, matches and queues new rows, then saves them all with one Update at the end. Any
-        /// exception is swallowed, so a failure leaves no trace and, if it happens before the final
-        /// Update, nothing is saved.
+        /// Scans, matches and queues new rows, then saves them all with one Update at the end. An
+        /// exception for a single file is swallowed and that file is skipped; an exception from the
+        /// final Update is passed on to the caller, and nothing is saved.
         /// </summary>
         public void Verify()
         {
@@ -454,12 +454,13 @@ namespace Lorlalia.ReportLoader
                     }
                 }
 
-                // A single Update inserts every queued row. If it throws, the outer catch discards
-                // the error and none of the templates found in this scan are saved.
+                // A single Update inserts every queued row. If it throws, the outer catch passes
+                // the error on and none of the templates found in this scan are saved.
                 reportTableAdapter.Update(checkReportsDataSet.Report);
             }
             catch (Exception x)
             {
+                throw;
             }
         }
     }
