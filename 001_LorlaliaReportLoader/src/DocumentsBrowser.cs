@@ -28,10 +28,10 @@ namespace Lorlalia.ReportLoader
 				for (int i = 0; i < files.Length; i++)
 				{
 					ext = Path.GetExtension(files[i]);
-					// Keeps at most three characters after the dot and drops the dot itself, e.g.
-					// ".docx" gives "doc" and ".c" gives "c"; a name without an extension gives an
+					// Keeps the characters after the dot and drops the dot itself, e.g.
+					// ".docx" gives "docx" and ".c" gives "c"; a name without an extension gives an
 					// empty string.
-					ext = ext.Length > 1 ? ext.Substring(1, Math.Min(3, ext.Length - 1)) : string.Empty;
+					ext = ext.Length > 1 ? ext.Substring(1) : string.Empty;
 					
 					dr = documentsDataSet.Documents.NewDocumentsRow();
 					dr.FileName = Path.GetFileNameWithoutExtension(files[i]);
@@ -70,8 +70,8 @@ namespace Lorlalia.ReportLoader
 
 			using (SaveFileDialog dlg = new SaveFileDialog())
 			{
-				// The filter reuses the truncated extension, so a ".docx" source is offered as
-				// "*.doc".
+				// The filter reuses the stored extension, so a ".docx" source is offered as
+				// "*.docx".
 				string ekt = Browser.CurrentRow.Cells[fileExtensionColumn.Index].Value.ToString();
 				dlg.Filter = string.Format("{0} files|*.{0}", ekt);
 				dlg.FileName = FileNameManager.CleanFileName(Browser.CurrentRow.Cells[fileNameColumn.Index].Value.ToString());

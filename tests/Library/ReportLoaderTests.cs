@@ -151,7 +151,7 @@ namespace Enterprise.Tests.Library
                 browser.Show();
                 Application.DoEvents();
                 CBrowserGrid grid = DemoDatabase.Field<CBrowserGrid>(browser, "Browser");
-                Assert.Equal(new[] { "Arlista txt", "Leiras doc" },
+                Assert.Equal(new[] { "Arlista txt", "Leiras docx" },
                     grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value).OrderBy(t => t));
 
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Leiras").Cells[0];
