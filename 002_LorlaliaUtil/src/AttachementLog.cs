@@ -150,36 +150,29 @@ namespace Lorlalia.Util
                 }
 
                 // idopont
-                Clipboard.Clear();
-                // Each block is styled in a scratch box and moved by cut and paste so its font and
-                // colour travel with it; this goes through the system clipboard, so whatever the
-                // user had copied is lost.
+                // Each block is styled in a scratch box and copied over as RTF so its font and
+                // colour travel with it.
                 various.Font = new Font(various.Font, FontStyle.Bold);
                 various.ForeColor = Color.Black;
                 various.Text = "[" + att.OperationDate.ToString() + "]" + System.Environment.NewLine;
                 various.SelectAll();
-                various.Cut();
-                source.Paste();
+                source.SelectedRtf = various.SelectedRtf;
 
                 // Művelet és csatolmány
-                Clipboard.Clear();
                 various.Font = new Font(various.Font, FontStyle.Regular);
                 various.ForeColor = Color.Black;
                 various.Text = "Művelet: " + operationName + System.Environment.NewLine + "Csatolmány: " + att.DocuName + System.Environment.NewLine;
                 various.SelectAll();
-                various.Cut();
-                source.Paste();
+                source.SelectedRtf = various.SelectedRtf;
 
                 // User
-                Clipboard.Clear();
                 various.Font = new Font(various.Font, FontStyle.Bold);
                 // This replaces the bold style set above, so the user line ends up italic only.
                 various.Font = new Font(various.Font, FontStyle.Italic);
                 various.ForeColor = Color.Gray;
                 various.Text = "Végrehajtotta: " + userName + System.Environment.NewLine + System.Environment.NewLine;
                 various.SelectAll();
-                various.Cut();
-                source.Paste();
+                source.SelectedRtf = various.SelectedRtf;
             }
 
             // Assigning RtfText once keeps the visible box from redrawing for every row.
