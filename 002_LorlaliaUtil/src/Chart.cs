@@ -70,7 +70,7 @@ namespace Lorlalia.Util
         /// </summary>
         [System.ComponentModel.Category("Lorlalia"),
         System.ComponentModel.Description("Az oszlopk maximális száma"),
-        System.ComponentModel.DefaultValue(10)]
+        System.ComponentModel.DefaultValue(0)]
         public int MaxColumn
         {
             get
@@ -148,8 +148,8 @@ namespace Lorlalia.Util
         }
 
         /// <summary>
-        /// Redraws the bars after the data changes. The old "YP" panels are hidden, not removed, so
-        /// each reload adds more panels to Controls.
+        /// Redraws the bars after the data changes. The old "YP" panels are removed and disposed
+        /// before the new ones are added.
         /// </summary>
         public void ReLoad()
         {
@@ -168,16 +168,17 @@ namespace Lorlalia.Util
         }
 
         /// <summary>
-        /// Hides the bars by setting their size to zero; the panels stay in Controls.
+        /// Removes the bars from Controls and disposes them.
         /// </summary>
         public void RemoveColumns()
         {
-            foreach (Control lControl in this.Controls)
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
             {
+                Control lControl = this.Controls[i];
                 if (lControl.GetType() == typeof(System.Windows.Forms.Panel) && lControl.Name.Substring(0, 2) == "YP")
                 {
-                    lControl.Height = 0;
-                    lControl.Width = 0;
+                    this.Controls.Remove(lControl);
+                    lControl.Dispose();
                 }
             }
         }
@@ -306,9 +307,9 @@ namespace Lorlalia.Util
                 string lGroupValue = string.Empty;
                 decimal lValue = 0;
                 decimal lMultiplier;
-                // Pixels per unit, so that the top value reaches 10/12 of the Y axis height. At
-                // 330 px and a top of 25: 3300/300 = 11.00.
-                lMultiplier = Math.Round(Convert.ToDecimal(((decimal)(LineYPanel.Height * 10)) / (lAllSum * 12)), 2);
+                // Pixels per unit, so that the top value reaches the top grid line. At 300 px
+                // between the X axis and that line and a top of 25: 300/25 = 12.00.
+                lMultiplier = Math.Round(Convert.ToDecimal(((decimal)(LineXPanel.Location.Y - Line100.Location.Y)) / lAllSum), 2);
                 // Each row gets an equal slot on the axis; the bar is 3/4 of the slot wide and
                 // starts 1/4 of a slot in. With 500 px and 10 rows the slot is 50 and the bar is
                 // (25*3)/2 = 37 px.
@@ -362,9 +363,8 @@ namespace Lorlalia.Util
             averageLabel.Text = string.Empty;
             if (mAverageValue == 0)
                 return;
-            // The average value is converted to pixels with the same 10/12 scale used for the
-            // bars.
-            int lMultiplier = Convert.ToInt32(Convert.ToDecimal((decimal)(LineYPanel.Height * mAverageValue * 10) / (pMaxValue * 12)));
+            // The average value is converted to pixels with the same scale used for the bars.
+            int lMultiplier = Convert.ToInt32(Convert.ToDecimal((decimal)((LineXPanel.Location.Y - Line100.Location.Y) * mAverageValue) / pMaxValue));
             // The line is measured upward from the bottom of the Y axis, whose top is at y = 46 in
             // the designer layout.
             lMultiplier = 46 + LineYPanel.Height - lMultiplier;
