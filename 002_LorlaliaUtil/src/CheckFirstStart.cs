@@ -33,8 +33,8 @@ namespace Lorlalia.Util
         SqlManager.TrustedConnection = true;
 
         CheckLorlaliaDatabase ccd = new CheckLorlaliaDatabase();
-        ccd.VerifyContouser();
         ccd.VerifyDatabase();
+        ccd.VerifyContouser();
     }
 
   }
@@ -148,8 +148,8 @@ namespace Lorlalia.Util
           q = "DECLARE @sql nvarchar(max)\r\n" +
               "\t\t\t\t\t\t\t\tSELECT \r\n" +
               "\t\t\t\t\t\t\t\t@sql = 'CREATE DATABASE [Lorlalia] ON \r\n" +
-              "\t\t\t\t\t\t\t\tPRIMARY ( NAME = ''Lorlalia'', FILENAME = ' + quotename(@DataFilePath) + ') \r\n" +
-              "\t\t\t\t\t\t\t\tLOG ON ( NAME = ''Lorlalia_log'', FILENAME = ' + quotename(@LogFilePath) + ') FOR ATTACH'\r\n" +
+              "\t\t\t\t\t\t\t\tPRIMARY ( NAME = ''Lorlalia'', FILENAME = ''' + replace(@DataFilePath, '''', '''''') + ''') \r\n" +
+              "\t\t\t\t\t\t\t\tLOG ON ( NAME = ''Lorlalia_log'', FILENAME = ''' + replace(@LogFilePath, '''', '''''') + ''') FOR ATTACH'\r\n" +
               "\t\t\t\t\t\t\t\tEXEC (@sql);" ;
           SqlCommand cq = new  SqlCommand(q, cn);
           try
@@ -181,7 +181,8 @@ namespace Lorlalia.Util
         SqlConnection cn = SqlManager.Connection;
         cn.Open();
 
-        string q = @"IF NOT EXISTS 
+        string q = @"USE [Lorlalia]
+							IF NOT EXISTS 
 								(SELECT name  
 								 FROM master.sys.server_principals
 								 WHERE name = 'ccnuser')
