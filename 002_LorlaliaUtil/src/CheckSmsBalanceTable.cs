@@ -90,6 +90,14 @@ namespace Lorlalia.Util
                     }
                 }
             }
+            finally
+            {
+                transaction.Dispose();
+                if (conn)
+                {
+                    workConnection.Close();
+                }
+            }
         }
     }
 }
