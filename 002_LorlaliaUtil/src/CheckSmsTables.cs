@@ -44,6 +44,10 @@ namespace Lorlalia.Util
                     myComm.CommandText = "SELECT Id FROM [dbo].[Sms]";
                     myComm.ExecuteNonQuery();
                     transaction.Commit();
+                    if (conn)
+                    {
+                        workConnection.Close();
+                    }
                 }
             }
             catch
@@ -125,6 +129,10 @@ namespace Lorlalia.Util
                     myComm.CommandText = "SELECT Id FROM [dbo].[LorlaliaSmsTemplate]";
                     myComm.ExecuteNonQuery();
                     transaction.Commit();
+                    if (conn)
+                    {
+                        workConnection.Close();
+                    }
                 }
             }
             catch
