@@ -89,6 +89,13 @@ namespace Lorlalia.Util
                     }
                 }
             }
+            finally
+            {
+                if (conn)
+                {
+                    workConnection.Close();
+                }
+            }
         }
     }
 }
