@@ -45,7 +45,12 @@ namespace Lorlalia.Util
                     File.WriteAllText(path, sw.ToString());
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // An unread book must not be overwritten by a later save.
+                path = string.Empty;
+                CMessageBox.Warning(this, ex.Message);
+            }
         }
 
         protected override void AcceptChanges()
