@@ -71,13 +71,15 @@ namespace Lorlalia.Util
                 if (CategoryType != 0)
                     ProductType = 0;
 
-                // Any exception from either fill is swallowed. The loop then runs over whatever
-                // rows the tables hold, which may be none, and an empty panel results.
+                // If either fill throws, the definitions are dropped, so no field is built and a
+                // save cannot overwrite the stored values with defaults.
                 extraDataTableAdapter.Fill(extraDataControlDataSet.ExtraData, productType, ProductType, CategoryType);
                 extraDataSourceDataTableAdapter.Fill(extraDataControlDataSet.ExtraDataSourceData, srcAvatarId);
             }
             catch
-            { }
+            {
+                extraDataControlDataSet.ExtraData.Clear();
+            }
 
             // Counts every definition row, including unknown data types that add no control, so
             // such types leave an empty row-sized gap in the layout.
@@ -537,8 +539,8 @@ namespace Lorlalia.Util
             }
 
             // Must come after the items are added. -1 clears the selection, and an index beyond
-            // the item count raises an exception from the ComboBox.
-            comboBox.SelectedIndex = value;
+            // the item count is shown as no selection.
+            comboBox.SelectedIndex = value < comboBox.Items.Count ? value : -1;
             // SelectionChangeCommitted is raised only for user selections, so the SelectedIndex
             // assignment above does not mark a change.
             comboBox.SelectionChangeCommitted += new EventHandler(ChangeCommitted);
