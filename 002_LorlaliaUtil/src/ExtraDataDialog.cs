@@ -79,6 +79,7 @@ namespace Lorlalia.Util
             SqlTransaction trans = conn.BeginTransaction();
             try
             {
+                DataSet savedData = this.extraDataDialogDataSet.Copy();
                 try
                 {
                     extraDataTableAdapter.Connection = conn;
@@ -109,6 +110,8 @@ namespace Lorlalia.Util
                 catch (Exception E)
                 {
                     trans.Rollback();
+                    this.extraDataDialogDataSet.Clear();
+                    this.extraDataDialogDataSet.Merge(savedData);
                     throw (E);
                 }
             }
@@ -150,7 +153,8 @@ namespace Lorlalia.Util
             {
                 ComboGroupBox.Enabled = false;
                 // Any type other than 6 drops the list values held in the dataset.
-                extraDataDialogDataSet.ExtraDataComboValue.Clear();
+                foreach (DataRow valueRow in extraDataDialogDataSet.ExtraDataComboValue.Select())
+                    valueRow.Delete();
             }
             
         }
