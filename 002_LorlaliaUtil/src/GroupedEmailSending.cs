@@ -196,7 +196,10 @@ namespace Lorlalia.Util
                         bodyactuall = body.Replace("megszolitas", dgr.Cells[addresseColumn.Index].Value.ToString());
                     }
                     // Kiküldés:
-                    emailSender.Send(dgr.Cells[emailCoulumn.Index].Value.ToString(), subject, bodyactuall, 0, (DateTime)this.dueDateEdit.Value, true);
+                    string emailTo = Convert.ToString(dgr.Cells[emailCoulumn.Index].Value);
+                    if (string.IsNullOrEmpty(emailTo))
+                        continue;
+                    emailSender.Send(emailTo, subject, bodyactuall, 0, (DateTime)this.dueDateEdit.Value, true);
 
                 }
                 wb.Stop();
