@@ -93,6 +93,8 @@ namespace Lorlalia.Util
                 }
                 catch
                 {
+                    if (edr == null)
+                        MakeNewSmtpDatabaseRow();
                 }
 
             }
