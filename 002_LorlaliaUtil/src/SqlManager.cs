@@ -314,6 +314,7 @@ EXECUTE (@running);";
                         cmd.ExecuteNonQuery();
                     }
                     connection.Close();
+                    result = true;
                 }
                 catch (Exception ex)
                 {
@@ -357,6 +358,7 @@ EXECUTE (@running);";
                         cmd.ExecuteNonQuery();
                     }
                     connection.Close();
+                    result = true;
                 }
                 catch (Exception ex)
                 {
