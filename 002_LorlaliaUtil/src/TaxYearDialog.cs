@@ -199,9 +199,9 @@ namespace Lorlalia.Util
                 rowTaxYear.EndDate = DateUtils.EndOfDay(rowTaxYear.EndDate);
 
                 //Érvényes-e az adóévben a választott devizanem.
-                this.currencyTableAdapter.IsValid(rowTaxYear.CurrencyId, rowTaxYear.EndDate);
+                object valid = this.currencyTableAdapter.IsValid(rowTaxYear.CurrencyId, rowTaxYear.EndDate);
                         
-                if (ds.Currency.Rows.Count == 0)
+                if (valid == null || valid == DBNull.Value || !Convert.ToBoolean(valid))
                 {
                     throw new InvalidValueException("Érvénytelen deviza");
                 }
@@ -507,7 +507,7 @@ namespace Lorlalia.Util
 					this.bankTransactionBookingCheckBox.Checked = row.BankTransactionBooking;
 
 					//Pénztár--> ne szerepljen számla dokumentum a tranzakcióban, csak mező legyen ahol a Pénztárbizonylat sorszámát rögzítjük ( 2016.07.16 )
-					this.cashAccountingheckBox.Checked = row.BankTransactionBooking;
+					this.cashAccountingheckBox.Checked = row.CashAccounting;
 
                     row = null;
 

@@ -21,7 +21,7 @@ namespace Cobra.Conto.Data
                     "SELECT [CurrencyId], [TaxCurrencyId], [VoucherFormat], [VoucherDigits], [VoucherSepFirst], [VoucherSepLast], " +
                     "[ReferenceNumFormat], [ReferenceNumDigits], [ReferenceNumSepFirst], [ReferenceNumSepLast], [LedgerRoundingThresholdAmount], " +
                     "[SecondaryAccountAllowed], [ParallelBooking], [LedgerRounding], [CurrencyEvaluationMode], [CurrencyExchangeType], " +
-                    "[SalesExchanceType], [BookingExchangeType], [StockEvaluationMode], [LedgerItemCollectorToSecondaryAccount], [BankTransactionBooking] " +
+                    "[SalesExchanceType], [BookingExchangeType], [StockEvaluationMode], [LedgerItemCollectorToSecondaryAccount], [CashAccounting], [BankTransactionBooking] " +
                     "FROM [dbo].[TaxYear] WHERE [Id] = @Id", connection))
                 {
                     command.Parameters.AddWithValue("@Id", id);
@@ -49,6 +49,7 @@ namespace Cobra.Conto.Data
                         BookingExchangeType = Get(reader, "BookingExchangeType", 0);
                         StockEvaluationMode = Get(reader, "StockEvaluationMode", 0);
                         LedgerItemCollectorToSecondaryAccount = Get(reader, "LedgerItemCollectorToSecondaryAccount", false);
+                        CashAccounting = Get(reader, "CashAccounting", false);
                         BankTransactionBooking = Get(reader, "BankTransactionBooking", false);
                     }
                 }
@@ -80,6 +81,7 @@ namespace Cobra.Conto.Data
         public int BookingExchangeType { get; private set; }
         public int StockEvaluationMode { get; private set; }
         public bool LedgerItemCollectorToSecondaryAccount { get; private set; }
+        public bool CashAccounting { get; private set; }
         public bool BankTransactionBooking { get; private set; }
 
         private static T Get<T>(SqlDataReader reader, string column, T empty)
