@@ -258,9 +258,9 @@ namespace Cobra.Admin
 			// rejected password shows its validity message.
 			bool userEscaped = false;
 			string userPassword = string.Empty;
-			// The start value is Valid. So if SetPassword throws before it ever returns, the loop
-			// ends and the method reports success.
+			// The start value is Valid. If SetPassword throws, the dialog is shown again.
 			AdminUser.PasswordValidity validity = AdminUser.PasswordValidity.Valid;
+			bool setFailed = false;
 			do
 			{
 				//------------------------------------------------------
@@ -270,6 +270,7 @@ namespace Cobra.Admin
 					//--------------------------------------------------
 					try
 					{
+						setFailed = false;
 						validity = AdminUser.SetPassword(userPassword);
 						if (validity != AdminUser.PasswordValidity.Valid)
 						{
@@ -278,15 +279,16 @@ namespace Cobra.Admin
 					}
 					catch (Exception ex)
 					{
+						setFailed = true;
 						CMessageBox.Warning(this, ex);
 					}
 					//------------------------------------------------------
 				}
-			} while (!userEscaped && validity != AdminUser.PasswordValidity.Valid);
+			} while (!userEscaped && (setFailed || validity != AdminUser.PasswordValidity.Valid));
 			
 			// Returns false on escape or when the last result was not Valid. Only the first-login
 			// path acts on the return value.
-			if (userEscaped || validity != AdminUser.PasswordValidity.Valid)
+			if (userEscaped || setFailed || validity != AdminUser.PasswordValidity.Valid)
 			{
 				//--------------------------------------------------
 				success = false;
