@@ -54,6 +54,8 @@ namespace Cobra.Admin
                 contoUserTableAdapter.Transaction = tr;
                 userPasswordTableAdapter.Connection = conn;
                 userPasswordTableAdapter.Transaction = tr;
+                contoUserTableAdapter.Adapter.AcceptChangesDuringUpdate = false;
+                userPasswordTableAdapter.Adapter.AcceptChangesDuringUpdate = false;
 
                 // Deleted, modified and added rows are sent in three separate passes, in that
                 // order, all inside one transaction. Inserting last means a new row cannot clash
@@ -65,10 +67,12 @@ namespace Cobra.Admin
                 string hash_str, salt_str;
 
                 // The loop runs after the inserts so that c.Id holds the key the database
-                // assigned. It visits every current row, not only the added ones, so a save that
-                // touches one row stores a new single-use password for every user in the grid.
+                // assigned. It stores a new single-use password only for added or modified rows
+                // that hold a password.
                 foreach (UserMassDialogDataSet.ContoUserRow c in this.userMassDialogDataSet.ContoUser)
                 {
+                    if (c.RowState != DataRowState.Added && c.RowState != DataRowState.Modified) continue;
+                    if (c.IsNull(this.userMassDialogDataSet.ContoUser.PasswordColumn)) continue;
                     hash_str = null;
                     salt_str = null;
                     mSaltedHash.GetHashAndSaltString(c.Password, out hash_str, out salt_str);
@@ -95,6 +99,7 @@ namespace Cobra.Admin
             catch (Exception ex)
             {
                 tr.Rollback();
+                this.userMassDialogDataSet.UserPassword.RejectChanges();
                 // Rethrowing the caught exception replaces its original stack trace with this
                 // line.
                 throw ex;

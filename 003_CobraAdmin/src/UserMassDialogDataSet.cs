@@ -54,6 +54,7 @@ namespace Cobra.Admin
             public DataColumn LoginFailsColumn { get { return Columns["LoginFails"]; } }
             public DataColumn LoginNameColumn { get { return Columns["LoginName"]; } }
             public DataColumn FullNameColumn { get { return Columns["FullName"]; } }
+            public DataColumn PasswordColumn { get { return Columns["Password"]; } }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
             {

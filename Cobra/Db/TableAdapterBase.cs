@@ -18,6 +18,7 @@ namespace Cobra.Db
         private SqlConnection mConnection;
         private SqlTransaction mTransaction;
         private bool mClearBeforeFill = true;
+        private readonly SqlDataAdapter mAdapter = new SqlDataAdapter();
 
         public bool ClearBeforeFill
         {
@@ -35,6 +36,12 @@ namespace Cobra.Db
                 return mConnection;
             }
             set { mConnection = value; }
+        }
+
+        /// <summary>The data adapter that Update sends the rows through.</summary>
+        public SqlDataAdapter Adapter
+        {
+            get { return mAdapter; }
         }
 
         public SqlTransaction Transaction
@@ -105,14 +112,11 @@ namespace Cobra.Db
         {
             if (rows.Length == 0)
                 return 0;
-            using (SqlDataAdapter adapter = new SqlDataAdapter())
-            {
-                DataTable table = rows[0].Table;
-                adapter.InsertCommand = RowCommand(InsertSql, table);
-                adapter.UpdateCommand = RowCommand(UpdateSql, table);
-                adapter.DeleteCommand = RowCommand(DeleteSql, table);
-                return adapter.Update(rows);
-            }
+            DataTable table = rows[0].Table;
+            mAdapter.InsertCommand = RowCommand(InsertSql, table);
+            mAdapter.UpdateCommand = RowCommand(UpdateSql, table);
+            mAdapter.DeleteCommand = RowCommand(DeleteSql, table);
+            return mAdapter.Update(rows);
         }
 
         protected int UpdateTable(DataTable table)
