@@ -16,12 +16,12 @@ namespace Cobra.Db.Creator
                 SqlConnection cn = SqlManager.Connection;
                 cn.Open();
                 // FILENAME in CREATE DATABASE cannot take a variable, so the statement is built as
-                // text and run with EXEC. quotename quotes the paths as they are inserted.
+                // text and run with EXEC. The paths are inserted as string literals with their quotes doubled.
                 string sqlCommand = @"DECLARE @sql nvarchar(max)
 								SELECT 
 								@sql = 'CREATE DATABASE [Lorlalia] ON 
-								PRIMARY ( NAME = ''Lorlalia'', FILENAME = ' + quotename(@DataFilePath) + ') 
-								LOG ON ( NAME = ''Lorlalia_log'', FILENAME = ' + quotename(@LogFilePath) + ') FOR ATTACH'
+								PRIMARY ( NAME = ''Lorlalia'', FILENAME = ''' + replace(@DataFilePath, '''', '''''') + ''') 
+								LOG ON ( NAME = ''Lorlalia_log'', FILENAME = ''' + replace(@LogFilePath, '''', '''''') + ''') FOR ATTACH'
 								EXEC (@sql);";
                 using (SqlCommand cmd = new SqlCommand(sqlCommand, cn))
                 {

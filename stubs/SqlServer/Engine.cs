@@ -34,10 +34,6 @@ namespace SqlServerStandIn
 
         public static TSqlScript Parse(string sql)
         {
-            // SQL Server takes FILENAME = [path] (QUOTENAME output) in CREATE DATABASE; ScriptDom wants a string
-            if (sql.IndexOf("FILENAME", StringComparison.OrdinalIgnoreCase) >= 0)
-                sql = System.Text.RegularExpressions.Regex.Replace(sql, @"(FILENAME\s*=\s*)\[((?:[^\]]|\]\])*)\]",
-                    m => m.Groups[1].Value + "N'" + m.Groups[2].Value.Replace("]]", "]").Replace("'", "''") + "'", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             IList<ParseError> errors;
             var script = (TSqlScript)new TSql160Parser(true).Parse(new StringReader(sql), out errors);
             if (errors.Count > 0) throw new TsqlError(102, errors[0].Message.TrimEnd('.') + ".", 15);
