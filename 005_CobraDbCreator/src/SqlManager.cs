@@ -275,6 +275,7 @@ EXECUTE (@running);";
 						command.Parameters.AddWithValue("@newdbname", newdbname);
 
 						command.ExecuteNonQuery();
+						retval = true;
 					}
 					connection.Close();
 				}
@@ -283,8 +284,8 @@ EXECUTE (@running);";
 				}
 			}
 
-			// retval is never set to true here, so this always returns false; success has to be
-			// judged by LastErrorMessage being empty.
+			// retval is true only when the backup and restore commands completed without an
+			// exception.
 			return retval;
 		}
 
