@@ -36,6 +36,11 @@ namespace Sales
 
 					wTransaction.Commit();
 				}
+
+				if (wasClosed)
+				{
+					workConnection.Close();
+				}
 			}
 			catch
 			{
