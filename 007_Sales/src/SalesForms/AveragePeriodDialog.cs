@@ -125,7 +125,7 @@ namespace Sales.SalesForms
                     pRow.Result = arow.Value;
                     // Percent of the selected measure's total. For example, a Value of 250 000 out
                     // of a _Total of 1 000 000 gives 25.00.
-                    pRow.ResultPercent = Math.Round(arow.Value / (_Total / 100), 2);
+                    pRow.ResultPercent = _Total == 0 ? 0 : Math.Round(arow.Value / (_Total / 100), 2);
                 }
                 else
                 {
@@ -155,7 +155,7 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = arow.Value;
-                    pRow.ResultPercent = Math.Round(arow.Value / (_Total / 100), 2);
+                    pRow.ResultPercent = _Total == 0 ? 0 : Math.Round(arow.Value / (_Total / 100), 2);
                 }
                 else
                 {
@@ -187,7 +187,7 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = arow.Value;
-                    pRow.ResultPercent = Math.Round(arow.Value / (_Total / 100), 2);
+                    pRow.ResultPercent = _Total == 0 ? 0 : Math.Round(arow.Value / (_Total / 100), 2);
                 }
                 else
                 {
@@ -217,7 +217,7 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = arow.Value;
-                    pRow.ResultPercent = Math.Round(arow.Value / (_Total / 100), 2);
+                    pRow.ResultPercent = _Total == 0 ? 0 : Math.Round(arow.Value / (_Total / 100), 2);
                 }
                 else
                 {
@@ -247,7 +247,7 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = arow.Value;
-                    pRow.ResultPercent = Math.Round(arow.Value / (_Total / 100), 2);
+                    pRow.ResultPercent = _Total == 0 ? 0 : Math.Round(arow.Value / (_Total / 100), 2);
                 }
                 else
                 {
@@ -277,7 +277,7 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = arow.Value;
-                    pRow.ResultPercent = Math.Round(arow.Value / (_Total / 100), 2);
+                    pRow.ResultPercent = _Total == 0 ? 0 : Math.Round(arow.Value / (_Total / 100), 2);
                 }
                 else
                 {
