@@ -105,12 +105,12 @@ namespace Sales.SalesForms
                     pRow.Result = sRow.Value;
                     // This is the share of the chosen measure in percent, rounded to two decimals.
                     // For example, a Value of 250 with a total of 1000 gives 250 / 10 = 25.00.
-                    pRow.ResultPercent = Math.Round(sRow.Value / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Value / (total / 100), 2);
                 }
                 else
                 {
                     pRow.Result = sRow.Quantity;
-                    pRow.ResultPercent = Math.Round(sRow.Quantity / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Quantity / (total / 100), 2);
                 }
                 pRow.Total = total;
                 byInterestDataSet.ProcessingResult.AddProcessingResultRow(pRow);
@@ -135,12 +135,12 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = sRow.Value;
-                    pRow.ResultPercent = Math.Round(sRow.Value / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Value / (total / 100), 2);
                 }
                 else
                 {
                     pRow.Result = sRow.Quantity;
-                    pRow.ResultPercent = Math.Round(sRow.Quantity / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Quantity / (total / 100), 2);
                 }
                 pRow.Total = total;
                 byInterestDataSet.ProcessingResult.AddProcessingResultRow(pRow);
@@ -165,12 +165,12 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = sRow.Value;
-                    pRow.ResultPercent = Math.Round(sRow.Value / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Value / (total / 100), 2);
                 }
                 else
                 {
                     pRow.Result = sRow.Quantity;
-                    pRow.ResultPercent = Math.Round(sRow.Quantity / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Quantity / (total / 100), 2);
                 }
                 pRow.Total = total;
                 byInterestDataSet.ProcessingResult.AddProcessingResultRow(pRow);
@@ -195,12 +195,12 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = sRow.Value;
-                    pRow.ResultPercent = Math.Round(sRow.Value / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Value / (total / 100), 2);
                 }
                 else
                 {
                     pRow.Result = sRow.Quantity;
-                    pRow.ResultPercent = Math.Round(sRow.Quantity / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Quantity / (total / 100), 2);
                 }
                 pRow.Total = total;
                 byInterestDataSet.ProcessingResult.AddProcessingResultRow(pRow);
@@ -225,12 +225,12 @@ namespace Sales.SalesForms
                 if (valueRadioBtn.Checked)
                 {
                     pRow.Result = sRow.Value;
-                    pRow.ResultPercent = Math.Round(sRow.Value / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Value / (total / 100), 2);
                 }
                 else
                 {
                     pRow.Result = sRow.Quantity;
-                    pRow.ResultPercent = Math.Round(sRow.Quantity / (total / 100), 2);
+                    pRow.ResultPercent = total == 0 ? 0 : Math.Round(sRow.Quantity / (total / 100), 2);
                 }
                 pRow.Total = total;
                 byInterestDataSet.ProcessingResult.AddProcessingResultRow(pRow);
@@ -345,6 +345,8 @@ namespace Sales.SalesForms
         private void ShowGraph()
         {
             ClearGraph();
+            if (Browser.RowCount == 0)
+                return;
 
             // Each row gets an equal slot across the 450 px x-axis. With five rows that is 90 px,
             // and each bar is 80 px wide (slot minus 10) at x = 70 + row × 90. The first bar
