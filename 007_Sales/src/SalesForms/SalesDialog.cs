@@ -132,6 +132,7 @@ namespace Sales.SalesForms
             SqlConnection fConn = Connection;
             fConn.Open();
             SqlTransaction fTrans = fConn.BeginTransaction();
+            System.Data.DataRowState fSalesState = sRow.RowState;
             try
             {
 
@@ -182,6 +183,12 @@ namespace Sales.SalesForms
                 // On any failure the counter increment and all writes are undone before the
                 // exception is passed on.
                 fTrans.Rollback();
+                // The adapter accepted the new row during the update; mark it added again so a
+                // later save inserts it.
+                if (fSalesState == System.Data.DataRowState.Added && sRow.RowState == System.Data.DataRowState.Unchanged)
+                {
+                    sRow.SetAdded();
+                }
                 throw ex;
             }
             finally
