@@ -342,9 +342,10 @@ namespace Sales.SalesForms
                 // Cast without a check, relying on OnPreValidate having rejected an empty date.
                 row.ChangeDate = (DateTime)dateEdit.Value;
                 row.StatusId = pNewStatus;
-                // The status on entry is stored as the former status. That value is what a later
-                // undo reads back as its target.
-                row.FormerStatusId = mStatusId;
+                // For a forward move the status on entry is stored as the former status. That value
+                // is what a later undo reads back as its target. An undo row stores its own target,
+                // which marks it as an undo.
+                row.FormerStatusId = pIsUndo ? pNewStatus : mStatusId;
                 salesBrowserDataSet.SalesStatus.AddSalesStatusRow(row);
                 salesStatusTableAdapter.Update(salesBrowserDataSet.SalesStatus);
             }
