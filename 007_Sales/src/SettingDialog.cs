@@ -154,6 +154,8 @@ namespace Sales
             using (ColorDialog cd = new ColorDialog())
             {
                 // This needs row to have been set when the dialog loaded.
+                if (row == null)
+                    return;
                 cd.Color = Color.FromArgb(row.GraphColor);
                 if (cd.ShowDialog() == DialogResult.OK)
                 {
