@@ -290,11 +290,12 @@ namespace Sales
         private bool ChangePassword()
         {
             // The password dialog repeats until SetPassword reports OK or the user cancels. A
-            // rejected password shows its validity message and asks again.
+            // rejected password shows its validity message and asks again, and so does a failed one.
             bool OkState = true;
             bool CancelClick = false;
             string pass = string.Empty;
             ContoUser.PasswordValidity validity = ContoUser.PasswordValidity.OK;
+            bool setFailed = false;
             do
             {
                 CancelClick = !PasswordDialog.GetPassword(this, out pass);
@@ -302,6 +303,7 @@ namespace Sales
                 {
                     try
                     {
+                        setFailed = false;
                         validity = ContoUser.SetPassword(pass);
                         if (validity != ContoUser.PasswordValidity.OK)
                         {
@@ -310,10 +312,11 @@ namespace Sales
                     }
                     catch (Exception ex)
                     {
+                        setFailed = true;
                         CMessageBox.Warning(this, ex);
                     }
                 }
-            } while (!CancelClick && validity != ContoUser.PasswordValidity.OK);
+            } while (!CancelClick && (setFailed || validity != ContoUser.PasswordValidity.OK));
             // False means the user cancelled or the last password was not accepted.
             if (CancelClick || validity != ContoUser.PasswordValidity.OK)
             {
