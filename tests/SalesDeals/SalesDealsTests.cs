@@ -207,6 +207,8 @@ namespace Enterprise.Tests.SalesDeals
             Assert.Equal("1 Hívás", Sql("SELECT CAST(s.StatusId AS nvarchar(5)) + ' ' + e.Name FROM Sales s JOIN SalesEvent e ON e.SalesId = s.Id WHERE s.Id = " + deal));
             ChangeStatus(deal, "statusBackCheckBox");
             Assert.Equal(0, Sql("SELECT StatusId FROM Sales WHERE Id = " + deal));
+            Assert.Contains("Már visszaállított státusz", ChangeStatus(deal, "statusBackCheckBox"));
+            Assert.Equal(0, Sql("SELECT StatusId FROM Sales WHERE Id = " + deal));
             Sql("UPDATE Sales SET StatusId = 3 WHERE Id = " + deal);
             ChangeStatus(deal, "closedRadioButton");
             Assert.Equal("4 " + archive, Sql("SELECT CAST(StatusId AS nvarchar(5)) + ' ' + CAST(SalesFileId AS nvarchar(5)) FROM Sales WHERE Id = " + deal));

@@ -159,6 +159,9 @@ namespace Enterprise.Tests.SalesEvaluations
                 Assert.Equal(new[] { "7 napon belül 300 30.00", "7-14 nap között 0 0.00", "15-29 nap között 600 60.00",
                     "30-59 nap között 0 0.00", "60-119 nap között 0 0.00", "120 napon túl 100 10.00" }, Rows(form));
                 Assert.Equal(new[] { 90, 0, 180, 0, 0, 30 }, Bars(form));
+                // Only a deal without a value in 2020: its bucket gets no share.
+                Refresh(form, "2020-01-01", "2020-12-31", 0);
+                Assert.Equal("7 napon belül 0 0.00", Rows(form)[0]);
             }
         }
 
@@ -168,6 +171,9 @@ namespace Enterprise.Tests.SalesEvaluations
             using (ByInterestDialog form = new ByInterestDialog())
             {
                 form.Show();
+                // Only a deal without a value in 2020: its source gets no share.
+                Refresh(form, "2020-01-01", "2020-12-31", 0);
+                Assert.Equal("Egyéb 0 0.00", Rows(form)[4]);
                 Refresh(form, "2024-03-01", "2024-03-31", 0);
                 Assert.Equal(new[] { "Telefon 400 40.00", "E-mail 600 60.00", "Személyes 0 0.00", "Ajánlás 0 0.00", "Egyéb 0 0.00" }, Rows(form));
                 F<RadioButton>(form, "quantityRadioBtn").Checked = true;

@@ -226,6 +226,8 @@ namespace Enterprise.Tests.Util
                 Panel[] bars = chart.Controls.OfType<Panel>().Where(p => p.Name.StartsWith("YPanel") && p.Name != "YPanel9999").OrderBy(p => p.Left).ToArray();
                 Assert.Equal(3, bars.Length);
                 Assert.Equal(new[] { 5m, 21m, 10.5m }.Select(v => Math.Round(v * 2, 0)), bars.Select(b => Math.Round(b.Height * 21m / bars[1].Height * 2, 0)));
+                // 25 reaches the top grid line, 300 px above the X axis: 12 px a unit
+                Assert.Equal(21 * 12, bars[1].Height);
                 Assert.Equal(new DateTime(2024, 2, 1).ToShortDateString(), F.Field<Label>(chart, "StartValeuLabel").Text);
                 Assert.Equal("[átlag] -->", F.Field<Label>(chart, "averageLabel").Text);
             }
