@@ -1,227 +1,367 @@
-namespace Lorlalia.Util {
-    partial class TaxYearBrowser {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.SqlTypes;
+using System.Windows.Forms;
+using Cobra.Db;
+using Cobra.Base;
+
+namespace Lorlalia.Util
+{
+    internal partial class TaxYearBrowser : BrowserBase
+    {
+        private int mTaxYearId = 0;
 
         /// <summary>
-        /// Clean up any resources being used.
+        /// Id van belastingjaar nadat toets OK is gedrukt.
         /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing) {
-            // Container components such as the binding source are disposed only on an explicit
-            // Dispose call, never from a finalizer, where managed objects may already be gone.
-            if (disposing && (components != null)) {
-                components.Dispose();
+        public int TaxYearId
+        {
+            // Each read takes the Id from the current grid row and stores it in mTaxYearId, so
+            // SetPrimaryKey later repositions on the last Id read or set. It is 0 when there is no
+            // current row.
+            get
+            {
+                mTaxYearId = 0;
+                if (Browser.CurrentRow != null)
+                {
+                    mTaxYearId = (int)Browser.CurrentRow.Cells[IdColumn.Index].Value;
+                }
+                return mTaxYearId;
             }
-            // The base class runs in both cases so that it can release what it owns.
-            base.Dispose(disposing);
+            // The constructor resets the field to 0, so a caller sets this after construction and
+            // before load to preselect a year.
+            set
+            {
+                mTaxYearId = value;
+            }
         }
-
-        #region Windows Form Designer generated code
 
         /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
+        /// Naam van belastingjaar nadat toets OK is gedrukt.
         /// </summary>
-        private void InitializeComponent() {
-            this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TaxYearBrowser));
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.taxYearBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.taxYearBrowserDataSet = new Lorlalia.Util.TaxYearBrowserDataSet();
-            this.taxYearTableAdapter = new Lorlalia.Util.TaxYearBrowserDataSetTableAdapters.TaxYearTableAdapter();
-            this.browserTools = new Cobra.Custom.BrowserToolStrip();
-            this.Browser = new Cobra.Custom.CBrowserGrid();
-            this.NameColumn = new Cobra.Custom.TextColumn();
-            this.YearNumColumn = new Cobra.Custom.TextColumn();
-            this.StartDateColumn = new Cobra.Custom.DateColumn();
-            this.EndDateColumn = new Cobra.Custom.DateColumn();
-            this.isClosedColumn = new Cobra.Custom.LockStateColumn();
-            this.IdColumn = new Cobra.Custom.IdentityColumn();
-            this.FunctionPanel.SuspendLayout();
-            this.DataPanel.SuspendLayout();
-            this.ButtonsPanel.SuspendLayout();
-            this.FilterPanel.SuspendLayout();
-            this.MainPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.taxYearBindingSource)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.taxYearBrowserDataSet)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.browserTools)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.Browser)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // FunctionPanel
-            // 
-            resources.ApplyResources(this.FunctionPanel, "FunctionPanel");
-            // 
-            // DataPanel
-            // 
-            resources.ApplyResources(this.DataPanel, "DataPanel");
-            this.DataPanel.Controls.Add(this.Browser);
-            // 
-            // ButtonsPanel
-            // 
-            resources.ApplyResources(this.ButtonsPanel, "ButtonsPanel");
-            this.formManager.FormChangeLog += new System.EventHandler(this.formManager_FormChangeLog);
-            // 
-            // FilterPanel
-            // 
-            this.FilterPanel.Controls.Add(this.browserTools);
-            resources.ApplyResources(this.FilterPanel, "FilterPanel");
-            this.FilterPanel.Controls.SetChildIndex(this.browserTools, 0);
-            // 
-            // SelectPanel
-            // 
-            resources.ApplyResources(this.SelectPanel, "SelectPanel");
-            // 
-            // MainPanel
-            // 
-            resources.ApplyResources(this.MainPanel, "MainPanel");
-            // 
-            // taxYearBindingSource
-            // 
-            this.taxYearBindingSource.DataMember = "TaxYear";
-            this.taxYearBindingSource.DataSource = this.taxYearBrowserDataSet;
-            // 
-            // taxYearBrowserDataSet
-            // 
-            this.taxYearBrowserDataSet.DataSetName = "TaxYearBrowserDataSet";
-            this.taxYearBrowserDataSet.EnforceConstraints = false;
-            this.taxYearBrowserDataSet.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
-            // 
-            // taxYearTableAdapter
-            // 
-            this.taxYearTableAdapter.ClearBeforeFill = true;
-            // 
-            // browserTools
-            // 
-            this.browserTools.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(249)))), ((int)(((byte)(247)))), ((int)(((byte)(242)))));
-            this.browserTools.BrowserGrid = this.Browser;
-            this.browserTools.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            resources.ApplyResources(this.browserTools, "browserTools");
-            this.browserTools.Name = "browserTools";
-            this.browserTools.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
-            // 
-            // Browser
-            // 
-            dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(237)))), ((int)(((byte)(232)))), ((int)(((byte)(216)))));
-            this.Browser.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
-            this.Browser.AutoGenerateColumns = false;
-            this.Browser.BackgroundColor = System.Drawing.Color.White;
-            this.Browser.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
-            dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            this.Browser.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle3;
-            this.Browser.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.Browser.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.NameColumn,
-            this.YearNumColumn,
-            this.StartDateColumn,
-            this.EndDateColumn,
-            this.isClosedColumn,
-            this.IdColumn});
-            this.Browser.DataSource = this.taxYearBindingSource;
-            resources.ApplyResources(this.Browser, "Browser");
-            this.Browser.MultiSelect = false;
-            this.Browser.Name = "Browser";
-            this.Browser.ReadOnly = true;
-            this.Browser.RecSelectCommand += new System.EventHandler(this.Browser_RecSelectCommand);
-            this.Browser.RecOpenCommand += new System.EventHandler(this.Browser_RecOpenCommand);
-            this.Browser.RecOpenMultiCommand += new System.EventHandler(this.Browser_RecOpenMultiCommand);
-            this.Browser.RecInsertCommand += new System.EventHandler(this.Browser_RecInsertCommand);
-            this.Browser.RecRefreshCommand += new System.EventHandler(this.Browser_RecRefreshCommand);
-            this.Browser.RecDeleteCommand += new System.EventHandler(this.Browser_RecDeleteCommand);
-            this.Browser.Sorted += new System.EventHandler(this.Browser_Sorted);
-            this.Browser.RecInsertMultiCommand += new System.EventHandler(this.Browser_RecInsertMultiCommand);
-            // 
-            // NameColumn
-            // 
-            this.NameColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.NameColumn.DataPropertyName = "Name";
-            resources.ApplyResources(this.NameColumn, "NameColumn");
-            this.NameColumn.Name = "NameColumn";
-            this.NameColumn.ReadOnly = true;
-            this.NameColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            // 
-            // YearNumColumn
-            // 
-            this.YearNumColumn.DataPropertyName = "YearNum";
-            resources.ApplyResources(this.YearNumColumn, "YearNumColumn");
-            this.YearNumColumn.Name = "YearNumColumn";
-            this.YearNumColumn.ReadOnly = true;
-            this.YearNumColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            // 
-            // StartDateColumn
-            // 
-            this.StartDateColumn.DataPropertyName = "StartDate";
-            resources.ApplyResources(this.StartDateColumn, "StartDateColumn");
-            this.StartDateColumn.Name = "StartDateColumn";
-            this.StartDateColumn.ReadOnly = true;
-            this.StartDateColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            // 
-            // EndDateColumn
-            // 
-            this.EndDateColumn.DataPropertyName = "EndDate";
-            resources.ApplyResources(this.EndDateColumn, "EndDateColumn");
-            this.EndDateColumn.Name = "EndDateColumn";
-            this.EndDateColumn.ReadOnly = true;
-            this.EndDateColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            // 
-            // isClosedColumn
-            // 
-            this.isClosedColumn.DataPropertyName = "IsClosed";
-            resources.ApplyResources(this.isClosedColumn, "isClosedColumn");
-            this.isClosedColumn.Name = "isClosedColumn";
-            this.isClosedColumn.ReadOnly = true;
-            // 
-            // IdColumn
-            // 
-            this.IdColumn.DataPropertyName = "Id";
-            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-            this.IdColumn.DefaultCellStyle = dataGridViewCellStyle2;
-            resources.ApplyResources(this.IdColumn, "IdColumn");
-            this.IdColumn.Name = "IdColumn";
-            this.IdColumn.ReadOnly = true;
-            this.IdColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            // 
-            // TaxYearBrowser
-            // 
-            resources.ApplyResources(this, "$this");
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.KeyPreview = true;
-            this.Name = "TaxYearBrowser";
-            this.Load += new System.EventHandler(this.Form_Load);
-            this.FunctionPanel.ResumeLayout(false);
-            this.DataPanel.ResumeLayout(false);
-            this.ButtonsPanel.ResumeLayout(false);
-            this.FilterPanel.ResumeLayout(false);
-            this.FilterPanel.PerformLayout();
-            this.MainPanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.taxYearBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.taxYearBrowserDataSet)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.browserTools)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.Browser)).EndInit();
-            this.ResumeLayout(false);
+        public string TaxYearName
+        {
+            get
+            {
+                string result = string.Empty;
+                if (Browser.CurrentRow != null)
+                {
+                    result = (string)Browser.CurrentRow.Cells[NameColumn.Index].Value;
+                }
+                return result;
+            }
         }
-        #endregion
 
-        private Lorlalia.Util.TaxYearBrowserDataSet taxYearBrowserDataSet;
-        private System.Windows.Forms.BindingSource taxYearBindingSource;
-        private Lorlalia.Util.TaxYearBrowserDataSetTableAdapters.TaxYearTableAdapter taxYearTableAdapter;
-        private Cobra.Custom.CBrowserGrid Browser;
-        private Cobra.Custom.BrowserToolStrip browserTools;
-        private Cobra.Custom.TextColumn NameColumn;
-        private Cobra.Custom.TextColumn YearNumColumn;
-        private Cobra.Custom.DateColumn StartDateColumn;
-        private Cobra.Custom.DateColumn EndDateColumn;
-        private Cobra.Custom.LockStateColumn isClosedColumn;
-        private Cobra.Custom.IdentityColumn IdColumn;
+        /// <summary>
+        /// Constructor van de form.
+        /// </summary>
+        public TaxYearBrowser()
+        {
+            InitializeComponent();
+            base.SetConnection();
+            mTaxYearId = 0;
+        }
+
+        private void Form_Load(System.Object sender, System.EventArgs e)
+        {
+            Browser.SuspendLayout();
+            // The descending sort by name is set before the first fill so the list opens in that
+            // order.
+            Browser.Sort(NameColumn, System.ComponentModel.ListSortDirection.Descending);
+            NameColumn.HeaderCell.SortGlyphDirection = System.Windows.Forms.SortOrder.Descending;
+            Refill();
+            // Selects the row whose Id equals mTaxYearId.
+            SetPrimaryKey();
+            Browser.ResumeLayout(false);
+        }
+
+        private void Refill()
+        {
+            Browser.SuspendLayout();
+            taxYearTableAdapter.Fill(taxYearBrowserDataSet.TaxYear);
+            Browser.ResumeLayout(false);
+        }
+
+        private void SetPrimaryKey()
+        {
+            Browser.SuspendLayout();
+            // Find returns -1 when the Id is not in the data set.
+            taxYearBindingSource.Position = taxYearBindingSource.Find(IdColumn.DataPropertyName, mTaxYearId);
+            Browser.ResumeLayout(false);
+        }
+
+        private RecResults InvokeDetailDialog(int AId)
+        {
+            RecResults result = RecResults.Cancel;
+            using (TaxYearDialog TaxYearDialog = new TaxYearDialog(AId))
+            {
+                // An Id above 0 opens an existing year. An Id of 0 means a new year and skips the
+                // version check.
+                if (AId > 0)
+                {
+                    // This is the stamp the grid loaded. If the row is missing from the data set
+                    // it stays Null, which compares unequal to a non-null stamp, so the result is
+                    // reported as a change.
+                    SqlBinary BrowserTimestamp = SqlBinary.Null;
+                    TaxYearBrowserDataSet.TaxYearRow BrowserDataRow = taxYearBrowserDataSet.TaxYear.FindById(AId);
+                    if ( BrowserDataRow != null )
+                    {
+                        Byte[] BrowserTimestampAsBytes = BrowserDataRow.timestamp;
+                        BrowserTimestamp = new SqlBinary(BrowserTimestampAsBytes);
+                    }
+                    // A Null stamp in the dialog means the row is gone. The grid is reloaded, the
+                    // selection is cleared and the dialog is not shown.
+                    if (TaxYearDialog.TimeStamp.IsNull)
+                    {
+                        Browser.SuspendLayout();
+                        Refill();
+                        TaxYearId = 0;
+                        SetPrimaryKey();
+                        Browser.ResumeLayout(false);
+                        result = RecResults.DeletedByOtherUser;
+                    }
+                    else if (BrowserTimestamp.CompareTo(TaxYearDialog.TimeStamp) != 0)
+                    {
+                        // The stamps differ, so the grid is reloaded to show the other user's
+                        // version and the dialog is not shown.
+                        Browser.SuspendLayout();
+                        Refill();
+                        Browser.ResumeLayout(false);
+                        result = RecResults.ChangedByOtherUser;
+                    }
+                }
+                // The dialog opens only when no conflict was found above.
+                if (result == RecResults.Cancel)
+                {
+                    // An empty grid tells the dialog that this is the first year.
+                    if (Browser.RowCount == 0)
+                        TaxYearDialog.IsFirstTaxYear = true;
+
+                    DialogResult DlgResult = TaxYearDialog.SafeShowDialog( this);
+                    if (DlgResult == DialogResult.OK)
+                    {
+                        result = RecResults.SavedOk;
+                        Browser.SuspendLayout();
+                        Refill();
+                        // Positioneren op nieuwe item met behulp van sleutelwaarde
+                        TaxYearId = TaxYearDialog.Id;
+                        SetPrimaryKey();
+                        Browser.ResumeLayout(false);
+                    }
+                    else if (DlgResult == DialogResult.Abort)
+                    {
+                        // Abort means another user entered conflicting data. The open-multi loop
+                        // stops on this result.
+                        result = RecResults.EnteredByOtherUser;
+                    }
+                    else
+                    {
+                        result = RecResults.RolledBack;
+                    }
+                }
+            }
+            // Every outcome is reported. The multi-insert loop continues only while this returns
+            // SavedOk.
+            ShowRecDetailResult(result);
+            return result;
+        }
+
+        private void Browser_RecDeleteCommand(System.Object sender, System.EventArgs e)
+        {
+            // 0 means there is no current row.
+            if (TaxYearId == 0)
+            {
+                return;
+            }
+            String nameString = Browser.GetCurrentRecInfo();
+            if (ConfirmRecDelete(nameString))
+            {
+                RecResults result = RecResults.Cancel;
+                try
+                {
+                    bool openedHere = false;
+                    String selectCheckString =
+                        "SELECT Id, timestamp FROM [dbo].[TaxYear] WHERE ([Id] = @Id)";
+
+                    String queryString =
+                        "DELETE FROM [dbo].[TaxYear] WHERE ([Id] = @Id)";
+
+                    // The connection is closed afterwards only if it was opened here, so a
+                    // connection already open stays open.
+                    if (Connection.State == ConnectionState.Closed)
+                    {
+                        Connection.Open();
+                        openedHere = true;
+                    }
+
+                    // The check and the delete share one transaction and are committed or rolled
+                    // back together.
+                    SqlTransaction tran = Connection.BeginTransaction();
+                    try
+                    {
+                        using (SqlCommand command = new SqlCommand())
+                        {
+                            SqlBinary BrowserTimestamp = SqlBinary.Null;
+                            command.Connection = Connection;
+                            command.Transaction = tran;
+                            // The timeout is in seconds.
+                            command.CommandTimeout = 1000;
+
+                            // Ophalen van timestamp
+                            command.Parameters.Clear();
+                            command.CommandText = selectCheckString;
+                            command.Parameters.Add(new SqlParameter("@Id", TaxYearId));
+                            // The reader must be closed before the next command runs on this
+                            // connection.
+                            SqlDataReader dataReader = command.ExecuteReader();
+
+                            if (dataReader.Read())
+                            {
+                                // Despite its name, this holds the stamp now stored in the
+                                // database. DatabaseTimestamp below holds the stamp cached in the
+                                // grid's data set.
+                                Byte[] BrowserTimestampAsBytes = dataReader["timestamp"] as Byte[];
+                                BrowserTimestamp = new SqlBinary(BrowserTimestampAsBytes);
+                            }
+                            dataReader.Close();
+
+                            // Ophalen van actuele Timestamp uit brw data
+                            SqlBinary DatabaseTimestamp = SqlBinary.Null;
+
+                            TaxYearBrowserDataSet.TaxYearRow dataRow = taxYearBrowserDataSet.TaxYear.FindById(TaxYearId);
+                            if (dataRow != null)
+                            {
+                                Byte[] DatabaseTimestampAsBytes = dataRow.timestamp;
+                                DatabaseTimestamp = new SqlBinary(DatabaseTimestampAsBytes);
+                                dataRow = null;
+                            }
+
+                            // No row returned means another user already deleted it.
+                            if (BrowserTimestamp.IsNull)
+                            {
+                                result = RecResults.DeletedByOtherUser;
+                            }
+                            else if (BrowserTimestamp.CompareTo(DatabaseTimestamp) != 0)
+                            {
+                                result = RecResults.ChangedByOtherUser;
+                            }
+                            else
+                            {
+                                // Uitvoeren van de query
+                                command.Parameters.Clear();
+                                command.CommandText = queryString;
+                                command.Parameters.Add(new SqlParameter("@Id", TaxYearId));
+                                command.ExecuteNonQuery();
+                                result = RecResults.DeletedByUser;
+                            }
+
+                            // The commit also runs when nothing was deleted, which only ends the
+                            // transaction.
+                            tran.Commit();
+                        }
+                    }
+                    catch (Exception ee)
+                    {
+                        // After the rollback the exception goes on to the handlers below, which
+                        // show the message. The grid is still reloaded afterwards.
+                        tran.Rollback();
+                        result = RecResults.Cancel;
+                        throw ee;
+                    }
+                    finally
+                    {
+                        if (openedHere)
+                        {
+                            Connection.Close();
+                        }
+                    }
+                }
+                catch (SqlException Ex)
+                {
+                    CMessageBox.Warning(this, Ex);
+                }
+                catch (Exception Ex)
+                {
+                    CMessageBox.Error(this, CMessageBox.MsgErrSave, Ex.Message );
+                }
+
+                // The grid is reloaded after every outcome, including errors, so it matches the
+                // database.
+                Browser.SuspendLayout();
+                Refill();
+                SetPrimaryKey();
+                Browser.ResumeLayout(false);
+                ShowRecDeleteResult(result, nameString);
+            }
+        }
+
+        private void Browser_RecInsertCommand(System.Object sender, System.EventArgs e)
+        {
+            InvokeDetailDialog( 0 );
+        }
+
+        private void Browser_RecInsertMultiCommand(object sender, EventArgs e)
+        {
+            // New-entry dialogs keep opening until one is not saved.
+            RecResults result = RecResults.SavedOk;
+            while (result == RecResults.SavedOk)
+            {
+                result = InvokeDetailDialog( 0 );
+            }
+        }
+
+        private void Browser_RecOpenCommand(System.Object sender, System.EventArgs e)
+        {
+            InvokeDetailDialog( TaxYearId );
+        }
+
+        private void Browser_RecOpenMultiCommand(System.Object sender, System.EventArgs e)
+        {
+            if (Browser.CurrentRow == null)
+            {
+                return;
+            }
+            int CurrentIndex =  Browser.CurrentRow.Index;
+            RecResults result = RecResults.SavedOk;
+            // Rows are opened from the current one down. RowCount is read on each pass because the
+            // dialog may reload the grid.
+            while ((result != RecResults.EnteredByOtherUser) && (CurrentIndex < Browser.RowCount))
+            {
+                int nId = (int)Browser.Rows[CurrentIndex].Cells[IdColumn.Index].Value;
+                // The binding position moves to this Id so the current row follows the dialog.
+                taxYearBindingSource.Position = taxYearBindingSource.Find(IdColumn.DataPropertyName, nId);
+                result = InvokeDetailDialog( nId );
+                CurrentIndex += 1;
+            }
+        }
+
+        private void Browser_RecRefreshCommand(System.Object sender, System.EventArgs e)
+        {
+            Browser.SuspendLayout();
+            Refill();
+            SetPrimaryKey();
+            Browser.ResumeLayout(false);
+        }
+
+        private void Browser_RecSelectCommand(System.Object sender, System.EventArgs e)
+        {
+            // Selecting a row acts as OK only when the OK button is visible.
+            if ( OkBtn.Visible )
+            {
+                OkBtn_Click(sender, e);
+            }
+        }
+
+        private void Browser_Sorted(System.Object sender, System.EventArgs e)
+        {
+            // After a re-sort the first row becomes current.
+            taxYearBindingSource.Position = 0;
+        }
+
+        void formManager_FormChangeLog(object sender, EventArgs e)
+        {
+            Cobra.Conto.Data.ChangeLog.ShowTableChangeLog(Cobra.Conto.Data.TableType.TaxYear, this);
+        }
     }
 }
