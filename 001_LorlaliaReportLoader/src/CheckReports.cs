@@ -40,7 +40,7 @@ namespace Lorlalia.ReportLoader
             // Searches all subfolders too, so a template in any folder under the application
             // directory counts. Two files with the same name in different folders both reach the
             // switch.
-            string[] ajieFiles = Directory.GetFiles(
+            string[] reportFiles = Directory.GetFiles(
                 Path.GetDirectoryName(
                     Application.ExecutablePath), "*.rpt", SearchOption.AllDirectories);
 
@@ -48,9 +48,9 @@ namespace Lorlalia.ReportLoader
             {
                 // A failure on one file is caught inside the loop, so the remaining files are
                 // still processed.
-                for (int i = 0; i < ajieFiles.Length; i++)
+                for (int i = 0; i < reportFiles.Length; i++)
                 {
-                    originalName = Path.GetFileName(ajieFiles[i]);
+                    originalName = Path.GetFileName(reportFiles[i]);
                     // Reset for every file so an unmatched name keeps id 0 and is skipped, instead
                     // of reusing the previous file's type. The name is not reset, but it is only
                     // read when the id is non-zero, and every case that sets a non-zero id also
@@ -425,7 +425,7 @@ namespace Lorlalia.ReportLoader
                                 rep.ReportFile = byteArray;
                                 rep.OriginalName = originalName;
                                 rep.Version = 1;
-                                rep.ReportFile = File.ReadAllBytes(ajieFiles[i]);
+                                rep.ReportFile = File.ReadAllBytes(reportFiles[i]);
 
                                 ReportUtils repUtils = new ReportUtils();
 

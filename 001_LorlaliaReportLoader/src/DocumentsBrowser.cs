@@ -72,8 +72,8 @@ namespace Lorlalia.ReportLoader
 			{
 				// The filter reuses the stored extension, so a ".docx" source is offered as
 				// "*.docx".
-				string ekt = Browser.CurrentRow.Cells[fileExtensionColumn.Index].Value.ToString();
-				dlg.Filter = string.Format("{0} files|*.{0}", ekt);
+				string extension = Browser.CurrentRow.Cells[fileExtensionColumn.Index].Value.ToString();
+				dlg.Filter = string.Format("{0} files|*.{0}", extension);
 				dlg.FileName = FileNameManager.CleanFileName(Browser.CurrentRow.Cells[fileNameColumn.Index].Value.ToString());
 				try
 				{

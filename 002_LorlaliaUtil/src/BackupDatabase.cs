@@ -52,9 +52,9 @@ namespace Lorlalia.Util
             {
                 if (System.IO.File.Exists(path))
                 {
-                    System.IO.StreamReader db = new System.IO.StreamReader(path);
-                    string text = db.ReadToEnd();
-                    db.Close();
+                    System.IO.StreamReader reader = new System.IO.StreamReader(path);
+                    string text = reader.ReadToEnd();
+                    reader.Close();
                     // Clearing first makes the row read from the file replace the blank row
                     // instead of becoming a second one.
                     backupDatabaseDataSet.BackupParam.Clear();
@@ -66,9 +66,9 @@ namespace Lorlalia.Util
                 }
                 else
                 {
-                    StringWriter i18 = new StringWriter();
-                    backupDatabaseDataSet.WriteXml(i18, XmlWriteMode.WriteSchema);
-                    File.WriteAllText(path, i18.ToString());
+                    StringWriter settingsWriter = new StringWriter();
+                    backupDatabaseDataSet.WriteXml(settingsWriter, XmlWriteMode.WriteSchema);
+                    File.WriteAllText(path, settingsWriter.ToString());
                 }
             }
             catch

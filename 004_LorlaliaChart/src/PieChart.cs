@@ -120,7 +120,7 @@ namespace Lorlalia.Chart
             this.headetTextLabel.Text = mHeaderText;
             // Drawing goes straight onto the picture box surface rather than through a Paint
             // handler, so the pie is lost when the control repaints.
-            Graphics grap = pictureBox.CreateGraphics();
+            Graphics graphics = pictureBox.CreateGraphics();
             Rectangle rect = new Rectangle(mLocation.X, mLocation.Y, mPieWidth, mPieHeight);
             try
             {
@@ -129,16 +129,16 @@ namespace Lorlalia.Chart
                 float sum = 0;
                 for (int i = 0; i < mValue.Count; i++)
                     sum += (float)mValue[i];
-                List<float> test =new List<float>();
+                List<float> sweepAngles =new List<float>();
                 for (int i = 0; i < mValue.Count; i++)
-                    test.Add((float)mValue[i] / sum * 360);
+                    sweepAngles.Add((float)mValue[i] / sum * 360);
 
-                grap.Clear(pictureBox.BackColor);
+                graphics.Clear(pictureBox.BackColor);
                
                 // mBrush must have at least as many entries as mValue, or indexing throws.
                 for (int i = 0; i < mValue.Count; i++)
                     if (i == 0)
-                        grap.FillPie(mBrush[i], rect, 0, test[0]);
+                        graphics.FillPie(mBrush[i], rect, 0, sweepAngles[0]);
                     else
                     {
                         // Each slice starts where the previous ones end: the start angle is the
@@ -146,8 +146,8 @@ namespace Lorlalia.Chart
                         // and starts 0,90,180.
                         sum = 0;
                         for (int j = 0; j < i; j++)
-                            sum += test[j];
-                        grap.FillPie(mBrush[i], rect, sum, test[i]);
+                            sum += sweepAngles[j];
+                        graphics.FillPie(mBrush[i], rect, sum, sweepAngles[i]);
                     }
                     
                 pictureBox.BringToFront();

@@ -132,36 +132,36 @@ namespace Cobra.Db.Creator
                         {
                             Actual++;
                             WB.Line = string.Format("Riport ({0} / {1}) letöltése a szerverről", Actual.ToString(), Count.ToString());
-                            ReportBrowserDataSet RS = CobraReportService.GetReportVersion("", reportListRow.ReportId, reportListRow.Version);
-                            if (RS.ReportVersion.Rows.Count == 1)
+                            ReportBrowserDataSet reportVersionSet = CobraReportService.GetReportVersion("", reportListRow.ReportId, reportListRow.Version);
+                            if (reportVersionSet.ReportVersion.Rows.Count == 1)
                             {
                                 WB.Line = string.Format("Riport ({0} / {1}) betöltése az adatbázisba", Actual.ToString(), Count.ToString());
-                                ReportBrowserDataSet.ReportVersionRow RTR = RS.ReportVersion.Rows[0] as ReportBrowserDataSet.ReportVersionRow;
-                                if (RTR != null)
+                                ReportBrowserDataSet.ReportVersionRow reportVersionRow = reportVersionSet.ReportVersion.Rows[0] as ReportBrowserDataSet.ReportVersionRow;
+                                if (reportVersionRow != null)
                                 {
                                     ReportUploadDataSet.ReportRow reportRow = reportUploadDataSet.Report.NewReportRow();
-                                    reportRow.IsBilingual = RTR.IsBilingual;
+                                    reportRow.IsBilingual = reportVersionRow.IsBilingual;
                                     reportRow.IsGenerated = true;
                                     reportRow.IsEnabled = true;
                                     reportRow.CobraCode = reportListRow.CobraCode;
-                                    reportRow.Version = RTR.Version;
+                                    reportRow.Version = reportVersionRow.Version;
                                     reportRow.ReportTypeId = reportListRow.ReportTypeId;
                                     reportRow.Kind = reportListRow.Kind;
                                     reportRow.Name = reportListRow.Name;
-                                    reportRow.ReportFile = RTR.ReportFile;
+                                    reportRow.ReportFile = reportVersionRow.ReportFile;
 
                                     string Language = string.Empty;
-                                    if (!RTR.IsLocalizedTextNull())
+                                    if (!reportVersionRow.IsLocalizedTextNull())
                                     {
-                                        Language = RTR.LocalizedText;
+                                        Language = reportVersionRow.LocalizedText;
                                         reportRow.LocalizedText = Language;
                                     }
-                                    if (!RTR.IsSampleDataNull())
-                                        reportRow.SampleData = RTR.SampleData;
+                                    if (!reportVersionRow.IsSampleDataNull())
+                                        reportRow.SampleData = reportVersionRow.SampleData;
                                     if (!reportListRow.IsOriginalNameNull())
                                         reportRow.OriginalName = reportListRow.OriginalName;
-                                    if (!RTR.IsDescriptionNull())
-                                        reportRow.Description = RTR.Description;
+                                    if (!reportVersionRow.IsDescriptionNull())
+                                        reportRow.Description = reportVersionRow.Description;
                                     //A hash kiszámítása a nyomtatvány és a nyelv alapján
                                     reportRow.Hash = CalculateReportHash(reportRow.ReportFile, Language);
                                     reportUploadDataSet.Report.Rows.Add(reportRow);
@@ -222,7 +222,7 @@ namespace Cobra.Db.Creator
                 char[] Salt = "riportsalt".ToCharArray();
                 LanguageStr += Salt.ToString();
                 
-                HashAlgorithm Ha = new SHA256Managed();
+                HashAlgorithm hashAlgorithm = new SHA256Managed();
 
                 LanguageByte = System.Text.Encoding.UTF8.GetBytes(LanguageStr);
                 
@@ -233,7 +233,7 @@ namespace Cobra.Db.Creator
                 System.Array.Copy(LanguageByte, 0, HashByte, ReportByte.Length, LanguageByte.Length);
                 
                 //és a hash
-                string HashStr = Convert.ToBase64String(Ha.ComputeHash(HashByte));
+                string HashStr = Convert.ToBase64String(hashAlgorithm.ComputeHash(HashByte));
                 Hash = HashStr;
 
                 return Hash;

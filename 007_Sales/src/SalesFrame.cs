@@ -66,17 +66,17 @@ namespace Sales
             {
                 bool loginSuccessed = true;
                 bool CancelClick = false;
-                int pretLogin = 2;  // 0-Sikeres, 1-Tryléps elérve, 2-Ismeretlen név/nincs ilyen jelszó, 3-Zárolt
+                int loginResult = 2;  // 0-Sikeres, 1-Tryléps elérve, 2-Ismeretlen név/nincs ilyen jelszó, 3-Zárolt
                 if (loginSuccessed)
                 {
                     // The first attempt passes no credentials. Only result 2 leads to the login
                     // dialog. Results 1 and 3 are reported below, and 0 skips the dialog entirely.
-                    pretLogin = ContoUser.Login();
+                    loginResult = ContoUser.Login();
                 }
-                if (pretLogin == 2)
+                if (loginResult == 2)
                 {
-                    string x = String.Empty;
-                    string y = String.Empty;
+                    string userName = String.Empty;
+                    string password = String.Empty;
 
                     bool FirstTime = true;
                     bool oneUserWindows = false;
@@ -94,21 +94,21 @@ namespace Sales
                         // dialog.
                         if (FirstTime && oneUserWindows)
                         {
-                            x = "cobra";
-                            y = "<password>";
+                            userName = "cobra";
+                            password = "<password>";
                         }
                         else
                         {
-                            x = String.Empty;
-                            y = String.Empty;
+                            userName = String.Empty;
+                            password = String.Empty;
 
-                            CancelClick = !LoginDialog.GetLogin(this, out x, out y);
+                            CancelClick = !LoginDialog.GetLogin(this, out userName, out password);
                         }
                         FirstTime = false;
                         if (!CancelClick)
                         {
-                            pretLogin = ContoUser.Login(x, y);
-                            switch (pretLogin)
+                            loginResult = ContoUser.Login(userName, password);
+                            switch (loginResult)
                             {
                                 case 1:
                                     CMessageBox.Warning(this, LocalText.LoginTryCountReached);
@@ -121,20 +121,20 @@ namespace Sales
                                     break;
                             }
                         }
-                    } while (!CancelClick && pretLogin > 1);
+                    } while (!CancelClick && loginResult > 1);
                 }
-                else if (pretLogin == 1)
+                else if (loginResult == 1)
                 {
                     CMessageBox.Warning(this, LocalText.LoginTryCountReached);
                 }
-                else if (pretLogin == 3)
+                else if (loginResult == 3)
                 {
                     CMessageBox.Warning(this, LocalText.LoginLockedUser);
                 }
 
                 // Any nonzero result closes the form, including 1 or 3 returned by the automatic
                 // first attempt, where the dialog was never shown.
-                if (CancelClick || pretLogin > 0)
+                if (CancelClick || loginResult > 0)
                 {
                     this.Tag = DialogResult.Abort;
                     this.Close();
@@ -477,26 +477,26 @@ namespace Sales
 
         private void CloseDeletedBtn_Click(object sender, EventArgs e)
         {
-            EvaluationDialog eBrw = new EvaluationDialog();
-            eBrw.Show();
+            EvaluationDialog dialog = new EvaluationDialog();
+            dialog.Show();
         }
 
         private void averagePeriodBtn_Click(object sender, EventArgs e)
         {
-            AveragePeriodDialog eBrw = new AveragePeriodDialog();
-            eBrw.Show();
+            AveragePeriodDialog dialog = new AveragePeriodDialog();
+            dialog.Show();
         }
 
         private void partnerTurnoverBtn_Click(object sender, EventArgs e)
         {
-            PartnerTurnoverDialog eBrw = new PartnerTurnoverDialog();
-            eBrw.Show();
+            PartnerTurnoverDialog dialog = new PartnerTurnoverDialog();
+            dialog.Show();
         }
 
         private void byInterestBtn_Click(object sender, EventArgs e)
         {
-            ByInterestDialog eBrw = new ByInterestDialog();
-            eBrw.Show();
+            ByInterestDialog dialog = new ByInterestDialog();
+            dialog.Show();
         }
 
         private void PartnerBtn_Click(object sender, EventArgs e)

@@ -403,13 +403,13 @@ namespace Sales.SalesForms
 
         // Formatted with Hungarian culture. "N" gives two decimals with a comma separator, for
         // example 25,50.
-        String C1 =  ((decimal)Browser.Rows[j].Cells[resultPercentColumn.Index].Value).ToString("N", new System.Globalization.CultureInfo("hu-HU"));
+        String percentText =  ((decimal)Browser.Rows[j].Cells[resultPercentColumn.Index].Value).ToString("N", new System.Globalization.CultureInfo("hu-HU"));
 
         // Bar height is 3 pixels per percent, so 100% gives 300 px and reaches Line100 at y = 75
         // (375 − 300). Bar x is 70 + j × GraphWidth, and each bar is 10 px narrower than its slot.
         // For example, 25.5% becomes 26 through Convert.ToInt32, giving a 78 px bar from y = 297
         // to the axis.
-        CreateGraph(70 + (j * GraphWidth), GraphWidth - 10, 3 * Convert.ToInt32(Browser.Rows[j].Cells[resultPercentColumn.Index].Value), Browser.Rows[j].Cells[colorColumn.Index].Style.BackColor, j, (string)Browser.Rows[j].Cells[nameColumn.Index].Value, ((decimal)Browser.Rows[j].Cells[resultColumn.Index].Value).ToString("# ##0")+"/"+C1);
+        CreateGraph(70 + (j * GraphWidth), GraphWidth - 10, 3 * Convert.ToInt32(Browser.Rows[j].Cells[resultPercentColumn.Index].Value), Browser.Rows[j].Cells[colorColumn.Index].Style.BackColor, j, (string)Browser.Rows[j].Cells[nameColumn.Index].Value, ((decimal)Browser.Rows[j].Cells[resultColumn.Index].Value).ToString("# ##0")+"/"+percentText);
     }
 }
         /*---------------------------------------*/

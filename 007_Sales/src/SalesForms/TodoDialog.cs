@@ -131,10 +131,10 @@ namespace Sales.SalesForms {
         private void UpdateAll() {
             SqlConnection cn = Connection;
             cn.Open();
-            SqlTransaction cnta = cn.BeginTransaction();
+            SqlTransaction transaction = cn.BeginTransaction();
             try {
                 salesTodoTableAdapter.Connection = cn;
-                salesTodoTableAdapter.Transaction = cnta;
+                salesTodoTableAdapter.Transaction = transaction;
 
                 // The change log is built before IsClosed is forced, so it reflects only edits
                 // made through the bound controls.
@@ -145,12 +145,12 @@ namespace Sales.SalesForms {
                 }
                 salesTodoTableAdapter.Update(todoDataSet.SalesTodo);
                 mTodoId = (int)todoDataSet.SalesTodo.Rows[0][todoDataSet.SalesTodo.IdColumn];
-                cnta.Commit();
+                transaction.Commit();
                 // Accepted only after Commit, so a rollback leaves the rows still pending and the
                 // user can retry.
                 todoDataSet.AcceptChanges();
             } catch (Exception ex) {
-                cnta.Rollback();
+                transaction.Rollback();
                 // Rethrowing with "throw ex" resets the stack trace to this method.
                 throw ex;
             } finally {
