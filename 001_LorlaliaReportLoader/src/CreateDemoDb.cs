@@ -28,11 +28,11 @@ namespace Lorlalia.ReportLoader
             string delimeter = "\t";
             // The config file is read with Windows code page 1250. Only its first line is used.
             System.IO.StreamReader file = new System.IO.StreamReader(DemoConfig, System.Text.Encoding.GetEncoding(1250));
-            string line = file.ReadToEnd();
-            string[] strArray = Regex.Split(line, Environment.NewLine);
+            string content = file.ReadToEnd();
+            string[] lines = Regex.Split(content, Environment.NewLine);
             // The first line holds tab-separated fields: the source database name, then the
             // server. Fewer than two fields throws IndexOutOfRangeException.
-            string[] values = strArray[0].Replace("\r\t", "\n").Split(delimeter.ToCharArray());
+            string[] values = lines[0].Replace("\r\t", "\n").Split(delimeter.ToCharArray());
           
             dbname = values[0];
             server = values[1];

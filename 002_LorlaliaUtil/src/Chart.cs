@@ -191,7 +191,7 @@ namespace Lorlalia.Util
             // Spacing of the eleven horizontal lines; 85 px is left for the top margin and the
             // date labels. At a height of 415: (415-85)/11 = 30, so the lines sit at y = 75, 105,
             // ..., 375.
-            int lWidth = (this.Height - 85) / 11;
+            int lLineSpacing = (this.Height - 85) / 11;
             /// Y vonalak
             Line100.Size = new System.Drawing.Size(this.Width - 100, 1);
             Line100.Location = new System.Drawing.Point(66, 75);
@@ -199,45 +199,45 @@ namespace Lorlalia.Util
             Percent100Label.Location = new System.Drawing.Point(0, Line100.Location.Y - 10);
 
             Line90.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line90.Location = new System.Drawing.Point(66, 75 + (lWidth * 1));
+            Line90.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 1));
 
             Line80.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line80.Location = new System.Drawing.Point(66, 75 + (lWidth * 2));
+            Line80.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 2));
 
             Percent80Label.Location = new System.Drawing.Point(0, Line80.Location.Y - 10);
 
             Line70.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line70.Location = new System.Drawing.Point(66, 75 + (lWidth * 3));
+            Line70.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 3));
 
             Line60.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line60.Location = new System.Drawing.Point(66, 75 + (lWidth * 4));
+            Line60.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 4));
 
             Percent60Label.Location = new System.Drawing.Point(0, Line60.Location.Y - 10);
 
             Line50.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line50.Location = new System.Drawing.Point(66, 75 + (lWidth * 5));
+            Line50.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 5));
 
             Line40.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line40.Location = new System.Drawing.Point(66, 75 + (lWidth * 6));
+            Line40.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 6));
 
             Percent40Label.Location = new System.Drawing.Point(0, Line40.Location.Y - 10);
 
             Line30.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line30.Location = new System.Drawing.Point(66, 75 + (lWidth * 7));
+            Line30.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 7));
 
             Line20.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line20.Location = new System.Drawing.Point(66, 75 + (lWidth * 8));
+            Line20.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 8));
 
             Percent20Label.Location = new System.Drawing.Point(0, Line20.Location.Y - 10);
 
             Line10.Size = new System.Drawing.Size(this.Width - 100, 1);
-            Line10.Location = new System.Drawing.Point(66, 75 + (lWidth * 9));
+            Line10.Location = new System.Drawing.Point(66, 75 + (lLineSpacing * 9));
 
             /// X tengely
             LineXPanel.Size = new System.Drawing.Size(this.Width - 100, 1);
             // The X axis starts at 65, one pixel left of the grid lines, so that it meets the Y
             // axis.
-            LineXPanel.Location = new System.Drawing.Point(65, 75 + (lWidth * 10));
+            LineXPanel.Location = new System.Drawing.Point(65, 75 + (lLineSpacing * 10));
 
             /// Y tengely
             LineYPanel.Size = new System.Drawing.Size(1, this.Height - 83);
@@ -264,8 +264,8 @@ namespace Lorlalia.Util
                     lRows = LineXPanel.Width / 2;
                 if ((MaxColumn > 0) && (lRows > MaxColumn))
                     lRows = MaxColumn;
-                decimal lAllSum = 0;
-                decimal lField1 = 0;
+                decimal lScaleTop = 0;
+                decimal lMaxValue = 0;
                 // Only the last lRows rows are shown, because the table is taken to be ordered
                 // oldest first.
                 for (int i = ChartDataTable.Rows.Count - lRows; i < ChartDataTable.Rows.Count; i++)
@@ -273,24 +273,24 @@ namespace Lorlalia.Util
                     // Non-decimal values, including DBNull, are skipped when the maximum is
                     // sought, and they are drawn as zero below.
                     if (ChartDataTable.Rows[i][ChartDataTable.Columns[0]] is decimal
-                        && Convert.ToDecimal(ChartDataTable.Rows[i][ChartDataTable.Columns[0]]) > lAllSum)
+                        && Convert.ToDecimal(ChartDataTable.Rows[i][ChartDataTable.Columns[0]]) > lScaleTop)
                     {
-                        lField1 = lAllSum = Convert.ToDecimal(ChartDataTable.Rows[i][ChartDataTable.Columns[0]]);
+                        lMaxValue = lScaleTop = Convert.ToDecimal(ChartDataTable.Rows[i][ChartDataTable.Columns[0]]);
                     }
                 }
                 // The top of the scale is the maximum rounded to a multiple of 5 and raised by 5
                 // if rounding went down. For example, 23 rounds to 25 and is kept; 21 rounds to 20
                 // and becomes 25.
-                lAllSum = Math.Round(lAllSum / 5, MidpointRounding.AwayFromZero) * 5;
-                if (lField1 > lAllSum)
-                    lAllSum += 5;
+                lScaleTop = Math.Round(lScaleTop / 5, MidpointRounding.AwayFromZero) * 5;
+                if (lMaxValue > lScaleTop)
+                    lScaleTop += 5;
                 // An all-zero or all-negative data set draws nothing, which also prevents a
                 // division by zero in lMultiplier.
-                if (lAllSum == 0)
+                if (lScaleTop == 0)
                     return;
 
                 // Each label is a fifth of the top value; 25 gives 25, 20, 15, 10 and 5.
-                mLabel100 = lAllSum;
+                mLabel100 = lScaleTop;
                 mLabel80 = 4 * mLabel100 / 5;
                 mLabel60 = 3 * mLabel100 / 5;
                 mLabel40 = 2 * mLabel100 / 5;
@@ -302,14 +302,14 @@ namespace Lorlalia.Util
                 Percent40Label.Text = mLabel40.ToString();
                 Percent20Label.Text = mLabel20.ToString();
 
-                DrawAverageConsumption(lAllSum);
+                DrawAverageConsumption(lScaleTop);
 
                 string lGroupValue = string.Empty;
                 decimal lValue = 0;
                 decimal lMultiplier;
                 // Pixels per unit, so that the top value reaches the top grid line. At 300 px
                 // between the X axis and that line and a top of 25: 300/25 = 12.00.
-                lMultiplier = Math.Round(Convert.ToDecimal(((decimal)(LineXPanel.Location.Y - Line100.Location.Y)) / lAllSum), 2);
+                lMultiplier = Math.Round(Convert.ToDecimal(((decimal)(LineXPanel.Location.Y - Line100.Location.Y)) / lScaleTop), 2);
                 // Each row gets an equal slot on the axis; the bar is 3/4 of the slot wide and
                 // starts 1/4 of a slot in. With 500 px and 10 rows the slot is 50 and the bar is
                 // (25*3)/2 = 37 px.

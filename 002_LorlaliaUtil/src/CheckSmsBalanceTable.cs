@@ -18,12 +18,12 @@ namespace Lorlalia.Util
             string mySql = string.Empty;
             // Records whether this method opened the connection; the finally below closes it only
             // in that case.
-            bool conn = false;
+            bool openedHere = false;
 
             if (workConnection.State == ConnectionState.Closed)
             {
                 workConnection.Open();
-                conn = true;
+                openedHere = true;
             }
 
             // The probe and the creation share this one transaction.
@@ -84,7 +84,7 @@ namespace Lorlalia.Util
                 }
                 finally
                 {
-                    if (conn)
+                    if (openedHere)
                     {
                         workConnection.Close();
                     }
@@ -93,7 +93,7 @@ namespace Lorlalia.Util
             finally
             {
                 transaction.Dispose();
-                if (conn)
+                if (openedHere)
                 {
                     workConnection.Close();
                 }

@@ -21,12 +21,12 @@ namespace Lorlalia.Util
             string mySql = string.Empty;
             // True only when this method opened the connection; only then does the finally close
             // it.
-            bool conn = false;
+            bool openedHere = false;
 
             if (workConnection.State == ConnectionState.Closed)
             {
                 workConnection.Open();
-                conn = true;
+                openedHere = true;
             }
 
             System.Data.SqlClient.SqlTransaction transaction
@@ -44,7 +44,7 @@ namespace Lorlalia.Util
                     myComm.CommandText = "SELECT Id FROM [dbo].[Sms]";
                     myComm.ExecuteNonQuery();
                     transaction.Commit();
-                    if (conn)
+                    if (openedHere)
                     {
                         workConnection.Close();
                     }
@@ -90,7 +90,7 @@ namespace Lorlalia.Util
                 }
                 finally
                 {
-                    if (conn)
+                    if (openedHere)
                     {
                         workConnection.Close();
                     }
@@ -106,12 +106,12 @@ namespace Lorlalia.Util
         {
             // Will all the script run in the same transaction? YES!
             string mySql = string.Empty;
-            bool conn = false;
+            bool openedHere = false;
 
             if (workConnection.State == ConnectionState.Closed)
             {
                 workConnection.Open();
-                conn = true;
+                openedHere = true;
             }
 
             System.Data.SqlClient.SqlTransaction transaction
@@ -129,7 +129,7 @@ namespace Lorlalia.Util
                     myComm.CommandText = "SELECT Id FROM [dbo].[LorlaliaSmsTemplate]";
                     myComm.ExecuteNonQuery();
                     transaction.Commit();
-                    if (conn)
+                    if (openedHere)
                     {
                         workConnection.Close();
                     }
@@ -171,7 +171,7 @@ namespace Lorlalia.Util
                 }
                 finally
                 {
-                    if (conn)
+                    if (openedHere)
                     {
                         workConnection.Close();
                     }

@@ -18,12 +18,12 @@ namespace Lorlalia.Util
             string mySql = string.Empty;
             // Set only when this method opened the connection, so a connection passed in open is
             // left open by the finally.
-            bool conn = false;
+            bool openedHere = false;
 
             if (workConnection.State == ConnectionState.Closed)
             {
                 workConnection.Open();
-                conn = true;
+                openedHere = true;
             }
 
             SqlTransaction transaction = workConnection.BeginTransaction();
@@ -83,7 +83,7 @@ namespace Lorlalia.Util
                 }
                 finally
                 {
-                    if (conn)
+                    if (openedHere)
                     {
                         workConnection.Close();
                     }
@@ -91,7 +91,7 @@ namespace Lorlalia.Util
             }
             finally
             {
-                if (conn)
+                if (openedHere)
                 {
                     workConnection.Close();
                 }

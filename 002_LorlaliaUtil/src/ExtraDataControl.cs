@@ -67,13 +67,13 @@ namespace Lorlalia.Util
             {
                 // The second filter argument is 1 only when CategoryType is 0 and is 0 otherwise,
                 // so the query receives both the category and this derived flag.
-                int ProductType = 1;
+                int allCategories = 1;
                 if (CategoryType != 0)
-                    ProductType = 0;
+                    allCategories = 0;
 
                 // If either fill throws, the definitions are dropped, so no field is built and a
                 // save cannot overwrite the stored values with defaults.
-                extraDataTableAdapter.Fill(extraDataControlDataSet.ExtraData, productType, ProductType, CategoryType);
+                extraDataTableAdapter.Fill(extraDataControlDataSet.ExtraData, productType, allCategories, CategoryType);
                 extraDataSourceDataTableAdapter.Fill(extraDataControlDataSet.ExtraDataSourceData, srcAvatarId);
             }
             catch

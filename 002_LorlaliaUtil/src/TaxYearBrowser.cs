@@ -202,7 +202,7 @@ namespace Lorlalia.Util
                     {
                         using (SqlCommand command = new SqlCommand())
                         {
-                            SqlBinary BrowserTimestamp = SqlBinary.Null;
+                            SqlBinary DatabaseTimestamp = SqlBinary.Null;
                             command.Connection = Connection;
                             command.Transaction = tran;
                             // The timeout is in seconds.
@@ -218,31 +218,30 @@ namespace Lorlalia.Util
 
                             if (dataReader.Read())
                             {
-                                // Despite its name, this holds the stamp now stored in the
-                                // database. DatabaseTimestamp below holds the stamp cached in the
-                                // grid's data set.
-                                Byte[] BrowserTimestampAsBytes = dataReader["timestamp"] as Byte[];
-                                BrowserTimestamp = new SqlBinary(BrowserTimestampAsBytes);
+                                // The stamp now stored in the database. BrowserTimestamp below
+                                // holds the stamp cached in the grid's data set.
+                                Byte[] DatabaseTimestampAsBytes = dataReader["timestamp"] as Byte[];
+                                DatabaseTimestamp = new SqlBinary(DatabaseTimestampAsBytes);
                             }
                             dataReader.Close();
 
                             // Ophalen van actuele Timestamp uit brw data
-                            SqlBinary DatabaseTimestamp = SqlBinary.Null;
+                            SqlBinary BrowserTimestamp = SqlBinary.Null;
 
                             TaxYearBrowserDataSet.TaxYearRow dataRow = taxYearBrowserDataSet.TaxYear.FindById(TaxYearId);
                             if (dataRow != null)
                             {
-                                Byte[] DatabaseTimestampAsBytes = dataRow.timestamp;
-                                DatabaseTimestamp = new SqlBinary(DatabaseTimestampAsBytes);
+                                Byte[] BrowserTimestampAsBytes = dataRow.timestamp;
+                                BrowserTimestamp = new SqlBinary(BrowserTimestampAsBytes);
                                 dataRow = null;
                             }
 
                             // No row returned means another user already deleted it.
-                            if (BrowserTimestamp.IsNull)
+                            if (DatabaseTimestamp.IsNull)
                             {
                                 result = RecResults.DeletedByOtherUser;
                             }
-                            else if (BrowserTimestamp.CompareTo(DatabaseTimestamp) != 0)
+                            else if (DatabaseTimestamp.CompareTo(BrowserTimestamp) != 0)
                             {
                                 result = RecResults.ChangedByOtherUser;
                             }

@@ -170,7 +170,7 @@ namespace Cobra.Admin
             }
             if (ok)
             {
-               string file = string.Empty;
+               string scriptText = string.Empty;
                try
                {
                   using (StreamReader reader = new StreamReader(openFileDialog.FileName, Encoding.Default))
@@ -181,7 +181,7 @@ namespace Cobra.Admin
                      {
                         // Lines are rejoined with CRLF whatever the source line endings were, and
                         // the result always ends with a trailing CRLF.
-                        file += line.ToString() + "\r\n";
+                        scriptText += line.ToString() + "\r\n";
                      }
                   }
                }
@@ -190,7 +190,7 @@ namespace Cobra.Admin
                }
                // If reading stops early, the text box gets whatever was read, possibly nothing. An
                // empty script is never executed.
-               tsqlTextBox.Text = file;
+               tsqlTextBox.Text = scriptText;
                LicenceFileTextBox.Text = openFileDialog.FileName;
             }
             else

@@ -989,9 +989,9 @@ namespace Cobra.Db.Creator
 
         private void reportUploadButton_Click(object sender, System.EventArgs e)
         {
-            using (ReportUploadForm util = new ReportUploadForm())
+            using (ReportUploadForm uploadForm = new ReportUploadForm())
             {
-                util.ShowDialog();
+                uploadForm.ShowDialog();
             }
         }
 
@@ -1022,7 +1022,7 @@ namespace Cobra.Db.Creator
 
         private void downloadBackupButton_Click(object sender, EventArgs e)
         {
-            string databaseName = string.Empty;
+            string backupFilePath = string.Empty;
 
             if (backupBrowser.CurrentRow != null)
             {
@@ -1036,12 +1036,12 @@ namespace Cobra.Db.Creator
                     // first because empty cells hold DBNull.
                     if (backupBrowser.CurrentRow.Cells[1].Value is string)
                     {
-                        databaseName = backupBrowser.CurrentRow.Cells[1].Value.ToString();
+                        backupFilePath = backupBrowser.CurrentRow.Cells[1].Value.ToString();
 
-                        byte[] databaseBackupData = SqlManager.GetDatabaseBackup(databaseName);
+                        byte[] databaseBackupData = SqlManager.GetDatabaseBackup(backupFilePath);
                         if (databaseBackupData != null)
                         {
-                            FileStoreUtils.Save(databaseBackupData, "bak", Path.GetFileName(databaseName));
+                            FileStoreUtils.Save(databaseBackupData, "bak", Path.GetFileName(backupFilePath));
                         }
                     }
 
@@ -1153,7 +1153,7 @@ namespace Cobra.Db.Creator
         private void upgradeButton_Click(object sender, EventArgs e)
         {
             int versionForConvert = 0;
-            bool createPdf = refreshReportsCheckBox.Checked;
+            bool refreshReportsChecked = refreshReportsCheckBox.Checked;
             bool automaticNo = autoRefreshCheckBox.Checked;
             if (int.TryParse(convertRevisionComboBox.Text, out versionForConvert))
             {
@@ -1173,7 +1173,7 @@ namespace Cobra.Db.Creator
                         // later revisions up to the target run.
                         AppendDatabase(databaseName.Trim(), row.Cells[2].Value.ToString(), versionForConvert.ToString());
                         progressBar.Visible = false;
-                        if (createPdf)
+                        if (refreshReportsChecked)
                         {
                             try
                             {

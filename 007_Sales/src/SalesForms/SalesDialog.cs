@@ -25,11 +25,11 @@ namespace Sales.SalesForms
                 else return sRow.Id;
             }
         }
-        private bool db;
+        private bool mIsReadOnly;
         public bool IsReadOnly
         {
-            get { return db; }
-            set { db = value; }
+            get { return mIsReadOnly; }
+            set { mIsReadOnly = value; }
         }
 
 

@@ -41,12 +41,12 @@ namespace Sales.SalesForms
         /// </summary>
         /// <param name="pProductId">Az aktuális rekordazonosító, ha nincs akkor 0, új rekord</param>
         /// <returns>RecResults.Ok/Cancel</returns>
-        private RecResults InvokeDetailDialog(int pProductId)
+        private RecResults InvokeDetailDialog(int pFileId)
         {
             // Cancel stays the result unless the dialog returns OK, so closing the dialog any
             // other way reports a cancel.
             RecResults result = RecResults.Cancel;
-            using (SalesFileDialog lDialog = new SalesFileDialog(pProductId))
+            using (SalesFileDialog lDialog = new SalesFileDialog(pFileId))
             {
                 if (lDialog.ShowDialog() == DialogResult.OK)
                 {
