@@ -127,7 +127,7 @@ namespace Lorlalia.Util
                 cur = null;
                 // A log row whose user is missing from the loaded user list gets a placeholder
                 // name instead of failing.
-                cur = attachementLogDataSet.ContoUser.FindById((int)att.ContoUserId);
+                cur = attachementLogDataSet.ContoUser.FindById(att.ContoUserId);
                 if (cur != null)
                     userName = cur.FullName;
                 else

@@ -309,7 +309,7 @@ namespace Lorlalia.Util
                 decimal lMultiplier;
                 // Pixels per unit, so that the top value reaches the top grid line. At 300 px
                 // between the X axis and that line and a top of 25: 300/25 = 12.00.
-                lMultiplier = Math.Round(Convert.ToDecimal(((decimal)(LineXPanel.Location.Y - Line100.Location.Y)) / lScaleTop), 2);
+                lMultiplier = Math.Round((decimal)(LineXPanel.Location.Y - Line100.Location.Y) / lScaleTop, 2);
                 // Each row gets an equal slot on the axis; the bar is 3/4 of the slot wide and
                 // starts 1/4 of a slot in. With 500 px and 10 rows the slot is 50 and the bar is
                 // (25*3)/2 = 37 px.

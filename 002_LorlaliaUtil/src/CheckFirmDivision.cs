@@ -59,7 +59,7 @@ namespace Lorlalia.Util
                 // all; existing divisions are never changed.
                 if (checkFirmDivisionDataSet.Division.Rows.Count == 0)
                 {
-                    CheckFirmDivisionDataSet.DivisionRow divisionRow =  (CheckFirmDivisionDataSet.DivisionRow)checkFirmDivisionDataSet.Division.NewDivisionRow();
+                    CheckFirmDivisionDataSet.DivisionRow divisionRow =  checkFirmDivisionDataSet.Division.NewDivisionRow();
                     divisionRow.Id = 1;
                     divisionRow.Name = "Székhely";
                     divisionRow.RealCountryId = "HU";

@@ -24,7 +24,7 @@ namespace Lorlalia.Util
         SqlManager.InitialCatalog = "master";
         try
         {
-            SqlManager.TimeOut = Convert.ToInt32(10000);
+            SqlManager.TimeOut = 10000;
         }
         catch
         {

@@ -100,7 +100,7 @@ namespace Lorlalia.Util
                 rtb.Paste();
                 rtf.Font = new Font(rtf.Font, FontStyle.Regular);
                 Clipboard.Clear();
-                rtf.Text = rw.Description.ToString() + Environment.NewLine + Environment.NewLine;
+                rtf.Text = rw.Description + Environment.NewLine + Environment.NewLine;
                 rtf.SelectAll();
                 rtf.Cut();
                 rtb.Paste();

@@ -33,7 +33,6 @@ namespace Lorlalia.Util
         /// </summary>
         public void Show(string pFilename )
         {
-            string dir = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
             string pdfFileNev = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + pFilename;
             if (pFilename.Length > 0)
             {

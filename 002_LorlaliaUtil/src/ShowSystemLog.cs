@@ -41,8 +41,8 @@ namespace Lorlalia.Util
 			DateTime? from = null, to = null;
 			// The from bound is moved to the start of its day and the to bound to the end of its
 			// day, so both chosen days are fully included.
-			if (!FromDate.DataField.IsNull) from = DateUtils.StartOfDay((DateTime)(object)FromDate.Value);
-			if (!ToDate.DataField.IsNull) to = DateUtils.EndOfDay((DateTime)(object)ToDate.Value);
+			if (!FromDate.DataField.IsNull) from = DateUtils.StartOfDay((DateTime)FromDate.Value);
+			if (!ToDate.DataField.IsNull) to = DateUtils.EndOfDay((DateTime)ToDate.Value);
 			// UserId stays 0 when no user is selected, and an empty date box passes null. The
 			// adapter clears the SystemLog table before filling, so each refresh replaces the
 			// previous results.

@@ -181,7 +181,7 @@ namespace Cobra.Admin
                      {
                         // Lines are rejoined with CRLF whatever the source line endings were, and
                         // the result always ends with a trailing CRLF.
-                        scriptText += line.ToString() + "\r\n";
+                        scriptText += line + "\r\n";
                      }
                   }
                }

@@ -212,7 +212,6 @@ namespace Lorlalia.Chart
         private void CalcPercent()
         {
             percent.Clear();
-            string temp = string.Empty;
             decimal sum = 0;
             for (int i = 0; i < mValue.Count; i++)
                 sum += mValue[i];

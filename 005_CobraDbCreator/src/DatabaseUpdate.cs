@@ -265,7 +265,7 @@ namespace Cobra.Db.Creator
 							{
 								// Every line, the last included, ends with CRLF whatever the
 								// file's own line endings were.
-								text = text + line.ToString() + "\r\n";
+								text = text + line + "\r\n";
 							}
 						}
 

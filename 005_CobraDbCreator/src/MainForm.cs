@@ -730,7 +730,7 @@ namespace Cobra.Db.Creator
                     {
                         // Each line is rejoined with CRLF whatever line endings the file had, so
                         // the "GO\r\n" split in the script runners finds the batch separators.
-                        textScript += line.ToString() + "\r\n";
+                        textScript += line + "\r\n";
                     }
                 }
             }
