@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Enterprise.Tests.Admin
 {
-    /// <summary>Jobs A1-A14 of Cobra.Admin through AdminFrame, UserMassDialog and DatabaseUpdate.</summary>
+    /// <summary>The jobs of Cobra.Admin through AdminFrame, UserMassDialog and DatabaseUpdate.</summary>
     [Collection("sql")]
     public class AdminTests : IDisposable
     {
@@ -117,7 +117,7 @@ namespace Enterprise.Tests.Admin
             }
         }
 
-        /// <summary>A5: types the users into UserMassDialog's rows, generates passwords, OK; returns the generated passwords.</summary>
+        /// <summary>Types the users into UserMassDialog's rows, generates passwords, OK; returns the generated passwords.</summary>
         private static string[] MassUsers(params string[] logins)
         {
             using (UserMassDialog dialog = new UserMassDialog())
@@ -143,7 +143,7 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
-        public void A1_LoginLoopWarnsOnWrongPasswordThenShowsFrame()
+        public void LoginLoopWarnsOnWrongPasswordThenShowsFrame()
         {
             AdminFrame frame = Start("cobra", "rossz", "cobra", "cobra");
             Assert.Contains("Hibás felhasználónév vagy jelszó.", Shown);
@@ -155,7 +155,7 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
-        public void A1_ThirdWrongPasswordLocksUserAndAborts()
+        public void ThirdWrongPasswordLocksUserAndAborts()
         {
             string[] passwords = MassUsers("zarolt");
             AdminFrame frame = Start("zarolt", "x1", "zarolt", "x2", "zarolt", "x3");
@@ -165,7 +165,7 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
-        public void A5_A6_MassUsersSaveAndFirstLoginForcesPasswordChange()
+        public void MassUsersSaveAndFirstLoginForcesPasswordChange()
         {
             string[] passwords = MassUsers("tomeg1", "tomeg2");
             Assert.All(passwords, p => Assert.Equal(8, p.Length));
@@ -192,7 +192,7 @@ namespace Enterprise.Tests.Admin
         [InlineData("DatabaseUpdateBtn_Click", typeof(DatabaseUpdate))]
         [InlineData("AboutBtn_Click", typeof(About))]
         [InlineData("OpenInnerWebBrowserBtn_Click", typeof(WebDialog))]
-        public void A3_A12_ToolbarItemOpensItsScreen(string handler, Type screen)
+        public void ToolbarItemOpensItsScreen(string handler, Type screen)
         {
             AdminFrame frame = Start("cobra", "cobra");
             List<Type> opened = new List<Type>();
@@ -205,7 +205,7 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
-        public void A3_UsersScreenDeletesTheChosenRowSavesGroupAndLockAndLeavesANewUsersGroupEmpty()
+        public void UsersScreenDeletesTheChosenRowSavesGroupAndLockAndLeavesANewUsersGroupEmpty()
         {
             int group = Convert.ToInt32(Scalar("INSERT INTO [dbo].[UserGroup] ([Name]) VALUES (N'Értékesítők'); SELECT SCOPE_IDENTITY()"));
             Scalar("INSERT INTO [dbo].[ContoUser] ([LoginName], [FullName], [State], [LoginFails]) VALUES ('g_torolt', N'Törölt', 0, 0), ('g_zarolt', N'Zárolt', 1, 0)");
@@ -244,7 +244,7 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
-        public void A11_DatabaseUpdateRunsOnlyAListedRevisionAndRecordsIt()
+        public void DatabaseUpdateRunsOnlyAListedRevisionAndRecordsIt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "admin-update-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -294,7 +294,7 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
-        public void A13_ExitSavesFavouritesAndFontThatTheNextStartShows()
+        public void ExitSavesFavouritesAndFontThatTheNextStartShows()
         {
             AdminFrame frame = Start("cobra", "cobra");
             TreeView tree;
@@ -315,7 +315,7 @@ namespace Enterprise.Tests.Admin
         }
 
         [Fact]
-        public void A14_NavigatorCommandRunsInTheFrame()
+        public void NavigatorCommandRunsInTheFrame()
         {
             AdminFrame frame = Start("cobra", "cobra");
             TreeView tree;

@@ -53,7 +53,7 @@ namespace Enterprise.Tests.Core
         [Fact]
         public void SalesStartUpChecksPassOnNewAndOnExistingTables()
         {
-            // The create itself and a second one with the same name: DbCreator B3; Sales' first start: SalesStart.
+            // The create itself and a second one with the same name: DbCreatorTests; Sales' first start: SalesStartTests.
             Assert.Contains("A művelet sikeresen befejeződött.", sCreateMessages);
             Assert.Equal(0, Cobra.Conto.Login.ContoUser.Login("cobra", "cobra"));
 

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Enterprise.Tests.DbCreator
 {
-    /// <summary>Jobs B1-B7 of Cobra.Db.Creator's MainForm, run as Program.Main joins it.</summary>
+    /// <summary>The jobs of Cobra.Db.Creator's MainForm, run as Program.Main joins it.</summary>
     [Collection("sql")]
     public class DbCreatorTests : IDisposable
     {
@@ -43,7 +43,7 @@ namespace Enterprise.Tests.DbCreator
         }
 
         [Fact]
-        public void B1_LoginFormConnectsListsDatabasesAndSavesPasswordEncrypted()
+        public void LoginFormConnectsListsDatabasesAndSavesPasswordEncrypted()
         {
             Sql("master", "CREATE DATABASE [DbcListed]");
             SqlManager.ServerName = SqlManager.SqlUser = SqlManager.SqlPassword = string.Empty;
@@ -63,7 +63,7 @@ namespace Enterprise.Tests.DbCreator
         }
 
         [Fact]
-        public void B2_AutoLoginToggleSurvivesRestart()
+        public void AutoLoginToggleSurvivesRestart()
         {
             using (MainForm form = LogIn())
                 DemoDatabase.Field<ToolStripSplitButton>(form, "autoLoginSplitButton").PerformButtonClick();
@@ -84,7 +84,7 @@ namespace Enterprise.Tests.DbCreator
         }
 
         [Fact]
-        public void B3_CreateRefusesExistingNameAndDropsDatabaseWhoseScriptFails()
+        public void CreateRefusesExistingNameAndDropsDatabaseWhoseScriptFails()
         {
             string folder = TempFolder();
             File.WriteAllText(Path.Combine(folder, "custom.sql"), "SELECT Nothing FROM [NoSuchTable]\r\nGO\r\n");
@@ -115,7 +115,7 @@ namespace Enterprise.Tests.DbCreator
         }
 
         [Fact]
-        public void B4_CloneAppearsWithTheSourceRows()
+        public void CloneAppearsWithTheSourceRows()
         {
             using (MainForm form = LogIn())
             using (Answer(OK))
@@ -130,7 +130,7 @@ namespace Enterprise.Tests.DbCreator
         }
 
         [Fact]
-        public void B5_DatabaseUpdateRefusesUnlistedScriptAndRecordsAllowedOne()
+        public void DatabaseUpdateRefusesUnlistedScriptAndRecordsAllowedOne()
         {
             string folder = TempFolder();
             File.WriteAllText(Path.Combine(folder, "999.sql"), "CREATE TABLE DbcRefused (Id int)\r\n");
@@ -193,7 +193,7 @@ namespace Enterprise.Tests.DbCreator
         }
 
         [Fact]
-        public void B6_AboutAndErrorLogOpenAndTheLogIsDeleted()
+        public void AboutAndErrorLogOpenAndTheLogIsDeleted()
         {
             CApplicationContext.LogException(new InvalidOperationException("DbcLogMarker"));
             string logText = null;
@@ -219,7 +219,7 @@ namespace Enterprise.Tests.DbCreator
         }
 
         [Fact]
-        public void B7_ReportUploadFormListsTheServiceTemplates()
+        public void ReportUploadFormListsTheServiceTemplates()
         {
             // The form's service address is CobraReportServiceUrl of the process's config
             // (tests/App.config): the report stand-in on its port 8731.
