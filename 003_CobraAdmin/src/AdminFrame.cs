@@ -288,7 +288,7 @@ namespace Cobra.Admin
 			
 			// Returns false on escape or when the last result was not Valid. Only the first-login
 			// path acts on the return value.
-			if (userEscaped || setFailed || validity != AdminUser.PasswordValidity.Valid)
+			if (userEscaped || validity != AdminUser.PasswordValidity.Valid)
 			{
 				//--------------------------------------------------
 				success = false;
