@@ -20,7 +20,6 @@ namespace Lorlalia.ReportLoader
                 SqlConnectionStringBuilder cs = new SqlConnectionStringBuilder();
                 cs.ConnectionString = pConnection.ConnectionString;
                 cs.InitialCatalog = pCatalog;
-                cs.Password = "<db-password>";
 
                 SqlConnection cnn = new SqlConnection(cs.ConnectionString);
                 cnn.Open();

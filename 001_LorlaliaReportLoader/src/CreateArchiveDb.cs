@@ -10,7 +10,7 @@ namespace Lorlalia.ReportLoader
         { }
        
         /// <summary>
-        /// Only the connection string of pConnection is used, with its credentials replaced. The
+        /// Only the connection string of pConnection is used, with the caller's own login. The
         /// method opens and closes its own connection.
         /// </summary>
         public void CreateDb(string pCatalog, SqlConnection pConnection)
@@ -19,8 +19,6 @@ namespace Lorlalia.ReportLoader
             {
                 SqlConnectionStringBuilder connectionBuilder = new SqlConnectionStringBuilder();
                 connectionBuilder.ConnectionString=pConnection.ConnectionString;
-                connectionBuilder.UserID="<db-user>";
-                connectionBuilder.Password = "<db-password>";
                 SqlConnection myConnect = new SqlConnection(connectionBuilder.ConnectionString);
                 try
                 {

@@ -133,8 +133,8 @@ namespace Lorlalia.ReportLoader
         }
 
         /// <summary>
-        /// Connects to the source database with SQL authentication and fixed credentials. The
-        /// connect timeout is 150 seconds.
+        /// Connects to the source database with the SQL login of the program's DemoDbUserID and
+        /// DemoDbPassword settings. The connect timeout is 150 seconds.
         /// </summary>
         private string AssemblyConnection()
         {
@@ -144,8 +144,8 @@ namespace Lorlalia.ReportLoader
             connectionBuilder.InitialCatalog = dbname;
             connectionBuilder.ConnectTimeout = 150;
             connectionBuilder.IntegratedSecurity = false;
-            connectionBuilder.UserID = "<db-user>";
-            connectionBuilder.Password = "<db-password>";
+            connectionBuilder.UserID = System.Configuration.ConfigurationManager.AppSettings["DemoDbUserID"];
+            connectionBuilder.Password = System.Configuration.ConfigurationManager.AppSettings["DemoDbPassword"];
         
             return connectionBuilder.ConnectionString;
         }

@@ -61,8 +61,8 @@ namespace Cobra.Db.Creator
 					work.InitialCatalog = database; 
 					// ConnectTimeout is in seconds, here 5 minutes.
 					work.ConnectTimeout = 300;
-					work.UserID = "ccnuser";
-					work.Password = "<db-password>";
+					work.UserID = System.Configuration.ConfigurationManager.AppSettings["DatabaseUpdateUserID"];
+					work.Password = System.Configuration.ConfigurationManager.AppSettings["DatabaseUpdatePassword"];
 
 					workConnection.ConnectionString = work.ConnectionString;
 					workConnection.Open();

@@ -8,7 +8,7 @@ namespace ReportLoaderExample
     /// <summary>
     /// Lorlalia.ReportLoader as a program uses it at start: registers the report templates (.rpt)
     /// found under the program's folder (CheckReports), lists the registered ones, and prints the
-    /// catalog's size (CheckDatabaSize, which logs in as the library's own "&lt;db-user&gt;" login).
+    /// catalog's size (CheckDatabaSize, with the program's own login).
     /// Usage: ReportLoaderExample SERVER CATALOG [USER PASSWORD]   (default cobra / cobra)
     /// </summary>
     public static class Program
@@ -36,10 +36,8 @@ namespace ReportLoaderExample
                         Console.WriteLine("report {0}: {1} ({2})", reader[0], reader[1], reader[2]);
             }
 
-            SqlConnectionStringBuilder sizeLogin = new SqlConnectionStringBuilder(ConnectionManager.GetSqlConnection().ConnectionString);
-            sizeLogin.UserID = "<db-user>";
-            decimal size = new CheckDatabaSize().DatabaseSize(args[1], new SqlConnection(sizeLogin.ConnectionString));
-            Console.WriteLine(size < 0 ? "size: not readable (is the login <db-user> on the server?)" : "size: " + size + " MB");
+            decimal size = new CheckDatabaSize().DatabaseSize(args[1], ConnectionManager.GetSqlConnection());
+            Console.WriteLine(size < 0 ? "size: not readable" : "size: " + size + " MB");
             return 0;
         }
     }

@@ -43,7 +43,7 @@ namespace Enterprise.Tests.Core
             }
         }
 
-        /// <summary>001 connects with its placeholder login: the test's own login on the stand-in.</summary>
+        /// <summary>001's CreateDemoDb connects with the DemoDbUserID login of the tests' App.config.</summary>
         internal static void PlaceholderLogin()
         {
             if (Convert.ToInt32(Sql("SELECT COUNT(*) FROM master.sys.sql_logins WHERE name = '<db-user>'")) == 0)
@@ -89,21 +89,22 @@ namespace Enterprise.Tests.Core
         }
 
         [Fact]
-        public void ArchiveDatabaseIsMadeAndSized()
+        public void ArchiveDatabaseIsMadeAndSizedWithTheCallersLogin()
         {
-            PlaceholderLogin();
+            // a login the server refuses makes nothing
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(ConnectionManager.GetSqlConnection().ConnectionString);
-            builder.UserID = "<db-user>";
-            SqlConnection connection = new SqlConnection(builder.ConnectionString);
+            builder.Password = "wrong";
+            Assert.Throws<Exception>(() => new CreateArchiveDb().CreateDb("CoreArchive", new SqlConnection(builder.ConnectionString)));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM sys.databases WHERE name = 'CoreArchive'")));
 
             new CreateArchiveDb().CreateDb("CoreArchive", ConnectionManager.GetSqlConnection());
             ConnectionManager.Catalog = "CoreArchive";
             Sql("INSERT INTO dbo.FileContent (FileContent) VALUES (@p0)", new byte[] { 1, 2, 3 });
             Assert.Equal(36, Convert.ToString(Sql("SELECT GUID FROM dbo.FileContent")).Length);
-            Assert.Throws<Exception>(() => new CreateArchiveDb().CreateDb("CoreArchive", connection));
+            Assert.Throws<Exception>(() => new CreateArchiveDb().CreateDb("CoreArchive", ConnectionManager.GetSqlConnection()));
 
-            Assert.True(new CheckDatabaSize().DatabaseSize("CoreArchive", connection) > 0);
-            Assert.Equal(-1, new CheckDatabaSize().DatabaseSize("NoSuchDb", connection));
+            Assert.True(new CheckDatabaSize().DatabaseSize("CoreArchive", ConnectionManager.GetSqlConnection()) > 0);
+            Assert.Equal(-1, new CheckDatabaSize().DatabaseSize("NoSuchDb", ConnectionManager.GetSqlConnection()));
         }
     }
 }
