@@ -47,8 +47,8 @@ namespace Lorlalia.Util
         }
         string path = string.Empty;
         /// <summary>
-        /// A file with no rows gets a new row. A file with exactly one row uses that row without
-        /// comparing its server and catalog to the current connection.
+        /// A file with no rows gets a new row, and so does a file whose rows are all for another
+        /// server or catalog than the current connection's.
         /// </summary>
         protected override void SafeLoad()
         {
@@ -69,15 +69,16 @@ namespace Lorlalia.Util
                     {
                         MakeNewSmtpDatabaseRow();
                     }
-                    else if (c == 1)
+                    else if (c == 1 && smtpConfigDialogDataSet.SmtpDatabase.Rows[0]["ServerName"].Equals(ConnectionManager.Server)
+                        && smtpConfigDialogDataSet.SmtpDatabase.Rows[0]["Catalog"].Equals(ConnectionManager.Catalog))
                     {
                         edr = (SmtpConfigDialogDataSet.SmtpDatabaseRow)smtpConfigDialogDataSet.SmtpDatabase.Rows[0];
                     }
                     else
                     {
-                        // With several rows, the first one matching the current server and catalog
-                        // wins. If none matches, a new row is appended, so the other databases'
-                        // settings stay in the file.
+                        // Otherwise the first row matching the current server and catalog wins. If
+                        // none matches, a new row is appended, so the other databases' settings stay
+                        // in the file.
                         for (int i = 0; i < c; i++)
                         {
                             SmtpConfigDialogDataSet.SmtpDatabaseRow row = (SmtpConfigDialogDataSet.SmtpDatabaseRow)smtpConfigDialogDataSet.SmtpDatabase.Rows[i];

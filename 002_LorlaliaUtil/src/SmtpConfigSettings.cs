@@ -8,7 +8,7 @@ namespace Lorlalia.Util
 {
     /// <summary>
     /// Az SMTP beállítások, amelyeket az SmtpConfigDialog ír a felhasználó Smtp.settings
-    /// fájljába: Load az aktuális szerver és adatbázis sorát olvassa be (egyetlen sor esetén azt),
+    /// fájljába: Load az aktuális szerver és adatbázis sorát olvassa be,
     /// a jelszót visszafejtve.
     /// </summary>
     public class SmtpConfigSettings
@@ -32,16 +32,13 @@ namespace Lorlalia.Util
             SmtpConfigDialogDataSet dataSet = new SmtpConfigDialogDataSet();
             PluginParam.ReadXml(dataSet, File.ReadAllText(path));
             SmtpConfigDialogDataSet.SmtpDatabaseRow found = null;
-            if (dataSet.SmtpDatabase.Rows.Count == 1)
-                found = (SmtpConfigDialogDataSet.SmtpDatabaseRow)dataSet.SmtpDatabase.Rows[0];
-            else
-                foreach (SmtpConfigDialogDataSet.SmtpDatabaseRow row in dataSet.SmtpDatabase.Rows)
-                    if (!row.IsNull("ServerName") && !row.IsNull("Catalog")
-                        && row.ServerName == ConnectionManager.Server && row.Catalog == ConnectionManager.Catalog)
-                    {
-                        found = row;
-                        break;
-                    }
+            foreach (SmtpConfigDialogDataSet.SmtpDatabaseRow row in dataSet.SmtpDatabase.Rows)
+                if (!row.IsNull("ServerName") && !row.IsNull("Catalog")
+                    && row.ServerName == ConnectionManager.Server && row.Catalog == ConnectionManager.Catalog)
+                {
+                    found = row;
+                    break;
+                }
             if (found == null)
                 return false;
             if (!found.IsSmtpHostNull())
