@@ -830,10 +830,10 @@ namespace Cobra.Db.Creator
 
                     // An existing database is reused only if it is empty. In that case the create
                     // batches are skipped and only the table and data scripts run.
-                    bool dbExsists = SqlManager.DatabaseExists(NewDatabaseTextBox.Text);
+                    bool dbExsists = SqlManager.DatabaseExists(NewDatabaseTextBox.Text.Trim());
                     if (dbExsists)
                     {
-                        createDb = SqlManager.DatabaseEmpty(NewDatabaseTextBox.Text);
+                        createDb = SqlManager.DatabaseEmpty(NewDatabaseTextBox.Text.Trim());
                     }
                     if (!dbExsists || createDb)
                     {
@@ -851,9 +851,9 @@ namespace Cobra.Db.Creator
                             // A new database is added to both pickers and to the shared catalog
                             // list, so the script and clone tabs and the upgrade list can use it
                             // without a reload.
-                            existingCatalogListBox.Items.Add(NewDatabaseTextBox.Text);
-                            cloneCombo.Items.Add(NewDatabaseTextBox.Text);
-                            SqlManager.ServerCatalogs.Add(NewDatabaseTextBox.Text);
+                            existingCatalogListBox.Items.Add(NewDatabaseTextBox.Text.Trim());
+                            cloneCombo.Items.Add(NewDatabaseTextBox.Text.Trim());
+                            SqlManager.ServerCatalogs.Add(NewDatabaseTextBox.Text.Trim());
                             NewDatabaseTextBox.Text = string.Empty;
                             // The custom-data choice is saved only after a successful creation,
                             // and FormLoad uses it as the default next time.

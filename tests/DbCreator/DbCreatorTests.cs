@@ -98,6 +98,11 @@ namespace Enterprise.Tests.DbCreator
                     DemoDatabase.Field<TextBox>(form, "NewDatabaseTextBox").Text = Source;
                     DemoDatabase.Invoke(form, "createDbButton_Click", null, EventArgs.Empty);
                     Assert.Equal("A megadott néven adatbázis már létezik: " + Source, Assert.Single(mSaid));
+                    // a leading space names the same database: refused too, and the database stays
+                    DemoDatabase.Field<TextBox>(form, "NewDatabaseTextBox").Text = " " + Source;
+                    DemoDatabase.Invoke(form, "createDbButton_Click", null, EventArgs.Empty);
+                    Assert.Equal("A megadott néven adatbázis már létezik:  " + Source, mSaid.Last());
+                    Assert.Equal(1, Sql("master", "SELECT COUNT(*) FROM sys.databases WHERE name = '" + Source + "'"));
 
                     mSaid.Clear();
                     DemoDatabase.Field<TextBox>(form, "NewDatabaseTextBox").Text = "DbcFailed";
