@@ -296,11 +296,15 @@ EXECUTE (@running);";
 				try {
 					connection.ConnectionString = GetConnectionString();
 					connection.Open();
-					string query = @"DECLARE @datadir nvarchar(4000), @running NVARCHAR(4000);
+					// MOVE names the logical files that the database has now (a clone keeps its
+					// source's names); a database without files gives dbname and dbname_log.
+					string query = @"DECLARE @datadir nvarchar(4000), @running NVARCHAR(4000), @logicalDb nvarchar(1024), @logicalLog nvarchar(1024);
 SELECT @datadir = SUBSTRING(physical_name, 1, CHARINDEX(N'master.mdf', LOWER(physical_name)) - 1) FROM master.sys.master_files WHERE database_id = 1 AND file_id = 1
+SELECT  @logicalDb = name FROM sys.master_files WHERE database_id = DB_ID(@dbname) AND type_desc = 'ROWS'
+SELECT  @logicalLog = name FROM sys.master_files WHERE database_id = DB_ID(@dbname) AND type_desc = 'LOG'
 SET @running = 'RESTORE DATABASE ' + QUOTENAME(@dbname) + ' FROM DISK = N''' + REPLACE(@backupfilename, '''', '''''') + ''' WITH  FILE = 1,' + 
-				  'MOVE N''' + REPLACE(@dbname, '''', '''''') + ''' TO N''' + REPLACE(@datadir + @dbname + '.mdf', '''', '''''') + '''' + ', 
-				   MOVE N''' + REPLACE(@logname, '''', '''''') + ''' TO N''' + REPLACE(@datadir + @logname + '.LDF', '''', '''''') + '''' + ',  NOUNLOAD,  STATS = 10'
+				  'MOVE N''' + REPLACE(ISNULL(@logicalDb, @dbname), '''', '''''') + ''' TO N''' + REPLACE(@datadir + @dbname + '.mdf', '''', '''''') + '''' + ', 
+				   MOVE N''' + REPLACE(ISNULL(@logicalLog, @logname), '''', '''''') + ''' TO N''' + REPLACE(@datadir + @logname + '.LDF', '''', '''''') + '''' + ',  NOUNLOAD,  STATS = 10'
 EXECUTE (@running);";
 
 					using (var command = new SqlCommand(query, connection)) {
