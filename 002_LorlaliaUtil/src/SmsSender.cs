@@ -110,8 +110,8 @@ namespace Lorlalia.Util
         }
 
 		/// <summary>
-		/// Opens and closes its own connection. Any exception rolls back and is not rethrown, so
-		/// the call returns normally whether or not the row was stored.
+		/// Opens and closes its own connection. Any exception rolls back and is rethrown, so the
+		/// caller learns that the row was not stored.
 		/// </summary>
 		public void Save()
 		{
@@ -128,6 +128,7 @@ namespace Lorlalia.Util
             catch
 		    {
 		        workTransaction.Rollback();
+		        throw;
 		    }
 		    finally
 		    {
@@ -137,7 +138,7 @@ namespace Lorlalia.Util
 
         /// <summary>
         /// The connection must already be open and is left open for the caller; errors are rolled
-        /// back and not rethrown.
+        /// back and rethrown.
         /// </summary>
         public void Save(SqlConnection workConnection)
         {
@@ -151,6 +152,7 @@ namespace Lorlalia.Util
             catch
             {
                 workTransaction.Rollback();
+                throw;
             }
         }
 

@@ -296,7 +296,7 @@ namespace Enterprise.Tests.Util
         }
 
         [Fact]
-        public void SmsIsQueuedWithItsRelationAndAFailedSaveIsSwallowed()
+        public void SmsIsQueuedWithItsRelationAndAFailedSaveIsReported()
         {
             new CheckSmsTables().VerifySmsData(ConnectionManager.GetSqlConnection());
             SmsSender sms = new SmsSender();
@@ -319,11 +319,16 @@ namespace Enterprise.Tests.Util
             Assert.Equal("+36301234567 Holnap 10-kor", Sql("SELECT PhoneNumber + ' ' + Body FROM Sms WHERE Id = @p0", sms.Id));
             Assert.Equal(77, Count("SELECT RelatedId FROM SmsRelation WHERE SmsId = @p0 AND TableId = 19", sms.Id));
 
-            // a database without the Sms tables: the error is swallowed, nothing is stored
+            // a database without the Sms tables: the error reaches the caller, nothing is stored
             sms.NewSms();
             sms.PhoneNumber = "+36209999999";
             ConnectionManager.Catalog = "master";
-            sms.Save();
+            Assert.Throws<SqlException>(() => sms.Save());
+            using (SqlConnection connection = ConnectionManager.GetSqlConnection())
+            {
+                connection.Open();
+                Assert.Throws<SqlException>(() => sms.Save(connection));
+            }
             ConnectionManager.Catalog = Db;
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Sms WHERE PhoneNumber = '+36209999999'"));
         }
